@@ -1,0 +1,8 @@
+using RCPDataExporter.DTO;
+
+namespace RCPDataExporter.Export.Impl
+{
+    public partial class ExportSymfoniaKpImpl : IExportStrategy
+    {
+    }
+}

@@ -1,0 +1,78 @@
+namespace Dratara.TimeAndAttendance.Forms
+{
+    partial class ReportEmployeeDetails
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReportEmployeeDetails));
+            this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+            this.emplViewDataSet1 = new Dratara.TimeAndAttendance.DataSets.EmplViewDataSet();
+            this.employeeDetailsReport1 = new Dratara.TimeAndAttendance.Reports.EmployeeDetailsReport();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.emplViewDataSet1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // crystalReportViewer1
+            // 
+            this.crystalReportViewer1.ActiveViewIndex = -1;
+            this.crystalReportViewer1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            resources.ApplyResources(this.crystalReportViewer1, "crystalReportViewer1");
+            this.crystalReportViewer1.Name = "crystalReportViewer1";
+            this.crystalReportViewer1.SelectionFormula = "";
+            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
+            this.crystalReportViewer1.ReportRefresh += new CrystalDecisions.Windows.Forms.RefreshEventHandler(this.crystalReportViewer1_ReportRefresh);
+            // 
+            // emplViewDataSet1
+            // 
+            this.emplViewDataSet1.DataSetName = "EmplViewDataSet";
+            this.emplViewDataSet1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            // 
+            // timer1
+            // 
+            this.timer1.Interval = 150;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // ReportEmployeeDetails
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.crystalReportViewer1);
+            this.Name = "ReportEmployeeDetails";
+            this.Load += new System.EventHandler(this.ReportEmployeeDetails_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.emplViewDataSet1)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
+        private Dratara.TimeAndAttendance.Reports.EmployeeDetailsReport employeeDetailsReport1;
+        private Dratara.TimeAndAttendance.DataSets.EmplViewDataSet emplViewDataSet1;
+        private System.Windows.Forms.Timer timer1;
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+
+namespace Dratara.TimeAndAttendance.Helpers
+{
+    public static class RCPValidationUtils
+    {
+        /// <summary>
+        /// True when any Allow rule on the folder grants WriteData. Any exception, such as a
+        /// missing folder or an unreadable ACL, gives false.
+        /// </summary>
+        public static bool IsFolderWritable(string afolder)
+        {
+            string folder = afolder;           
+
+            bool isWriteAccess = false;
+            try
+            {
+                // Reads both explicit and inherited rules, as NTAccount identities.
+                System.Security.AccessControl.AuthorizationRuleCollection collection
+                    = System.IO.Directory.GetAccessControl(folder)
+                                    .GetAccessRules(true, true, typeof(System.Security.Principal.NTAccount));
+
+                foreach (System.Security.AccessControl.FileSystemAccessRule rule in collection)
+                {
+                    if (rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow
+                        && (rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.WriteData) == System.Security.AccessControl.FileSystemRights.WriteData)
+                    {
+                        isWriteAccess = true;
+                        break;
+                    }
+                }
+            }
+            catch (UnauthorizedAccessException)
+            {
+                isWriteAccess = false;
+            }
+            catch (Exception)
+            {
+                isWriteAccess = false;
+            }            
+
+            return isWriteAccess;
+        }
+    }
+}
