@@ -86,7 +86,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
             return true;
         }
         
-        public static string ToCSharpCode<T>(this DateTime taObject)
+        public static string ToCSharpCode(this DateTime taObject)
         {
             string result = "";
 
@@ -110,7 +110,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
             return result;
         }
 
-        public static string ToCSharpCode<T>(this TimeSpan taObject)
+        public static string ToCSharpCode(this TimeSpan taObject)
         {
             string result = "";
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dratara.TimeAndAttendance.BusinessLogic.Utils;
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {
     /// <summary>
@@ -58,6 +57,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
         /// Counts in leave allowance
         /// </summary>
         public bool ToLeaveAllowance { get; set; }
+        /// <summary>
+        /// The attendance type comes from a break of the day definition
+        /// </summary>
+        public bool FromBreakTime { get; set; }
         /// <summary>
         /// Produces a part of the code that might be used to recreate the instance of the class
         /// </summary>

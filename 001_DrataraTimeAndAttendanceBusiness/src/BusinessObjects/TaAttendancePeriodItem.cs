@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Dratara.TimeAndAttendance.BusinessLogic.Enumerators;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {

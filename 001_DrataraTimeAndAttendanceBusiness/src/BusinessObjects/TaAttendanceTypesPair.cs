@@ -1,4 +1,3 @@
-using Dratara.TimeAndAttendance.BusinessLogic.Utils;
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {
     ///<summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dratara.TimeAndAttendance.Common.Utils;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {

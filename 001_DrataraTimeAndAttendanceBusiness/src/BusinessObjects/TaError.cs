@@ -1,5 +1,4 @@
 using System;
-using Dratara.TimeAndAttendance.BusinessLogic.Utils;
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {
     /// <summary>

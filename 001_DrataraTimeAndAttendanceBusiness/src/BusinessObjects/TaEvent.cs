@@ -1,5 +1,4 @@
 using System;
-using Dratara.TimeAndAttendance.BusinessLogic.Devices;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {

@@ -1,8 +1,6 @@
 using System;
 
-using Dratara.TimeAndAttendance.DLL.HelperClasses;
 using Dratara.TimeAndAttendance.BusinessLogic;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjectsConstants;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dratara.TimeAndAttendance.BusinessLogic.Utils;
 namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 {
     /// <summary>

@@ -220,5 +220,89 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 
 
         #endregion
+
+        /// <summary>
+        /// Sums the items of one attendance type of a work day
+        /// </summary>
+        public static TaSumResultRecord SumAttendancePeriodItems(TaAttendancePeriod attendanceType, TimeSpan calendarTimePeriod,
+            IEnumerable<TaAttendancePeriodItem> attGroup)
+        {
+            return new TaSumResultRecord
+                {
+                    AttendanceType = attendanceType,
+                    CalendarTimePeriod = calendarTimePeriod,
+                    TimePeriod =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.TimePeriod.HasValue
+                                                     ? attP.TimePeriod.Value.TotalMilliseconds
+                                                     : 0)),
+
+                    CalcTimePeriod =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.CalcTimePeriod.HasValue
+                                                     ? attP.CalcTimePeriod.Value.TotalMilliseconds
+                                                     : 0)),
+                    Delays =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.LateComings.HasValue
+                                                     ? attP.LateComings.Value.TotalMilliseconds
+                                                     : 0)),
+                    EarlierExits =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.EarlierExits.HasValue
+                                                     ? attP.EarlierExits.Value.TotalMilliseconds
+                                                     : 0)),
+                    NightHours =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.NightPeriods.HasValue
+                                                     ? attP.NightPeriods.Value.TotalMilliseconds
+                                                     : 0)),
+
+
+                    Overtime =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.Overtime1.HasValue
+                                                     ? attP.Overtime1.Value.TotalMilliseconds
+                                                     : 0))
+                        +
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.Overtime2.HasValue
+                                                     ? attP.Overtime2.Value.TotalMilliseconds
+                                                     : 0))
+                        +
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.Overtime3.HasValue
+                                                     ? attP.Overtime3.Value.TotalMilliseconds
+                                                     : 0))
+                        +
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.Overtime4.HasValue
+                                                     ? attP.Overtime4.Value.TotalMilliseconds
+                                                     : 0))
+                        +
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.Overtime5.HasValue
+                                                     ? attP.Overtime5.Value.TotalMilliseconds
+                                                     : 0)),
+                    SunAndHolidaysToWorkTime =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.SunAndHolidaysPeriods.HasValue
+                                                     ? attP.SunAndHolidaysPeriods.Value.TotalMilliseconds
+                                                     : 0)),
+                    SunAndHolidaysTotal =
+                        TimeSpan.FromMilliseconds(
+                            attGroup.Sum(attP => attP.SunAndHolidaysPeriodsTotal.HasValue
+                                                     ? attP.SunAndHolidaysPeriodsTotal.Value.TotalMilliseconds
+                                                     : 0))
+                };
+        }
+
+        /// <summary>
+        /// Sums the items of one attendance type of a work day, grouped by the type
+        /// </summary>
+        public static TaSumResultRecord SumAttendancePeriodForWorkDay(IGrouping<TaAttendancePeriod, TaAttendancePeriodItem> attGroup)
+        {
+            return SumAttendancePeriodItems(attGroup.Key, TimeSpan.Zero, attGroup);
+        }
     }
 }

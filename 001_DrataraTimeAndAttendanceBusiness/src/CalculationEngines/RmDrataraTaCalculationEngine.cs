@@ -2,17 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.General;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.BreaksEngine.AutoDeductAndAutoChange;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.BreaksEngine.BreaksInsideBreaksAndAttendance;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.BreaksEngine.BreaksInWork;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.BreaksEngine.BreaksInWorkAndAttendance;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Extentions;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndSundays.HolidayMethods;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndSundays.HolidayPrimaryOrSecondaryMethods;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HourlySalary;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RegularWork;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RoundMethods;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 

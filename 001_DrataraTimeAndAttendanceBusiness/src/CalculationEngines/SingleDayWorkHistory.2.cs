@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
-using Dratara.TimeAndAttendance.BusinessLogic.DataSource;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 {

@@ -20,8 +20,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             if (AllBreaks == null) return false;
             // Both ends are inclusive, so a punch exactly on a break's begin or end counts as
             // inside it.
-            var actualbrk = AllBreaks.FirstOrDefault(a => attendancePeriodItem.TimeValue >= a.AttendancePeriod.Begin &&
-                attendancePeriodItem.TimeValue <= a.AttendancePeriod.End);
+            var actualbrk = AllBreaks.FirstOrDefault(a => attendancePeriodItem.StartDate >= a.IntervalBegin &&
+                attendancePeriodItem.StartDate <= a.IntervalEnd);
             return actualbrk != null;
         }
 
@@ -123,8 +123,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             if (!breaks.Any()) return false;
             // The begin is exclusive and the end inclusive. A punch exactly at a break's begin is
             // therefore not an end-of-break, but it does match IsBeginBreak.
-            abreak = breaks.FirstOrDefault(a => attendancePeriodItem.TimeValue > a.Begin &&
-                                            attendancePeriodItem.TimeValue <= a.End);
+            abreak = breaks.FirstOrDefault(a => attendancePeriodItem.StartDate > a.BeginInterval &&
+                                            attendancePeriodItem.StartDate <= a.EndInterval);
             return abreak != null;
         }
         public bool IsBeginBreak(TaAttendancePeriodItem attendancePeriodItem, ref TaAttendanceInterval abreak)
@@ -140,7 +140,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             // This is the mirror of IsEndBreak: begin inclusive, end exclusive. A punch at exactly
             // a break's end is an end-of-break here, not a begin.
             abreak = breaks
-                .FirstOrDefault(a => attendancePeriodItem.TimeValue >= a.Begin && attendancePeriodItem.TimeValue < a.End);
+                .FirstOrDefault(a => attendancePeriodItem.StartDate >= a.BeginInterval && attendancePeriodItem.StartDate < a.EndInterval);
             return abreak != null;
         }
 
@@ -281,7 +281,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         private bool TriggersAttendance(int evtId, TaAttendancePeriod taAttendancePeriod)
         {
             // The event is looked up by Id; an unknown event never triggers.
-            var evt = AllWorkPeriodEventsList.FirstOrDefault(a => a.Id == evtId);
+            var evt = AllWorkPeriodEventsList.FirstOrDefault(a => a.EventID == evtId);
             if (evt == null) return false;
             return evt.TaType.EventTypeId == taAttendancePeriod.BeginEventId;
         }

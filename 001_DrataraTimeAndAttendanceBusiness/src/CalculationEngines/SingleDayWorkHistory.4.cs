@@ -1,16 +1,10 @@
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CancellationCalculator;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndSundays;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndSundays.Calculators;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.NightCalculator;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SplitFactorCalculators;
-using Dratara.TimeAndAttendance.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.ConstraintsCalculators;
-using Dratara.TimeAndAttendance.Core.Diagnostics;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 {

@@ -407,13 +407,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 TaAttendancePeriodItem thisitem = TaPeriodItems[i];
                 TaAttendancePeriodItem nextitem = TaPeriodItems[i + 1];
 
-                if ((WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkDayOffsetWorkingTimeType.Accounts && WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime == DateTime.MinValue))
+                if ((WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Accounts && WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime == DateTime.MinValue))
                 {
                     // For account-based days, overtime is measured up to the planned end, or to
                     // the later exit time when one is set.
                     outsideWorkTime = planneddayEnd;
                 }
-                else if (WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkDayOffsetWorkingTimeType.Accounts && WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime > DateTime.MinValue)
+                else if (WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Accounts && WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime > DateTime.MinValue)
                 {
                     outsideWorkTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dratara.TimeAndAttendance.BusinessInterfaces;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCalculators;
@@ -355,6 +354,54 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                     plannedEndWithOvertimes = WorkDayDefinitionDescriptor.WorkDayDef.DayDefEnd;
                     return WorkDayDefinitionDescriptor.WorkDayDef.DayDefEnd;
             }
+        }
+
+        /// <summary>
+        /// Floating overtimes: the hour and minute of each overtime interval's BeginInterval is the
+        /// counted work after which that overtime begins (08:00 means after eight hours of work).
+        /// The item in which the running sum passes the threshold is split in two, and the work
+        /// after it takes the overtime type. The latest threshold is processed first; of several
+        /// intervals with the same threshold only the last one counts.
+        /// </summary>
+        public void InsertFloatOvertimes(TaWorkPeriod workPeriod)
+        {
+            if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !TaPeriodItems.Any()) return;
+
+            var ovtimes = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes
+                .OrderBy(o => new TimeSpan(o.BeginInterval.Hour, o.BeginInterval.Minute, 0)).ToList();
+            var idtoprocess = ovtimes.Count - 1;
+
+            while (idtoprocess >= 0 && idtoprocess < ovtimes.Count)
+            {
+                var ov = ovtimes[idtoprocess];
+                var begininterval = new TimeSpan(ov.BeginInterval.Hour, ov.BeginInterval.Minute, 0);
+
+                FillRunningSumResultsForPeriods();
+                var whichPeriodViolates = TaPeriodItems.FirstOrDefault(p => p.SumCalcTimePeriod > begininterval &&
+                    p.CalcTimePeriod > TimeSpan.Zero && !AttendancePeriodHelper.IsOvertime(p.AttendancePeriod));
+
+                if (whichPeriodViolates != null)
+                {
+                    // Items already typed by a later threshold keep their type.
+                    var tail = GetTailOfTheList(TaPeriodItems, whichPeriodViolates)
+                        .TakeWhile(p => !AttendancePeriodHelper.IsOvertime(p.AttendancePeriod)).ToList();
+                    var index = TaPeriodItems.IndexOf(whichPeriodViolates);
+                    TaPeriodItems.RemoveAt(index);
+                    TaPeriodItems.InsertRange(index, SplitOvertimeItemIntoTwo(ov, whichPeriodViolates));
+                    ProcessOvertimeForTail(ov, tail);
+                }
+
+                ovtimes = RemoveAllPrevious(ovtimes, idtoprocess, begininterval, ref idtoprocess);
+            }
+
+            // An overtime type that is not work time counts no time.
+            foreach (var item in TaPeriodItems.Where(p => AttendancePeriodHelper.IsOvertime(p.AttendancePeriod) && !p.AttendancePeriod.ToWorkTime))
+            {
+                item.CalcTimePeriod = TimeSpan.Zero;
+            }
+
+            FillRunningSumResultsForPeriods();
+            CalculateOvertimes();
         }
 
         private List<TaAttendanceInterval> RemoveAllPrevious(List<TaAttendanceInterval> ovtimes, int i, TimeSpan begininterval, ref int idtoprocess)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.ConstraintsChecker;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.EntryExitPairCheck;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RawEventsAnalyzer;
 
@@ -23,7 +22,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             foreach (var p in TaPeriodItems)
             {
                 var foundOvertimes = new TaAttendanceInterval();
-                if (IsWithinOvertime(p, out foundOvertimes))
+                if (IsWithinOvertime(p, ref foundOvertimes))
                     if (foundOvertimes != null)
                         if (AttendancePeriodHelper.IsDutyExitWithClose(p))
                         {
@@ -52,7 +51,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             
                 var foundOvertimes = new TaAttendanceInterval();
                 var foundBeginOvertimes= new TaAttendanceInterval();
-                if (IsWithinOvertime(p, out foundOvertimes))
+                if (IsWithinOvertime(p, ref foundOvertimes))
                 {
                     if (foundOvertimes != null)
                     {                        
@@ -62,9 +61,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                         CalculateOvertimes();
                     }
                 }
-                else if (IsEndOvertime(p, out foundOvertimes))
+                else if (IsEndOvertime(p, ref foundOvertimes))
                 {
-                    if (IsBeginOvertime(p, out foundBeginOvertimes)) continue;
+                    if (IsBeginOvertime(p, ref foundBeginOvertimes)) continue;
                     ReplaceAttendancePeriodTypeFor(p, AttendanceWorkPeriod);                    
                 }
 

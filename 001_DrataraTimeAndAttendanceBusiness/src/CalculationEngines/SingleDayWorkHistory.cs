@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TimeOverlayCalculators;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 {
@@ -196,7 +195,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         private bool WasEntry(int evId)
         {
             // An id that is not in AllWorkPeriodEventsList gives false rather than an exception.
-            var ev = AllWorkPeriodEventsList.FirstOrDefault(iev => iev.Id == evId);
+            var ev = AllWorkPeriodEventsList.FirstOrDefault(iev => iev.EventID == evId);
             if (ev == null) return false;
             return ev.TaType.PredefinedCode == ("WE") || 
                    ev.TaType.PredefinedCode == ("CEN") || 

@@ -20,6 +20,12 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         #region Work Day Property
 
         public TaWorkPeriod WorkPeriod { get; set; }
+
+        public int GetEmployeeId()
+        {
+            return WorkPeriod.Employee.EmployeeId;
+        }
+
         public TaWorkDay WorkDayJustBefore { get; set; }
         /// <summary>
         /// Rebuilt by most phases with the same keys. Queries that look up a day take the first key
@@ -702,75 +708,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                     attitem.TimePeriod.HasValue ||
                     attitem.EarlierExits.HasValue)
                     .GroupBy(attitem => attitem.AttendancePeriod.AttendanceTypeId)
-                    .Select(attGroup => new TaSumResultRecord
-                                            {
-                                                AttendanceType =
-                                                    AttendanceTypesList.Find(att => att.AttendanceTypeId == attGroup.Key),
-                                                CalendarTimePeriod = singleDay.Key.WorkDayDef.WorkHoursNorm,
-                                                TimePeriod =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.TimePeriod.HasValue
-                                                                                 ? attP.TimePeriod.Value.TotalMilliseconds
-                                                                                 : 0)),
-
-                                                CalcTimePeriod =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.CalcTimePeriod.HasValue
-                                                                                 ? attP.CalcTimePeriod.Value.TotalMilliseconds
-                                                                                 : 0)),
-                                                Delays =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.LateComings.HasValue
-                                                                                 ? attP.LateComings.Value.TotalMilliseconds
-                                                                                 : 0)),
-                                                EarlierExits =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.EarlierExits.HasValue
-                                                                                 ? attP.EarlierExits.Value.TotalMilliseconds
-                                                                                 : 0)),
-                                                NightHours =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.NightPeriods.HasValue
-                                                                                 ? attP.NightPeriods.Value.TotalMilliseconds
-                                                                                 : 0)),
-
-
-                                                Overtime =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.Overtime1.HasValue
-                                                                                 ? attP.Overtime1.Value.TotalMilliseconds
-                                                                                 : 0))
-                                                    +
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.Overtime2.HasValue
-                                                                                 ? attP.Overtime2.Value.TotalMilliseconds
-                                                                                 : 0))
-                                                    +
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.Overtime3.HasValue
-                                                                                 ? attP.Overtime3.Value.TotalMilliseconds
-                                                                                 : 0))
-                                                    +
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.Overtime4.HasValue
-                                                                                 ? attP.Overtime4.Value.TotalMilliseconds
-                                                                                 : 0))
-                                                    +
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.Overtime5.HasValue
-                                                                                 ? attP.Overtime5.Value.TotalMilliseconds
-                                                                                 : 0)),
-                                                SunAndHolidaysToWorkTime =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.SunAndHolidaysPeriods.HasValue
-                                                                                 ? attP.SunAndHolidaysPeriods.Value.TotalMilliseconds
-                                                                                 : 0)),
-                                                SunAndHolidaysTotal =
-                                                    TimeSpan.FromMilliseconds(
-                                                        attGroup.Sum(attP => attP.SunAndHolidaysPeriodsTotal.HasValue
-                                                                                 ? attP.SunAndHolidaysPeriodsTotal.Value.TotalMilliseconds
-                                                                                 : 0))
-                                            }).ToArray();
+                    .Select(attGroup => AttendancePeriodHelper.SumAttendancePeriodItems(
+                        AttendanceTypesList.Find(att => att.AttendanceTypeId == attGroup.Key),
+                        singleDay.Key.WorkDayDef.WorkHoursNorm, attGroup)).ToArray();
                 if (lll.Any())
                 {
                     foreach (TaSumResultRecord p in lll)

@@ -3,8 +3,6 @@ using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBeginEndSetter;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RawEventsAnalyzer;
-using Dratara.TimeAndAttendance.BusinessLogic.Enumerators;
-using Dratara.TimeAndAttendance.BusinessLogic.Exceptions;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBeginEndCalculators
 {

@@ -1,4 +1,5 @@
 using System;
+using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCalculators
@@ -9,7 +10,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCal
         {
             ThisAttendancePeriod.EndDate = NextAttendancePeriod != null ? NextAttendancePeriod.StartDate : PlannedDayEnd;
             // On flexible days a start after the work end yields a zero-length period.
-            if (WorkDayDef.WorkDayDef.WorkingTimeType == TaWorkingTimeTypes.Flexible &&
+            if (WorkDayDef.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Flexible &&
                      ThisAttendancePeriod.StartDate > WorkDayDef.WorkDayDef.EndWork)
                 ThisAttendancePeriod.EndDate = ThisAttendancePeriod.StartDate;
             LastExitAfterRounding = PlannedDayEnd;

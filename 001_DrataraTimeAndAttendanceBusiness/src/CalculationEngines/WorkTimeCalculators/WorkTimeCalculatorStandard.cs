@@ -1,11 +1,6 @@
 using System;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Containers;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.CornerCaseHandlers;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.WorkTimeCalculators;
-using Dratara.TimeAndAttendance.BusinessLogic.Interfaces.Repositories.RepositoryInterfaces.GeneralReadOnlyRepositoryInterfaces;
-using Dratara.TimeAndAttendance.BusinessLogic.ValidatorContracts.AttendancePeriodValidatorContracts;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCalculators
 {

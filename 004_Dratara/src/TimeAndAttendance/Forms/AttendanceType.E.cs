@@ -148,7 +148,7 @@ namespace Dratara.TimeAndAttendance.Forms
 					},
 					Color = row.Color,
                     Holiday = row.IsHolidayNull() ? false : row.Holiday,
-                    PeriodType = row.PeriodType == 1 ? Bus.TaAttendancePeriodType.Interval : Bus.TaAttendancePeriodType.Fixed,
+                    PeriodType = row.PeriodType == 1 ? Bus.TaAttendancePeriodType.AllDay : Bus.TaAttendancePeriodType.Interval,
                     BeginEventId = row.BeginEventTypeID,
 					PredefinedCode = row.IsPredefinedCodeNull() ? string.Empty : row.PredefinedCode
                 };
@@ -294,8 +294,8 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             get
             {
-                // The period type is the list index. Index 1 maps to Interval and any other index
-                // maps to Fixed when saving.
+                // The period type is the list index. Index 1 maps to AllDay and any other index
+                // maps to Interval when saving.
                 return comboBox2.SelectedIndex;
             }
             set

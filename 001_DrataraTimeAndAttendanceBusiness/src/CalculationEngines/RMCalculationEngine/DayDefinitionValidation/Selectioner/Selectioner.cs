@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjectsConstants;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RMCalculationEngine.DayDefinitionValidation.Selectioner
 {

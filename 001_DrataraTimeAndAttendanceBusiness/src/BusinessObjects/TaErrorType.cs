@@ -1,0 +1,9 @@
+namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
+{
+    public enum TaErrorType
+    {
+        TaError,
+        TaWarning,
+        NoError
+    }
+}
