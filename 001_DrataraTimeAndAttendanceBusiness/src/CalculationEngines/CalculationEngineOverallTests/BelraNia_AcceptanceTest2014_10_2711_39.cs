@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
-using Dratara.TimeAndAttendance.DAOs;
 using Dratara.TimeAndAttendance.BusinessObjects;
 
 

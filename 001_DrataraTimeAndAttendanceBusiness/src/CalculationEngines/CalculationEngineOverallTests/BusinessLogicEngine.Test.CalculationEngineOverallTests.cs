@@ -6,7 +6,6 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
     using Dratara.TimeAndAttendance.BusinessLogicEngine;
     using Dratara.TimeAndAttendance.BusinessObjects;
     using NUnit.Framework;
-    using NUnit.Framework.SyntaxHelpers;
 
     /// <summary>
     /// hours 5:56-14:15 8hours Break 60 min

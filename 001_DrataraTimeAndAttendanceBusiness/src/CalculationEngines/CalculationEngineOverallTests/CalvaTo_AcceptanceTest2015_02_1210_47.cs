@@ -4,9 +4,6 @@ using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using System;
 using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.WorkTimeMechanisam;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.WorkTimeMechanism;
-using WorkPeriod = Dratara.TimeAndAttendance.BusinessLogic.WorkTimeMechanisam.WorkPeriod;
  
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests
 {

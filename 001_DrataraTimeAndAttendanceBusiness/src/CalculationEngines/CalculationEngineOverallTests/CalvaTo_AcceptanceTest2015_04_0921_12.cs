@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Dratara.TimeAndAttendance.ROGERencodergui;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using NUnit.Framework;
-using Dratara.TimeAndAttendance.ROGERencodergui.Tests;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests

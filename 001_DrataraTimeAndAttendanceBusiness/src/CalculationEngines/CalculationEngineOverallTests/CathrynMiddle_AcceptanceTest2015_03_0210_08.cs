@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using NUnit.Framework;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverall;
 using Dratara.TimeAndAttendance.BusinessObjects;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.DataLayer;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
-using Dratara.TimeAndAttendance.Common;
 using NUnit.Framework;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests
@@ -183,7 +181,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                 TimeForExit = 90,
                 LaterExitTime = DateTime.MinValue,
                 EarlierEntryTime = DateTime.MinValue,
-                OvertimeCalcType = TaOvertimeCalcType.BeforeWorkingTimeAndAfterWorkingTime,
+                OvertimeCalcType = 0,
                 WorkHoursNorm = new TimeSpan(08, 15, 00),
                 NightTimeBegin = new DateTime(2001, 1, 1, 22, 00, 00),
                 NightTimeEnd = new DateTime(2001, 1, 1, 06, 00, 00),

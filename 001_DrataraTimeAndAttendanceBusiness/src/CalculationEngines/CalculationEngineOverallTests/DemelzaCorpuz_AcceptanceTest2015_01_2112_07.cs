@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.HelperClasses;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
@@ -101,7 +100,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             // true.
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.Work,
+                AttendanceTypeId = 1,
                 Code = "PR",
                 Name = "Praca",
                 ShortName = "",
@@ -119,7 +118,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             // ToWorkTime false.
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.NonWork,
+                AttendanceTypeId = 2,
                 Code = "PP",
                 Name = "Poza pracą",
                 ShortName = "",
@@ -135,7 +134,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.WorkMission,
+                AttendanceTypeId = 3,
                 Code = "WS",
                 Name = "Wyjście służbowe",
                 ShortName = "",
@@ -152,7 +151,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.Breakfast,
+                AttendanceTypeId = 4,
                 Code = "SN",
                 Name = "Śniadanie",
                 ShortName = "",
@@ -168,7 +167,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.DinnerBreak,
+                AttendanceTypeId = 5,
                 Code = "PO",
                 Name = "Przerwa obiadowa",
                 ShortName = "",
@@ -184,7 +183,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.OvertimeTypeOne,
+                AttendanceTypeId = 6,
                 Code = "N1",
                 Name = "Nadgodziny 1",
                 ShortName = "",
@@ -201,7 +200,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.OvertimeTypeTwo,
+                AttendanceTypeId = 7,
                 Code = "N2",
                 Name = "Nadgodziny 2",
                 ShortName = "",
@@ -217,7 +216,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.OvertimeTypeThree,
+                AttendanceTypeId = 8,
                 Code = "N3",
                 Name = "Nadgodziny 3",
                 ShortName = "",
@@ -233,7 +232,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.OvertimeTypeFour,
+                AttendanceTypeId = 9,
                 Code = "N4",
                 Name = "Nadgodziny 4",
                 ShortName = "",
@@ -249,7 +248,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.OvertimeTypeFifth,
+                AttendanceTypeId = 10,
                 Code = "N5",
                 Name = "Nadgodziny 5",
                 ShortName = "",
@@ -265,7 +264,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.DepLeave,
+                AttendanceTypeId = 11,
                 Code = "ZP",
                 Name = "Zwolnienie się pracownika",
                 ShortName = "",
@@ -284,7 +283,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             // this test refers to any of them.
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.SickLeaveNotPaid,
+                AttendanceTypeId = 12,
                 Code = "NN",
                 Name = "Nieobecność nieusprawiedliwiona",
                 ShortName = "",
@@ -300,7 +299,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.SickLeavePaid,
+                AttendanceTypeId = 13,
                 Code = "NU",
                 Name = "Nieobecność usprawiedliwiona",
                 ShortName = "",
@@ -316,7 +315,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.Delegation,
+                AttendanceTypeId = 14,
                 Code = "DE",
                 Name = "Delegacja",
                 ShortName = "",
@@ -332,7 +331,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.Vacation,
+                AttendanceTypeId = 15,
                 Code = "UW",
                 Name = "Urlop wypoczynkowy",
                 ShortName = "",
@@ -348,7 +347,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.MaternityLeave,
+                AttendanceTypeId = 16,
                 Code = "UM",
                 Name = "Urlop macierzyński",
                 ShortName = "",
@@ -364,7 +363,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.ParentalLeave,
+                AttendanceTypeId = 17,
                 Code = "UWY",
                 Name = "Urlop wychowawczy",
                 ShortName = "",
@@ -380,7 +379,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.UnpaidLeave,
+                AttendanceTypeId = 18,
                 Code = "UB",
                 Name = "Urlop bezpłatny",
                 ShortName = "",
@@ -396,7 +395,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.CircumstantLeave,
+                AttendanceTypeId = 19,
                 Code = "UO",
                 Name = "Urlop okolicznościowy",
                 ShortName = "",
@@ -412,7 +411,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.SickLeave,
+                AttendanceTypeId = 20,
                 Code = "CH",
                 Name = "Zwolnienie chorobowe",
                 ShortName = "",
@@ -428,7 +427,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.CareOfRelativeLeave,
+                AttendanceTypeId = 21,
                 Code = "ONC",
                 Name = "Opieka nad członkiem rodziny",
                 ShortName = "",
@@ -444,7 +443,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.RequestLeave,
+                AttendanceTypeId = 22,
                 Code = "UWZ",
                 Name = "Urlop na żądanie",
                 ShortName = "",
@@ -460,7 +459,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int)IconType.WorkDuty,
+                AttendanceTypeId = 23,
                 Code = "DYZ",
                 Name = "Dyżur",
                 ShortName = "",
@@ -478,7 +477,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             // out of numeric order, between DYZ at 12 and US1 at 13.
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.AutoCloseOutTime,
+                AttendanceTypeId = 24,
                 Code = "WSZ",
                 Name = "Wyjście służbowe z automatycznym zamknięciem",
                 ShortName = "",
@@ -494,7 +493,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.UserBreakOne,
+                AttendanceTypeId = 32,
                 Code = "US1",
                 Name = "Użytkownika1",
                 ShortName = "",
@@ -510,7 +509,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.FeedingBreak,
+                AttendanceTypeId = 33,
                 Code = "US2",
                 Name = "Przerwa na karmienie",
                 ShortName = "",
@@ -526,7 +525,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.UserBreakThree,
+                AttendanceTypeId = 34,
                 Code = "US3",
                 Name = "Użytkownika3",
                 ShortName = "",
@@ -542,7 +541,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.UserbreakFour,
+                AttendanceTypeId = 35,
                 Code = "US4",
                 Name = "Użytkownika4",
                 ShortName = "",
@@ -558,7 +557,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.UserBreakFive,
+                AttendanceTypeId = 36,
                 Code = "US5",
                 Name = "Przerwa ",
                 ShortName = "",
@@ -574,7 +573,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.Position1,
+                AttendanceTypeId = 66,
                 Code = "S1",
                 Name = "Praca na Stanowisku 1",
                 ShortName = "",
@@ -590,7 +589,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.Position2,
+                AttendanceTypeId = 67,
                 Code = "S2",
                 Name = "Praca na Stanowisku 2",
                 ShortName = "",
@@ -606,7 +605,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.Position3,
+                AttendanceTypeId = 68,
                 Code = "S3",
                 Name = "Praca na Stanowisku 3",
                 ShortName = "",
@@ -622,7 +621,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.SmokingBreak,
+                AttendanceTypeId = 69,
                 Code = "PNP",
                 Name = "Przerwa na papierosa",
                 ShortName = "",
@@ -638,7 +637,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
 
             _attendancetypes.Add(new TaAttendancePeriod
             {
-                AttendanceTypeId = (int) IconType.BreakTimeUpto15Min,
+                AttendanceTypeId = 70,
                 Code = "P15",
                 Name = "Przerwa do 15 min",
                 ShortName = "",
@@ -682,7 +681,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                     CalendarYear = 2013,
                     CalendarDays = new List<TaCalendarWorkDayDef>()
                 },
-                Groupid = (int) GroupIndex.IndivCalcMethod,
+                Groupid = 0,
                 EmploymentDate = DateTime.MinValue,
                 DismissDate = DateTime.MinValue,
             };

@@ -225,7 +225,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                 DayDefBegin = new DateTime(2006, 11, 20, 10, 0, 0), DayDefEnd = new DateTime(2006, 11, 21, 2, 0, 0), 
                 StartWork = new DateTime(2006, 11, 20, 14, 0, 0), EndWork = new DateTime(2006, 11, 20, 22, 0, 0), 
                 TimeForExit = 10, LaterExitTime = new DateTime(2014, 9, 12, 1, 0, 0), EarlierEntryTime = new DateTime(2014, 9, 12, 6, 0, 0), 
-                OvertimeCalcType = OvertimeCalcType.OvertimeCalculatedWhenIntervalEnds, WorkHoursNorm = new TimeSpan(8, 0, 0), 
+                OvertimeCalcType = 0, WorkHoursNorm = new TimeSpan(8, 0, 0), 
                 NightTimeBegin = new DateTime(2006, 11, 20, 22, 0, 0), NightTimeEnd = new DateTime(2006, 11, 20, 6, 0, 0), NumberOfShifts = 0, 
                 BegFirstShiftDate = DateTime.MinValue, BegEndWorkHour = new DateTime(2006, 11, 20, 5, 0, 0), 
                 BeginWorkPrecisionEnabled = true, EndWorkPrecisionEnabled = true, 

@@ -3,8 +3,6 @@ using Dratara.TimeAndAttendance.BusinessLogic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
-using Dratara.TimeAndAttendance.DTO;
-using Dratara.TimeAndAttendance.DTO.CompanyObjects.Interfaces;
 using System;
 using System.Collections.Generic;
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NUnit.Framework;
-using Dratara.TimeAndAttendance.BusinessLogic.ActiveRecord;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
@@ -200,7 +199,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                 TimeForExit = 90,
                 LaterExitTime = new DateTime(2000, 1, 1, 23, 59, 0),
                 EarlierEntryTime = DateTime.MinValue,
-                OvertimeCalcType = default(TaOvertimeCalcType),
+                OvertimeCalcType = 0,
                 WorkHoursNorm = new TimeSpan(8, 0, 0),
                 NightTimeBegin = new DateTime(2001, 1, 1, 22, 0, 0),
                 NightTimeEnd = new DateTime(2001, 1, 1, 6, 0, 0),

@@ -2,7 +2,6 @@ using System;
 using Dratara.TimeAndAttendance.BusinessLogic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines;
-using Dratara.TimeAndAttendance.BusinessLogic.Helpers;
 using Dratara.TimeAndAttendance.BusinessObjects;
 using NUnit.Framework;
 

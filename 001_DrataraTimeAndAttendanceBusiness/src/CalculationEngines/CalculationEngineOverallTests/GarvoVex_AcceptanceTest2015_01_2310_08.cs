@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Overall;
-using Dratara.TimeAndAttendance.BusinessLogic.Controller;
 using NUnit.Framework;
 
 using Dratara.TimeAndAttendance.BusinessLogicEngine;

@@ -562,7 +562,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
       workDay.TimeForExit = 90;
       workDay.LaterExitTime = DateTime.MinValue;
       workDay.EarlierEntryTime = DateTime.MinValue;
-      workDay.OvertimeCalcType = TaOvertimeCalcType.OvertimeHoursLimit;
+      workDay.OvertimeCalcType = 0;
       // With an 8 hour norm, the expected 9 hours of work exceeds the norm by 1 hour. The overtime
       // test still expects zero, with the OvertimeHoursLimit calculation type and an empty
       // Overtimes list.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessObjectBase.AttSettings;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using NUnit.Framework;
 
@@ -548,7 +547,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                         TimeForExit = 90,
                         LaterExitTime = DateTime.MinValue,
                         EarlierEntryTime = DateTime.MinValue,
-                        OvertimeCalcType = istOvertimeCalculation.None,
+                        OvertimeCalcType = 0,
                         WorkHoursNorm = new TimeSpan(8, 0, 0),
                         NightTimeBegin = new DateTime(2000, 01, 01, 22, 0, 0),
                         NightTimeEnd = new DateTime(2000, 01, 01, 6, 0, 0),

@@ -159,7 +159,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                                       DayDefEnd = new DateTime(2000, 1, 1, 16, 0, 0),
                                       StartWork = new DateTime(2000, 1, 1, 7, 0, 0),
                                       EndWork = new DateTime(2000, 1, 1, 15, 0, 0),
-                                      TimeForExit = 90.0,
+                                      TimeForExit = 90,
                                       LaterExitTime = new DateTime(2000, 1, 1, 15, 30, 0),
                                       EarlierEntryTime = new DateTime(2000, 1, 1, 6, 30, 0),
                                       OvertimeCalcType = 0,

@@ -1,11 +1,8 @@
 using NUnit.Framework;
-using Dratara.ModuleGpc.PR602;
-using Dratara.ModuleGpc.PR602.Logic.Serializer;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
-using Dratara.TimeAndAttendance.BusinessObjects.BaseSource;
 using System;
 using System.Collections.Generic;
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using NUnit.Framework;
 using Dratara.TimeAndAttendance.BusinessLogic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.HelperObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.ResultTypes;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
 
@@ -664,7 +662,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                                            TimeForExit = 90,
                                            LaterExitTime = DateTime.MinValue,
                                            EarlierEntryTime = DateTime.MinValue,
-                                           OvertimeCalcType = TaOvertimeCalcType.NoCalculation,
+                                           OvertimeCalcType = 0,
                                            WorkHoursNorm = new TimeSpan(08, 00, 00),
                                            NightTimeBegin = new DateTime(2001, 1, 1, 22, 0, 0),
                                            NightTimeEnd = new DateTime(2001, 1, 1, 6, 0, 0),

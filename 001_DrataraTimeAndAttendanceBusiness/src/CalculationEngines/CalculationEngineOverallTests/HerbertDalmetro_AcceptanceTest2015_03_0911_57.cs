@@ -147,7 +147,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                 TimeForExit = 90,
                 LaterExitTime = DateTime.MinValue,
                 EarlierEntryTime = DateTime.MinValue,
-                OvertimeCalcType = TaOvertimeCalcType.Division_By_Regular_Hours,
+                OvertimeCalcType = 0,
                 WorkHoursNorm = new TimeSpan(8, 0, 0),
                 NightTimeBegin = new DateTime(2001, 1, 1, 22, 0, 0),
                 NightTimeEnd = new DateTime(2001, 1, 1, 6, 0, 0),

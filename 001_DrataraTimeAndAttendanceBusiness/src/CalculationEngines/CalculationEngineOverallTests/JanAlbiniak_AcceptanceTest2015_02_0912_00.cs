@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using NUnit.Framework;
-using Dratara.TimeAndAttendance.DataAccess;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessLogic;
 using Dratara.TimeAndAttendance.BusinessObjects;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests

@@ -690,7 +690,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                 TimeForExit = 90,
                 LaterExitTime = new DateTime(2000, 1, 1, 17, 0, 0),
                 EarlierEntryTime = new DateTime(2000, 1, 1, 5, 0, 0),
-                OvertimeCalcType = TaOvertimeCalculationRange.TypeDay,
+                OvertimeCalcType = 0,
                 WorkHoursNorm = new TimeSpan(9, 0, 0),
                 NightTimeBegin = new DateTime(2000, 1, 1, 22, 0, 0),
                 NightTimeEnd = new DateTime(2000, 1, 1, 6, 0, 0),

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using NUnit.Framework;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
-using Dratara.TimeAndAttendance.BusinessLogic.Conditions;
 using Dratara.TimeAndAttendance.BusinessLogic;
-using Dratara.TimeAndAttendance.BusinessLogic.Exceptions;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests
 {

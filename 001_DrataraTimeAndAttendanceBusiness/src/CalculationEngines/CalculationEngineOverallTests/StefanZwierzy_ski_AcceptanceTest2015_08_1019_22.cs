@@ -515,7 +515,7 @@ _attendanceTypesPairs = new List<TaAttendanceTypesPair>();
             var workHistory = CalculationEngine.WorkHistory();
             // The lookup goes by attendance code and date. "N1" must match the Code of the weekday
             // overtime type, and the date must match the single calendar day defined above.
-            var overtimeSum = workHistory.GetAttendanceSumCalcTimePeriodForDate(attCode: "N1", date: new DateTime(2015, 1, 7));
+            var overtimeSum = workHistory.GetAttendanceSumCalcTimePeriodForDate("N1", new DateTime(2015, 1, 7));
             // The expected value is 2 hours 19 minutes. TimeSpan equality compares down to ticks,
             // so any leftover seconds in the computed sum would fail the assertion.
             Assert.AreEqual(new TimeSpan(2, 19, 0), overtimeSum);

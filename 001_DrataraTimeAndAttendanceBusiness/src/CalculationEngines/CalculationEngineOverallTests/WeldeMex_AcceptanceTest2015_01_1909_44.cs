@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using NUnit.Framework;
-using Dratara.TimeAndAttendance.Administration.BusinessProcesses;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests;
-using Dratara.TimeAndAttendance.BusinessLogic.Dao;
-using Dratara.TimeAndAttendance.BusinessLogic.Dao.Implementation;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using Dratara.TimeAndAttendance.BusinessObjects;
-using Dratara.TimeAndAttendance.CalculationEngine;
 
 namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.CalculationEngineOverallTests
 {

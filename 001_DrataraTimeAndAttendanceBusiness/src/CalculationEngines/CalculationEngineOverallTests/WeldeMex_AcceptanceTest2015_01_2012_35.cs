@@ -4,11 +4,7 @@ using NUnit.Framework;
 
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
-using Dratara.TimeAndAttendance.Utils;
-using Dratara.TimeAndAttendance.BusinessLogic.DataLoaders;
 using Dratara.TimeAndAttendance.BusinessLogic;
-using Dratara.TimeAndAttendance.Contracts;
-using Dratara.TimeAndAttendance.CalendarsAccess.Contracts;
 
 using Dratara.TimeAndAttendance.BusinessObjects;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using NUnit.Framework;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.CalculationResults;
 using Dratara.TimeAndAttendance.BusinessLogicEngine;
 using System;
 using Dratara.TimeAndAttendance.BusinessObjects;

@@ -148,7 +148,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
                             TimeForExit = 10,
                             LaterExitTime = DateTime.MinValue,
                             EarlierEntryTime = new DateTime(2000,01,01,6,0,0),
-                            OvertimeCalcType = TaOvertimeCalcType.TaNormal,
+                            OvertimeCalcType = 0,
                             WorkHoursNorm = new TimeSpan(8,0,0),
                             NightTimeBegin = new DateTime(2000,01,01,22,0,0),
                             NightTimeEnd = new DateTime(2000,01,01,06,0,0),
