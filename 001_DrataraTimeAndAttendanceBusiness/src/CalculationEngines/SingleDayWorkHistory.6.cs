@@ -400,6 +400,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 item.CalcTimePeriod = TimeSpan.Zero;
             }
 
+            CalculateWorkTimeResults(workPeriod, true);
             FillRunningSumResultsForPeriods();
             CalculateOvertimes();
         }
