@@ -385,9 +385,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                     // Items already typed by a later threshold keep their type.
                     var tail = GetTailOfTheList(TaPeriodItems, whichPeriodViolates)
                         .TakeWhile(p => !AttendancePeriodHelper.IsOvertime(p.AttendancePeriod)).ToList();
+                    var split = SplitOvertimeItemIntoTwo(ov, whichPeriodViolates);
                     var index = TaPeriodItems.IndexOf(whichPeriodViolates);
                     TaPeriodItems.RemoveAt(index);
-                    TaPeriodItems.InsertRange(index, SplitOvertimeItemIntoTwo(ov, whichPeriodViolates));
+                    TaPeriodItems.InsertRange(index, split);
                     ProcessOvertimeForTail(ov, tail);
                 }
 
