@@ -269,7 +269,7 @@ namespace RACSControllersSDK
                 FTChipID.ChipID.GetNumDevices(ref num);
 
                 rud2Err = false;
-                for (cnt = 0; cnt <= num; cnt++)
+                for (cnt = 0; cnt < num; cnt++)
                 {
                     try
                     {

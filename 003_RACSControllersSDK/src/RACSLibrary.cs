@@ -14,9 +14,12 @@ namespace RACSControllersSDK
     /// </summary>
     public enum EGTPResults : int { NoResponse = -1, Done = 0, Failed = 1, Started = 2 };
 
-    public enum RACSControllerType : int { PR602LCD = 1, RTAT = 2 };
+    public enum RACSControllerType : int { PR602LCD = 1, RTAT = 2,
+        RACS_CTRL_PR602XXLCD = PR602LCD, RACS_CTRL_R5000 = RTAT, Terminal = 3, PR738 = 4 };
 
-    public enum RACSEventSource : int { UNKNOWN = 0, INTERNAL_TERMINAL = 1, EXTERNAL_TERMINAL = 2, SYSTEM = 3 };
+    public enum RACSEventSource : int { UNKNOWN = 0, INTERNAL_TERMINAL = 1, EXTERNAL_TERMINAL = 2, SYSTEM = 3,
+        InputEvent = INTERNAL_TERMINAL, AttendanceEvent = EXTERNAL_TERMINAL, es_CP_Outside = EXTERNAL_TERMINAL, tsControlPoint = EXTERNAL_TERMINAL,
+        SystemEvent = SYSTEM, es_CP_System = SYSTEM };
 
     /// <summary>  
     /// Informacja zwrotna, komunikacja z kontrolerem.
@@ -28,8 +31,16 @@ namespace RACSControllersSDK
     /// <summary>
     /// The numeric values are explicit and must match those the native controller library expects.
     /// </summary>
-    public enum RACSChannelType : int { RACS4_UT2USB = 0, RACS4_UT4Digi = 1, RACS4_UT4DR = 2, RACS_RTAT = 3, RACS4_UT4UDP = 4 };
-    public enum RACSChannelStatus : int { RACS4_ChannelDefined = 0, RACS4_ChannelCreated = 1, RACS4_ChannelOpened = 2, RACS4_ChannelDestroyed = 3, RACS4_ChannelOpenError = 4, RACS4_ChannelDestroyError = 5 };
+    public enum RACSChannelType : int { RACS4_UT2USB = 0, RACS4_UT4Digi = 1, RACS4_UT4DR = 2, RACS_RTAT = 3, RACS4_UT4UDP = 4,
+        // The names the program and the data layer use for the same channels.
+        COM = RACS4_UT2USB, Com = RACS4_UT2USB, Serial = RACS4_UT2USB, UsbSerial = RACS4_UT2USB, RACS_CHANNEL_TYPE_SERIAL = RACS4_UT2USB, RACS_CHANNEL_COM = RACS4_UT2USB,
+        RACS_CHANNEL_TYPE_ENCRYPTED_TCPIP = RACS4_UT4Digi,
+        TCPIP = RACS4_UT4DR, Tcp = RACS4_UT4DR, UdpRS232 = RACS4_UT4DR, RACS_CHANNEL_TYPE_TCPIP = RACS4_UT4DR,
+        EGT = RACS_RTAT, RACS_CHANNEL_TYPE_EGTP = RACS_RTAT, RacsChannelModel = RACS_RTAT,
+        UDP = RACS4_UT4UDP, UdpLan = RACS4_UT4UDP, RACS_CHANNEL_TYPE_UDIP = RACS4_UT4UDP,
+        ModemTcp = 5 };
+    public enum RACSChannelStatus : int { RACS4_ChannelDefined = 0, RACS4_ChannelCreated = 1, RACS4_ChannelOpened = 2, RACS4_ChannelDestroyed = 3, RACS4_ChannelOpenError = 4, RACS4_ChannelDestroyError = 5,
+        OPEN = RACS4_ChannelOpened, RACS_CHANNEL_STATUS_TCP_CONNECTED = RACS4_ChannelOpened, CLOSE = RACS4_ChannelDestroyed, CLOSE_ON_ERROR = RACS4_ChannelOpenError, NOT_DEFINED = 6 };
 
     /// <summary>  
     /// Informacja zwrotna, wyszukiwanie kontrolerow na siecy.
