@@ -134,7 +134,8 @@ namespace Dratara.Tests.Racs
         [Test]
         public void ArchivedEventFileIsReadBack()
         {
-            // As 004's DumpToText writes the archive: one ToString or ToStringWithPicture line per event.
+            // As 004's DumpToText writes the archive: one ToString or ToStringWithPicture line per
+            // event; a "Subsystem=" header line is skipped.
             var events = new List<RACSEvent>
             {
                 new RACSEvent(new DateTime(2026, 1, 2, 7, 0, 0), 0, RACSEventSource.EXTERNAL_TERMINAL, 9, 31, 1, 6,
@@ -142,7 +143,7 @@ namespace Dratara.Tests.Racs
                 Event(32, 7, RACSEventSource.INTERNAL_TERMINAL),
             };
             string plain = Path.GetTempFileName(), withPictures = Path.GetTempFileName();
-            File.WriteAllLines(plain, events.Select(e => e.ToString()));
+            File.WriteAllLines(plain, new[] { "Subsystem=3" }.Concat(events.Select(e => e.ToString())));
             File.WriteAllLines(withPictures, events.Select(e => e.ToStringWithPicture(e)));
 
             foreach (string file in new[] { plain, withPictures })
