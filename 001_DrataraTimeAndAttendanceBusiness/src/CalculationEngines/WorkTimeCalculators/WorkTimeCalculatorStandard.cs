@@ -21,8 +21,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCal
 
 
                 // Inside a paid break that WSZ does not interrupt, the end is cut back to the
-                // interval end instead of the next start.
-                if (IsItemWithinPaidBreak)
+                // interval end instead of the next start. The item that ends the break runs on to
+                // the next start.
+                if (IsItemWithinPaidBreak && ThisAttendancePeriod.IsIntervalEnd != true)
                     if (!IsTheBreakInterruptedByWSZ) 
                         ThisAttendancePeriod.EndDate =
                             ThisAttendancePeriod.IntervalEnd;
