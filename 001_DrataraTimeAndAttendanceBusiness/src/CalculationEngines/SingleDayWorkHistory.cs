@@ -276,8 +276,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                 }
                             }
                             break;
-                        // An item is needed on both sides, because the item after the marker is
-                        // retyped and, failing that, the item two places before supplies the type.
+                        // With an item after the marker, that item is retyped when it lies in
+                        // overtime. A marker that ends the day gives the item before it, from the
+                        // exit up to the rounded exit, the type of the item two places before.
                         case RmDrataraTaCalculationEngine.RoundType.EndUp:
                             //Very Important!!!
                             //up round the last work period,which should be "Exit"
@@ -299,6 +300,11 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                         }
                                     }
                                 }
+                            }
+                            else if (index > 1)
+                            {
+                                TaPeriodItems[index - 1].AttendancePeriod =
+                                    TaPeriodItems[index - 2].AttendancePeriod;
                             }
                             break;
                         // The item before the marker takes the overtime interval's type when it
