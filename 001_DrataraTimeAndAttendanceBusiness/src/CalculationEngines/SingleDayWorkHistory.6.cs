@@ -402,6 +402,16 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             }
 
             CalculateWorkTimeResults(workPeriod, true);
+
+            // Floating overtime counts only up to the later exit time.
+            var laterExitTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+            foreach (var item in TaPeriodItems.Where(p => AttendancePeriodHelper.IsOvertime(p.AttendancePeriod) &&
+                laterExitTime > DateTime.MinValue && p.StartDate.HasValue && p.EndDate > laterExitTime))
+            {
+                var counted = SecondsTrimmer.TrimSeconds(laterExitTime) - SecondsTrimmer.TrimSeconds(item.StartDate);
+                item.CalcTimePeriod = counted > TimeSpan.Zero ? counted : TimeSpan.Zero;
+            }
+
             FillRunningSumResultsForPeriods();
             CalculateOvertimes();
         }
