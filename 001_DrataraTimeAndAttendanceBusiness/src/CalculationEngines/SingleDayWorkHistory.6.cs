@@ -360,15 +360,16 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// Floating overtimes: the hour and minute of each overtime interval's BeginInterval is the
         /// counted work after which that overtime begins (08:00 means after eight hours of work).
         /// The item in which the running sum passes the threshold is split in two, and the work
-        /// after it takes the overtime type. The latest threshold is processed first; of several
-        /// intervals with the same threshold only the last one counts.
+        /// after it takes the overtime type. The thresholds are processed from the earliest on,
+        /// each later one retyping the work after it; of several intervals with the same threshold
+        /// only the first one counts.
         /// </summary>
         public void InsertFloatOvertimes(TaWorkPeriod workPeriod)
         {
             if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !TaPeriodItems.Any()) return;
 
             var ovtimes = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes
-                .OrderBy(o => new TimeSpan(o.BeginInterval.Hour, o.BeginInterval.Minute, 0)).ToList();
+                .OrderBy(o => new TimeSpan(o.BeginInterval.Hour, o.BeginInterval.Minute, 0)).Reverse().ToList();
             var idtoprocess = ovtimes.Count - 1;
 
             while (idtoprocess >= 0 && idtoprocess < ovtimes.Count)
@@ -377,14 +378,11 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 var begininterval = new TimeSpan(ov.BeginInterval.Hour, ov.BeginInterval.Minute, 0);
 
                 FillRunningSumResultsForPeriods();
-                var whichPeriodViolates = TaPeriodItems.FirstOrDefault(p => p.SumCalcTimePeriod > begininterval &&
-                    p.CalcTimePeriod > TimeSpan.Zero && !AttendancePeriodHelper.IsOvertime(p.AttendancePeriod));
+                var whichPeriodViolates = TaPeriodItems.FirstOrDefault(p => p.SumCalcTimePeriod > begininterval && p.CalcTimePeriod > TimeSpan.Zero);
 
                 if (whichPeriodViolates != null)
                 {
-                    // Items already typed by a later threshold keep their type.
-                    var tail = GetTailOfTheList(TaPeriodItems, whichPeriodViolates)
-                        .TakeWhile(p => !AttendancePeriodHelper.IsOvertime(p.AttendancePeriod)).ToList();
+                    var tail = GetTailOfTheList(TaPeriodItems, whichPeriodViolates);
                     var split = SplitOvertimeItemIntoTwo(ov, whichPeriodViolates);
                     var index = TaPeriodItems.IndexOf(whichPeriodViolates);
                     TaPeriodItems.RemoveAt(index);
@@ -393,12 +391,6 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 }
 
                 ovtimes = RemoveAllPrevious(ovtimes, idtoprocess, begininterval, ref idtoprocess);
-            }
-
-            // An overtime type that is not work time counts no time.
-            foreach (var item in TaPeriodItems.Where(p => AttendancePeriodHelper.IsOvertime(p.AttendancePeriod) && !p.AttendancePeriod.ToWorkTime))
-            {
-                item.CalcTimePeriod = TimeSpan.Zero;
             }
 
             CalculateWorkTimeResults(workPeriod, true);
