@@ -326,7 +326,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             var lastAttendancePeriodItem = TaPeriodItems
                 .FirstOrDefault(pitem => (pitem.AttendancePeriod != null) &&
                                           !pitem.AttendancePeriod.FromBreakTime &&
-                                          pitem.AttendancePeriod.ToWorkTime);
+                                          pitem.AttendancePeriod.ToWorkTime &&
+                                          pitem.SumCalcTimePeriod > maxconstraint.TimeValue);
             if (lastAttendancePeriodItem != null)
             {
                 // A warning is raised only when the accumulated work strictly exceeds the maximum.
