@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.SmallFactorCalculators.SecondsTrimmer;
 
@@ -181,7 +182,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCal
             {
                 // The period starts inside the window and ends after it. With no overtimes or
                 // AllDay overtime, it is cut at endWork.
-                if (WorkDayDef.WorkDayDef.Overtimes == null || WorkDayDef.WorkDayDef.OvertimeCalcType == TaOvertimeCalcType.AllDay)
+                if (WorkDayDef.WorkDayDef.Overtimes == null || !WorkDayDef.WorkDayDef.Overtimes.Any() || WorkDayDef.WorkDayDef.OvertimeCalcType == TaOvertimeCalcType.AllDay)
                 {
                     ThisAttendancePeriod.CalcTimePeriod = (SecondsTrimmer.TrimSeconds(endWork) - SecondsTrimmer.TrimSeconds(ThisAttendancePeriod.StartDate)) > TimeSpan.Zero ?
                         SecondsTrimmer.TrimSeconds(endWork) - SecondsTrimmer.TrimSeconds(ThisAttendancePeriod.StartDate) : TimeSpan.Zero;
