@@ -15,9 +15,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
     {
         private void CalculateMaxConstraintForOtherAttendanceType(TaConstraint maxconstraint, ref List<TaConstraint> maxConstraintList)
         {
-            // Only the first item of the constrained type is checked. Its running sum is taken to
-            // include every earlier item of that type.
-            var period = TaPeriodItems.FirstOrDefault(p => p.AttendancePeriod.AttendanceTypeId == maxconstraint.AttendancePeriod.AttendanceTypeId);
+            // The item checked is the first of the constrained type whose running sum, which
+            // includes every earlier item of that type, passes the maximum.
+            var period = TaPeriodItems.FirstOrDefault(p => p.AttendancePeriod.AttendanceTypeId == maxconstraint.AttendancePeriod.AttendanceTypeId &&
+                                                          p.AttendanceTypeRunningSum > maxconstraint.TimeValue);
 
             if (period != null && period.AttendanceTypeRunningSum > maxconstraint.TimeValue)
             {
