@@ -15,9 +15,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
     {
         private void CalculateMaxConstraintForOtherAttendanceType(TaConstraint maxconstraint, ref List<TaConstraint> maxConstraintList)
         {
-            // The item checked is the first of the constrained type whose running sum, which
-            // includes every earlier item of that type, passes the maximum.
-            var period = TaPeriodItems.FirstOrDefault(p => p.AttendancePeriod.AttendanceTypeId == maxconstraint.AttendancePeriod.AttendanceTypeId &&
+            // The item checked is the first item counted for the constraint (by its type or by
+            // the event that began it) whose running sum passes the maximum.
+            var period = TaPeriodItems.FirstOrDefault(p => p.AttendancePeriod != null && IsAttendanceTheOne(p, maxconstraint) &&
                                                           p.AttendanceTypeRunningSum > maxconstraint.TimeValue);
 
             if (period != null && period.AttendanceTypeRunningSum > maxconstraint.TimeValue)
