@@ -505,8 +505,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
       if (PaidBreaks == null) return false;
 
       // Both ends are inclusive, so an exit exactly at the break end still counts as within the
-      // paid break.
-      var att = PaidBreaks.FirstOrDefault(p => p.StartDate <= attendancePeriodItem.StartDate && attendancePeriodItem.StartDate <= p.IntervalEnd);
+      // paid break. The items of another break (one that starts where this one ends) do not.
+      var att = PaidBreaks.FirstOrDefault(p => p.StartDate <= attendancePeriodItem.StartDate && attendancePeriodItem.StartDate <= p.IntervalEnd &&
+          (!attendancePeriodItem.IntervalType.HasValue || attendancePeriodItem.IntervalBegin == p.IntervalBegin));
 
       return att != null;
     }
