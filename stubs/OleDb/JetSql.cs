@@ -2,7 +2,7 @@
 // into SQLite's. Positional ? and @name markers become @p0, @p1, ... in their order of
 // appearance, and so do names that are no column (Jet takes them for parameters too); [ ] and
 // back-quoted names, "strings", #date# literals, True/False, @@IDENTITY,
-// TOP n, &, Now(), IIF, DATEADD, DATEDIFF and the Jet column types of CREATE/ALTER TABLE are mapped.
+// TOP n, &, Now(), UCase, LCase, IIF, DATEADD, DATEDIFF and the Jet column types of CREATE/ALTER TABLE are mapped.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -76,7 +76,7 @@ namespace System.Data.OleDb
                 {
                     i++;
                     if (c == '@') while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_')) i++;
-                    t.Add(new Tok(K.Param, "@p" + markers++));
+                    t.Add(new Tok(K.Param, "@p" + markers++ + " "));
                 }
                 else if (char.IsLetterOrDigit(c) || c == '_' || c == '@')
                 {
@@ -84,7 +84,7 @@ namespace System.Data.OleDb
                     while (j < s.Length && (char.IsLetterOrDigit(s[j]) || s[j] == '_' || s[j] == '@' || (s[j] == '.' && char.IsDigit(c)))) j++;
                     string w = s.Substring(i, j - i);
                     bool named = parameterNames.Contains(w) && (i == 0 || s[i - 1] != '.') && (j == s.Length || s[j] != '.');
-                    t.Add(named ? new Tok(K.Param, "@p" + markers++) : new Tok(K.Word, w));
+                    t.Add(named ? new Tok(K.Param, "@p" + markers++ + " ") : new Tok(K.Word, w));
                     i = j;
                 }
                 else
@@ -154,6 +154,7 @@ namespace System.Data.OleDb
                     case "FALSE": sb.Append("0"); continue;
                     case "@@IDENTITY": sb.Append("last_insert_rowid()"); continue;
                     case "DISTINCTROW": sb.Append("DISTINCT"); continue;
+                    case "UCASE": case "LCASE": if (call) { sb.Append(w == "UCASE" ? "upper" : "lower"); continue; } break;
                     case "TOP":
                         if (p < to && t[p].Kind == K.Word) { limits.Push(new KeyValuePair<int, string>(depth, t[p].Text)); i = p; continue; }
                         break;
