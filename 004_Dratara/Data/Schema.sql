@@ -3,7 +3,7 @@
 -- OleDb stand-in to make Template.rt2 (and, with Demo.sql, Demo.rt2). Statements end with ';'
 -- at the end of a line; lines starting with '--' are comments.
 CREATE TABLE DatabaseInfo([Key] TEXT(50) PRIMARY KEY, Val TEXT(255));
-CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50));
+CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
 CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30), CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
 CREATE TABLE EmployeeTransponders(TransponderID AUTOINCREMENT(1,1), UserID INTEGER, EmployeeTAID TEXT(50), TransponderNo TEXT(50), DescriptiveName TEXT(50), Comment1 TEXT(50), Comment2 TEXT(50));
 CREATE TABLE Calendars(CalendarID INTEGER PRIMARY KEY, [Year] SHORT, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
@@ -32,7 +32,7 @@ CREATE TABLE SystemEventTypes(SystemEventTypeID AUTOINCREMENT(1,1), SystemEventC
 CREATE TABLE SystemEvents(SystEventId AUTOINCREMENT(1,1), SystEvDateTime DATETIME, ControlPointID INTEGER, SystEvTypeID INTEGER);
 CREATE TABLE Operators(OperatorID AUTOINCREMENT(1,1), Login TEXT(50), [Password] TEXT(50), Permissions MEMO, Predefined YESNO);
 CREATE TABLE OperatorsGroupsPrivileges(OperatorGroupRecId AUTOINCREMENT(1,1), OperatorID INTEGER, GroupID INTEGER);
-CREATE TABLE Log(LogID AUTOINCREMENT(1,1), [DateTime] DATETIME, LogType INTEGER, Code INTEGER, OperatorID INTEGER, Params MEMO);
+CREATE TABLE Log(LogID AUTOINCREMENT(1,1), [DateTime] DATETIME, Type INTEGER, Code INTEGER, OperatorID INTEGER, Description MEMO);
 CREATE TABLE WorkHistoryGenerationAllowed(GenerationIsEnabled YESNO);
 CREATE TABLE WorkHistory_Results(WorkHistResltIntervalID AUTOINCREMENT(1,1), EmployeeID INTEGER, EventDateTime DATETIME, TimePeriod INTEGER, BeginHour DATETIME, EndHour DATETIME, ProposedBeginHour DATETIME, ProposedEndHour DATETIME, CalcTimePeriod DOUBLE, AttendanceTypeID INTEGER, IntervalTypeId INTEGER, ControlPointID INTEGER, Edited YESNO, OT1_Total DOUBLE, OT1_ToWorkTime DOUBLE, OT2_Total DOUBLE, OT2_ToWorkTime DOUBLE, OT3_Total DOUBLE, OT3_ToWorkTime DOUBLE, OT4_Total DOUBLE, OT4_ToWorkTime DOUBLE, OT5_Total DOUBLE, OT5_ToWorkTime DOUBLE, LateComing DOUBLE, EarlyExit DOUBLE, NightPeriod_Total DOUBLE, NightPeriod_ToWorkTime DOUBLE, SunAndHolidayPeriod_Total DOUBLE, SunAndHolidayPeriod_ToWorkTime DOUBLE, BreakfastPeriod_Total DOUBLE, BreakfastPeriod_ToWorkTime DOUBLE, Duty_Total DOUBLE, Duty_ToWorkTime DOUBLE, WorkOnDayOff_Total DOUBLE, WorkOnDayOff_ToWorkTime DOUBLE, User1_Total DOUBLE, User1_ToWorkTime DOUBLE, User2_Total DOUBLE, User2_ToWorkTime DOUBLE, User3_Total DOUBLE, User3_ToWorkTime DOUBLE, User4_Total DOUBLE, User4_ToWorkTime DOUBLE, User5_Total DOUBLE, User5_ToWorkTime DOUBLE, LeaveAllowance INTEGER, AbsenceWithoutExcuse INTEGER, LeaveOnDemand INTEGER, VacationLeave INTEGER, OtherLeave INTEGER, SickLeave INTEGER, SumCalendarWorkTime DOUBLE, SumCalcWorkTime DOUBLE, OperatorID INTEGER);
 CREATE TABLE WorkHistoryMetric(WorkHistoryMetricId AUTOINCREMENT(1,1), BeginDate DATETIME, EndDate DATETIME, GroupIds TEXT(255), OperatorName TEXT(255), GenerationDate DATETIME, DatabasePath TEXT(255), IsExternal YESNO, OperatorID INTEGER);
