@@ -90,7 +90,7 @@ namespace System.Data.OleDb
         {
             object v = Value;
             if (v == null || v is DBNull) return DBNull.Value;
-            if (!_typeSet)
+            if (!_typeSet || _type == OleDbType.Variant || _type == OleDbType.Empty)
             {
                 if (v is bool) return (bool)v ? 1 : 0;
                 if (v is DateTime) return JetSql.FormatDate((DateTime)v);
