@@ -48,7 +48,8 @@ namespace Dratara.TimeAndAttendance
 
         /// <summary>
         /// Returns true as soon as any Allow rule is found, including inherited ones. The rights
-        /// and the identity of the rule are not examined. Any failure reading the ACL yields false.
+        /// and the identity of the rule are not examined. Any failure reading the ACL yields false,
+        /// except on a platform without ACLs, where the read-only attribute is asked.
         /// </summary>
         public static bool IsFolderWritable(string afolder)
         {
@@ -71,6 +72,12 @@ namespace Dratara.TimeAndAttendance
             catch (System.UnauthorizedAccessException ex)
             {
                 CanWrite = false;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // No ACLs here (mono): the folder's read-only attribute, set when the user may not
+                // write it, decides instead.
+                CanWrite = Directory.Exists(FolderPath) && (new DirectoryInfo(FolderPath).Attributes & FileAttributes.ReadOnly) == 0;
             }
             catch (Exception e)
             {

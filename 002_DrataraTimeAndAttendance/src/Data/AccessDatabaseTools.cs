@@ -49,7 +49,7 @@ namespace Dratara.TimeAndAttendance.Data
             catch
             {
                 // The original error is dropped; only the localized message reaches the caller.
-                throw new Exception(string.Format("{0}{1}{2}", Strings.Misc.Err_CompactDatabaseFailed, Environment.NewLine, Strings.Misc.Err_CompactDatabaseFailed_Reasons));
+                throw new Exception(string.Format("{0}{1}{2}", Properties.Strings.Misc.Err_CompactDatabaseFailed, Environment.NewLine, Properties.Strings.Misc.Err_CompactDatabaseFailed_Reasons));
             }
             //Delete the input file.
             File.Delete(outMdwFilename);

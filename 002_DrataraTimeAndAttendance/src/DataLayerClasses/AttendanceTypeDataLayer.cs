@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.Constants;
 using Dratara.TimeAndAttendance.DataLayerImpl;
 namespace Dratara.TimeAndAttendance.DataLayerClasses
 {
@@ -223,7 +222,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 try
                 {
                     cmd.Connection = DbCon;
-                    TryOpenConnection();
+                    this.TryOpenConnection();
 
                     //define prms and insert attendance type
                     cmd.Parameters.Clear();
@@ -269,7 +268,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 cmd = new OleDbCommand(sql, this.DbCon);
                 try
                 {
-                    TryOpenConnection();
+                    this.TryOpenConnection();
                     // The direct (int) unboxing cast throws if the provider returns another
                     // numeric type. That failure is caught and returned as -1, the same result as
                     // a failed insert.
@@ -295,7 +294,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 {
 
                     cmd.Connection = DbCon;
-                    TryOpenConnection();
+                    this.TryOpenConnection();
 
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add("@CODE", OleDbType.Char).Value = tatype.Code;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
-using Dalc;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.BusinessLogic.DataStorage;
 
 namespace Dratara.TimeAndAttendance.DataLayerClasses
 {
@@ -98,7 +96,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
             }
             // The connection is closed only after the reader and command are disposed. An
             // exception thrown while reading skips this close.
-            TryCloseConnection();
+            this.TryCloseConnection();
             return list;
         }
         /// <summary>
@@ -169,7 +167,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 }
             }
             // This is reached only when the reader yields no rows.
-            TryCloseConnection();
+            this.TryCloseConnection();
             return null;
         }
     }

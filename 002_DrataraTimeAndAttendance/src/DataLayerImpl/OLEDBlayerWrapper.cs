@@ -1,7 +1,8 @@
 using Dratara.TimeAndAttendance.DataLayerInterfaces;
 
-namespace Dratara.TimeAndAttendance.DataLayerImpl;
-
+namespace Dratara.TimeAndAttendance.DataLayerImpl
+{
 public partial class OleDBLayerWrapper : IDBlayerWrapper
 {
+}
 }

@@ -734,5 +734,23 @@ namespace Dratara.TimeAndAttendance.Properties.Strings {
                 return ResourceManager.GetString("m945", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Compacting the data file failed..
+        /// </summary>
+        internal static string Err_CompactDatabaseFailed {
+            get {
+                return ResourceManager.GetString("Err_CompactDatabaseFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The data file may be open in another program, or its folder may be full or read-only..
+        /// </summary>
+        internal static string Err_CompactDatabaseFailed_Reasons {
+            get {
+                return ResourceManager.GetString("Err_CompactDatabaseFailed_Reasons", resourceCulture);
+            }
+        }
     }
 }
