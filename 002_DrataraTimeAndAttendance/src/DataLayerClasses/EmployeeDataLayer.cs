@@ -164,6 +164,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                     new OleDbParameter("@EMPLID",OleDbType.Integer){Value=taEmployee.EmployeeId},
                     new OleDbParameter("@EMPLTAID",OleDbType.Integer){Value=taEmployee.EmployeeTaid},
                     new OleDbParameter("@CALID",OleDbType.Integer){Value=taEmployee.Calendar.CalendarId},
+                    new OleDbParameter("@GRPID",OleDbType.Integer){Value=taEmployee.Groupid},
                     new OleDbParameter("@EMPLDATE",OleDbType.DBDate){Value=taEmployee.EmploymentDate},
                     new OleDbParameter("@DISMDATE",OleDbType.DBDate){Value=taEmployee.DismissDate},
                     new OleDbParameter("@PHTO",OleDbType.Binary){Value=taEmployee.Photo}
