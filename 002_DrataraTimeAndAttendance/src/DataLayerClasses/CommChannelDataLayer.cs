@@ -68,7 +68,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                         // This works because ToString() on a database boolean returns "True" or
                         // "False", which bool.Parse accepts.
                         var isActive = bool.Parse(reader["IsActive"].ToString());
-                        var commChannel = new RACSChannel(commChannelType) {ComPort = serialPortNo, CommChannelID = commChannelId, ParamStr = paramStr, IPAddr = ipAddr, IPPort = ipPort, IsActive = isActive};
+                        var commChannel = new RACSChannel((RACSChannelType)commChannelType) {ComPort = serialPortNo, CommChannelID = commChannelId, ParamStr = paramStr, IPAddr = ipAddr, IPPort = ipPort, IsActive = isActive};
                         returnList.Add(commChannel);
                     }
                 }
