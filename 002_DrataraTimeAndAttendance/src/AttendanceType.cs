@@ -8,5 +8,8 @@ namespace Dratara.TimeAndAttendance
         public AttendanceType()
         {
         }
+
+        /// <summary>AttendanceTypes.PeriodType: 0 = a period between events, 1 = a whole day.</summary>
+        public enum AttendanceTypeEnum : byte { AttendancePeriod, AllDay }
     }
 }

@@ -24,6 +24,7 @@ namespace Dratara.TimeAndAttendance.DataSets
         EventInBreakTime = 0x0080,
         EventInOverTime = 0x0100,
         DaySumRow = 0x0200,
+        Day = DaySumRow,
         PeriodSumRow = 0x0400,
         EmployeeAbsence = 0x0800,
         ConstraintMin = 0x1000,

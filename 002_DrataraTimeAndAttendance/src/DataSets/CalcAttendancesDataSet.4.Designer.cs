@@ -11,7 +11,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
             CalcAttendancesDataSet.AttendanceTypesDataTable attDataTable = new CalcAttendancesDataSet.AttendanceTypesDataTable();
 
             if(_ovtimesList == null) {
-                _ovtimesList = new Dratara.OvertimesManager(dbcon);
+                _ovtimesList = new Dratara.TimeAndAttendance.OvertimesManager(dbcon);
             }
 
             // Fill our work DataSet attendanceTypes
@@ -360,7 +360,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                         
                         if(IsIncludedInLeaveAllowance(attDataTable, val)) {
                             // values 0 or 1
-                            if(apr.AttendancePeriodType == (byte)Dratara.DataSets.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
+                            if(apr.AttendancePeriodType == (byte)Dratara.TimeAndAttendance.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
                                 r.AddToLeaveAllowance(1);
                                 this.AttendancePeriods[i].LeaveAllowance = 1;
                             }
@@ -369,7 +369,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                             this.AttendancePeriods[i].LeaveAllowance = 0;
                         }
                         if(IsAbsenceWithoutExcuse(attDataTable, val)) {
-                            if(apr.AttendancePeriodType == (byte)Dratara.DataSets.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
+                            if(apr.AttendancePeriodType == (byte)Dratara.TimeAndAttendance.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
                                 r.AddToAbsencesWithoutExcuse(1);
                                 this.AttendancePeriods[i].AbsenceWithoutExcuse = 1;
                             }
@@ -408,7 +408,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                             }
                         }
                         if(IsVacationLeave(attDataTable, val)) {
-                            if(apr.AttendancePeriodType == (byte)Dratara.DataSets.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
+                            if(apr.AttendancePeriodType == (byte)Dratara.TimeAndAttendance.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
 
                                 r.AddToVacationLeave(1);
                                 this.AttendancePeriods[i].VacationLeave = 1;
@@ -418,7 +418,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                             this.AttendancePeriods[i].VacationLeave = 0;
                         }
                         if(IsSickLeave(attDataTable, val)) {
-                            if(apr.AttendancePeriodType == (byte)Dratara.DataSets.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
+                            if(apr.AttendancePeriodType == (byte)Dratara.TimeAndAttendance.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
                                 r.AddToSickLeave(1);
                                 this.AttendancePeriods[i].SickLeave = 1;
                             }
@@ -427,7 +427,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                             this.AttendancePeriods[i].SickLeave = 0;
                         }
                         if(IsOtherLeave(attDataTable, val)) {
-                            if(apr.AttendancePeriodType == (byte)Dratara.DataSets.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
+                            if(apr.AttendancePeriodType == (byte)Dratara.TimeAndAttendance.AttendanceType.AttendanceTypeEnum.AttendancePeriod) {
                                 r.AddToOtherLeave(1);
                                 this.AttendancePeriods[i].OtherLeave = 1;
                             }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using BusinessObjects = Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using OleDb = System.Data.OleDb;
 
 namespace Dratara.TimeAndAttendance.DataSets {
+    using BusinessObjects = Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
+
     
     
     public partial class CalcAttendancesDataSet : DataSet {

@@ -2,9 +2,10 @@
 
 using System;
 using System.Collections.Generic;
-using BusinessObjects = Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 
 namespace Dratara.TimeAndAttendance.DataSets {
+    using BusinessObjects = Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
+
     
     
     /// <summary>

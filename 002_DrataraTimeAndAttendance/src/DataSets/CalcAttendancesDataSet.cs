@@ -294,7 +294,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                     // replaced with '_' so the date parts give a valid file name.
                     if (GenerateTestCase)
                     {
-                        var testGenerator = new TestGenerator.WorkPeriodTestGenerator { WorkPeriod = WorkPeriod };
+                        var testGenerator = new Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerator.WorkPeriodTestGenerator { WorkPeriod = WorkPeriod };
                         xmlString1 = testGenerator.GenerateAll(DateTime.Now);
                         testGenerator.SaveToFile(xmlString1, string.Format("{0}{1}{2}_{3}_Generated_On_{4}",
                                                                   WorkPeriod.Employee.FirstName.Replace(' ', '_'),

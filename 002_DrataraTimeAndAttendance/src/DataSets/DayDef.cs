@@ -441,6 +441,16 @@ namespace Dratara.TimeAndAttendance.DataSets
             get { return _dayDefinitionID; }
         }
 
+        public int Id
+        {
+            get { return _dayDefinitionID; }
+        }
+
+        public DateTime BeginPeriod
+        {
+            get { return BeginDayDefinitionDateTime; }
+        }
+
         public CalcAttendancesDataSet.DayDefinitionsRow DayDefinitionsRow
         {
             get { return _dayDefinitionsRow; }

@@ -59,6 +59,8 @@ namespace Dratara.TimeAndAttendance.DataSets
         }
 
         public DateTime DayDate { get { return _date; } set { _date = value; } }
+        public DateTime day { get { return _date; } }
+        public bool IsDatePart(DateTime dt) { return _date.Date == dt.Date; }
 
         public bool AExists { get { return _AExists; } set { _AExists = value; } }
         public DateTime ADatetime { get { return _ADateTime; } set { _ADateTime = value; } }
