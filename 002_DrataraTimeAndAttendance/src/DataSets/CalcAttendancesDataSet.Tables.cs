@@ -44,7 +44,7 @@ namespace Dratara.TimeAndAttendance.DataSets
         private enum WorkingTimeType { W0, W1, W2 }
         private enum DayDefWorkingTimeType { Fixed, HalfTime, Shifted }
         private enum WorkTimeType { Before, After }
-        private enum DayDefinitionType { WorkDay, DayOff, Holiday }
+        private enum DayDefinitionType { WorkDay, AdditionalWorkDay, Holiday, DayOff }
         private enum AttendanceFlags { AbsenceForOneDay = (int)AttendanceRowFlags.EmployeeAbsence, NeedsExcuse = (int)AttendanceRowFlags.EnterNaError }
         private enum OvertimeCalcType { Whole, Proportional }
         private static class Enums { internal enum AttendancePeriodFlags { Err_MissingEntry = AttendanceRowFlags.EnterNaError, Err_MissingExit = AttendanceRowFlags.ExitNaError } }
@@ -278,6 +278,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public int EmployeeID { get => G<int>(); set => S(value); }
             public int AttendanceTypeID { get => G<int>(); set => S(value); }
             public DateTime AbsenceDate { get => G<DateTime>(); set => S(value); }
+            public bool IsAbsenceDateNull() => IsNull("AbsenceDate");
             public int Year { get => G<int>(); set => S(value); }
             public string Custom1 { get => G<string>(); set => S(value); }
             public bool IsCustom1Null() => IsNull("Custom1");

@@ -9,7 +9,7 @@ namespace Dratara.TimeAndAttendance.DataSets
     /// <summary>Holds the static adapter getters of EmplViewDataSet, whose nested classes of the same names the older callers construct.</summary>
     public abstract class EmplViewDataSetBase : DataSet
     {
-        public static Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters.EmployeesTableAdapter GetEmployeesTableAdapter(OleDbConnection dbcon) => new Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters.EmployeesTableAdapter { Connection = dbcon };
+        public static EmplViewDataSetTableAdapters.EmployeesTableAdapter GetEmployeesTableAdapter(OleDbConnection dbcon) => new EmplViewDataSetTableAdapters.EmployeesTableAdapter { Connection = dbcon };
     }
 
     public partial class EmplViewDataSet : EmplViewDataSetBase
@@ -22,7 +22,7 @@ namespace Dratara.TimeAndAttendance.DataSets
 
         public EmployeesDataTable Employees => (EmployeesDataTable)Tables["Employees"];
 
-        public class GetEmployeesTableAdapter : Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters.EmployeesTableAdapter
+        public class GetEmployeesTableAdapter : EmplViewDataSetTableAdapters.EmployeesTableAdapter
         {
             public GetEmployeesTableAdapter(OleDbConnection dbcon) { Connection = dbcon; }
         }
@@ -70,9 +70,12 @@ namespace Dratara.TimeAndAttendance.DataSets
     }
 }
 
-namespace Dratara.TimeAndAttendance.DataSets.EmplViewDataSetTableAdapters
+// The forms name these adapters both with and without "DataSets.", and assign one to the other;
+// the adapters stand under the shorter name and the DataSets namespace derives from them.
+namespace Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters
 {
-    using DS = EmplViewDataSet;
+    using DataSets;
+    using DS = DataSets.EmplViewDataSet;
 
     public class EmployeesTableAdapter : DsAdapter
     {
@@ -87,13 +90,14 @@ namespace Dratara.TimeAndAttendance.DataSets.EmplViewDataSetTableAdapters
         public DS.EmployeesDataTable GetDataByEmployeeID(int employeeID) => GetBy<DS.EmployeesDataTable>(Select + "WHERE e.EmployeeID = ?", employeeID);
         /// <summary>Employee ids with their calendars only.</summary>
         public int FillBAsicEmplData(DS.EmployeesDataTable dataTable) => FillBy(dataTable, "SELECT EmployeeID, CalendarID FROM Employees");
+        /// <summary>Employee ids with their calendars only.</summary>
+        public DS.EmployeesDataTable GetEmployeeIDs() => GetBy<DS.EmployeesDataTable>("SELECT EmployeeID, CalendarID FROM Employees");
         public int? GetEmployeesCount() => ScalarOf<int>("SELECT COUNT(*) FROM Employees");
         public int? GetEmployeesCountInGroup(int groupID) => ScalarOf<int>("SELECT COUNT(*) FROM Employees WHERE EmployeeGroupID = ?", groupID);
     }
 }
 
-// The adapters again under the namespace the forms name them by without "DataSets.".
-namespace Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters
+namespace Dratara.TimeAndAttendance.DataSets.EmplViewDataSetTableAdapters
 {
-    public class EmployeesTableAdapter : DataSets.EmplViewDataSetTableAdapters.EmployeesTableAdapter { }
+    public class EmployeesTableAdapter : TimeAndAttendance.EmplViewDataSetTableAdapters.EmployeesTableAdapter { }
 }

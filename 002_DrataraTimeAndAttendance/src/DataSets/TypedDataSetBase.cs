@@ -88,7 +88,14 @@ namespace Dratara.TimeAndAttendance.DataSets
     [DesignerCategory("code")]
     public class DsAdapter : Component
     {
-        public OleDbConnection Connection { get; set; }
+        private OleDbConnection _connection;
+
+        public OleDbConnection Connection
+        {
+            get => _connection ?? (_connection = new OleDbConnection());
+            set => _connection = value;
+        }
+
         public bool ClearBeforeFill { get; set; } = true;
 
         protected OleDbCommand Cmd(string sql, object[] args) => AddArgs(new OleDbCommand(sql, Connection), args);
@@ -133,8 +140,12 @@ namespace Dratara.TimeAndAttendance.DataSets
             using (var rd = cmd.ExecuteReader())
             {
                 var idx = new int[rd.FieldCount];
+                bool untyped = table.Columns.Count == 0;
                 for (int i = 0; i < idx.Length; i++)
+                {
+                    if (untyped) table.Columns.Add(rd.GetName(i), typeof(object));
                     idx[i] = table.Columns.IndexOf(rd.GetName(i));
+                }
                 table.BeginLoadData();
                 try
                 {
@@ -180,20 +191,26 @@ namespace Dratara.TimeAndAttendance.DataSets
                 return cmd.ExecuteNonQuery();
         }
 
-        /// <summary>Writes the changed rows back: deleted rows by key, added rows by INSERT, modified rows by UPDATE.</summary>
-        protected int UpdateRows(DataTable table, string tableName, string[] key, string[] columns, string identity = null)
+        /// <summary>Writes the changed rows back: deleted rows by key, added rows by INSERT, modified rows by UPDATE.
+        /// An added row gets its autonumber from @@IDENTITY (identity), or the next free number of newKey.
+        /// A column given as "dbName=columnName" is stored under another name than the DataSet's.</summary>
+        protected int UpdateRows(DataTable table, string tableName, string[] key, string[] columns, string identity = null, string newKey = null)
         {
+            var src = Array.ConvertAll(columns, c => c.Substring(c.IndexOf('=') + 1));
+            columns = Array.ConvertAll(columns, c => c.Split('=')[0]);
             int n = 0;
             foreach (DataRow r in table.Select(null, null, DataViewRowState.Deleted | DataViewRowState.Added | DataViewRowState.ModifiedCurrent))
             {
                 var state = r.RowState;
-                var keyArgs = Array.ConvertAll(key, k => r[k, state == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current]);
+                var keyArgs = Array.ConvertAll(key, k => r[k, state == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original]);
                 string where = " WHERE " + string.Join(" AND ", Array.ConvertAll(key, k => "[" + k + "] = ?"));
                 if (state == DataRowState.Deleted)
                     n += Exec("DELETE FROM [" + tableName + "]" + where, keyArgs);
                 else
                 {
-                    var vals = Array.ConvertAll(columns, c => r[c] is DBNull ? null : r[c]);
+                    if (state == DataRowState.Added && newKey != null)
+                        r[newKey] = (ScalarOf<int>("SELECT MAX([" + newKey + "]) FROM [" + tableName + "]") ?? 0) + 1;
+                    var vals = Array.ConvertAll(src, c => r[c] is DBNull ? null : r[c]);
                     if (state == DataRowState.Added)
                     {
                         n += Exec("INSERT INTO [" + tableName + "] ([" + string.Join("], [", columns) + "]) VALUES (" +
