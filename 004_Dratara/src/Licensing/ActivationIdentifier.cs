@@ -122,6 +122,23 @@ namespace Dratara.Licensing
         }
 
         /// <summary>
+        /// The key number of a version 1 identifier, or -1.
+        /// </summary>
+        internal static int GetKeyNumber(string activationIdentifier)
+        {
+            try
+            {
+                var activationIdentifierBA = BitArrayTools.ConvertAsciiToBitsArray(activationIdentifier);
+                if (BitArrayTools.GetValueFromArray(activationIdentifierBA, AI1, AI2) != 1) return -1;
+                return BitArrayTools.GetValueFromArray(activationIdentifierBA, KNP1, KNL1);
+            }
+            catch
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>
         /// Returns -1 when the CRC fails, the version is unknown or decoding throws. An invalid
         /// secret key or an empty identifier throws instead.
         /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Dratara.TimeAndAttendance.Program;
+using static Dratara.TimeAndAttendance.Program;
 using RACSControllersSDK;
 
 namespace Dratara.Licensing

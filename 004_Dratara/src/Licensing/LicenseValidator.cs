@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Dratara.LicensingServer;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.Forms;
-using Dratara.TimeAndAttendance.Licensing.Forms;
+using Strings = Dratara.TimeAndAttendance.Strings;
 
 using System.Net.NetworkInformation;
 

@@ -16,8 +16,6 @@ using Dratara.TimeAndAttendance.Licensing;
 using Dratara.TimeAndAttendance.Forms;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
-using Dratara.TimeAndAttendance.Model;
-using Dratara.TimeAndAttendance.Dal;
 using Dratara.Rcl.Forms;
 using Dratara.Rcl;
 using System.Text;
