@@ -112,8 +112,9 @@ namespace Dratara.TimeAndAttendance
 
                 directories.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
 
+                // Mono gives no system folder (an empty path) outside Windows.
                 string systemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
-                directories.Add(systemPath);
+                if (systemPath.Length > 0) directories.Add(systemPath);
 
                 // Uses the parent of UserAppDataPath, so a file shared by the product's versions
                 // is found.

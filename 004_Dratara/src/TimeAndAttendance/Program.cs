@@ -195,7 +195,7 @@ namespace Dratara.TimeAndAttendance
                     // Passes the quoted executable path followed by the first original argument
                     // only; any later arguments are not forwarded.
                     String debunArgs = "\"" + thisAppName + "\"";
-                    if (args.Length > 0) debunArgs = debunArgs + " \"" + args[0] + " \"";
+                    if (args.Length > 0) debunArgs = debunArgs + " \"" + args[0] + "\"";
                     // Start the child process.
                     Process p = Process.Start(starterName, debunArgs);
                     // Stop master (this) process:
