@@ -195,7 +195,7 @@ namespace Dratara.TimeAndAttendance.Forms
         /// Pokazuje dokument danego rodzaju.
         /// </summary>
         [CLSCompliant(false)]
-        public TabbedDocsItem ShowDocument(Type controlType, string caption, object[] parameters)
+        public TabbedDocsItem ShowDocument(Type controlType, string caption, params object[] parameters)
         {
 			// A doubled "&&" is reduced to one "&", so captions are stored and compared in the
 			// same form whether or not the caller escaped the ampersand.

@@ -195,7 +195,6 @@ namespace Dratara.TimeAndAttendance.Forms
             
             Application.DoEvents();
         }
-        public delegate void UpdateStatusLblPrg(string p, int pr);
         private void SingleWorkstationOnEventOccurredOnTerminal(RACSControllersSDK.RACSEvent evt)
         {
             // Stays -1 when storing the event in the picture database fails or no data layer
@@ -324,7 +323,6 @@ namespace Dratara.TimeAndAttendance.Forms
                 _monitoringOnlineBrowser.RefreshDataGrid();
             }
         }
-        private delegate void ShowMessageBoxCallback(string text, string caption, MessageBoxButtons buttons);
 
         /// <summary>
         /// Builds the data layer only when none exists or its connection is null. An empty constr
@@ -617,7 +615,7 @@ namespace Dratara.TimeAndAttendance.Forms
             set => _mainFormRef._lw = value;
         }
 
-        public static int OnlineFromId { get => cr; set => cr = value; }
+        public static int OnlineFromId { get => _eventCounter; set => _eventCounter = value; }
 
         /// <summary>
         /// True for the station types that talk to terminals directly rather than through a

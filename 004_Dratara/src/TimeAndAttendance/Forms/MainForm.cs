@@ -23,7 +23,6 @@ namespace Dratara.TimeAndAttendance.Forms
 {
     public partial class MainForm : Form, IOnlineModeClientForm
     {
-        private IContainer components = null;
         readonly int RECENT_PROJ_COUNT = 10;
         const string DRATARA = "dratara";
         List<string> recentFiles = new List<string>();
@@ -64,20 +63,20 @@ namespace Dratara.TimeAndAttendance.Forms
 
         public EventOccuredOnTerminal OnSingleWSEventOccurredOnTerminal
         {
-            get { return cn; }
-            set { this.cn = value; }
+            get { return _terminalEventHandler; }
+            set { this._terminalEventHandler = value; }
         }
 
         public EventOccuredOnTerminal OnNetworkedWSEventOccurredOnTerminal
         {
-            get { return co; }
-            set { this.co = value; }
+            get { return _onlineEventHandler; }
+            set { this._onlineEventHandler = value; }
         }
 
         public EventOccuredOnTerminal OnCommServerEventOccurredOnTerminal
         {
-            get { return cq; }
-            set { this.cq = value; }
+            get { return _monitoringEventHandler; }
+            set { this._monitoringEventHandler = value; }
         }
 
         public static IOnlineModeHandler OnlineModeHandler
