@@ -8,31 +8,18 @@ using System.Windows.Forms;
 using System.IO;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.Data;
-using Dratara.TimeAndAttendance.Forms.Search;
 using System.Diagnostics.CodeAnalysis;
 using Dratara.TimeAndAttendance.Security;
-using Dratara.TimeAndAttendance.HelperFunctions;
 using System.Xml.XPath;
 using System.Data.OleDb;
-using Dratara.TimeAndAttendance.Forms.ReportsWindows;
 using Dratara.TimeAndAttendance.ImportExport;
 using Dratara.TimeAndAttendance.Reports;
 using Dratara.TimeAndAttendance.Strings;
-using ExtensionMethods;
-using ExtensionMethods.System;
-using ExtensionMethods.System.Data;
-using ExtensionMethods.System.Windows.Forms;
 using Dratara.TimeAndAttendance.DataLayerClasses;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
-using Dratara.TimeAndAttendance.DataLayerClasses.QueryDataLayerClasses;
-using Utils;
-using Crownwood.Magic.Common;
-using Crownwood.Magic.Docking;
-using Crownwood.Magic.Win32;
 using System.Data.SQLite;
 using Dratara.TimeAndAttendance.CommunicationChannelsHandling;
 using System.ServiceModel.Channels;
-using DrataraMobileKey;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -58,7 +45,7 @@ namespace Dratara.TimeAndAttendance.Forms
 				// before it can switch online mode off.
 				if ( _onlinemodeHandler is NetworkedCommunicationServerOnlineModeHandler )
 				{
-					OleDbConnection connMdb = new OleDbConnection( this.GetDatabaseConnectionString( ) );
+					OleDbConnection connMdb = new OleDbConnection( GetDatabaseConnectionString( ) );
 					SQLiteConnection connSqlite;
 					var databaseInfoDataLayer = new DatabaseInfoDataLayer( ) { DbCon = connMdb };
 					connSqlite = SQLiteUtils.GetConnection( databaseInfoDataLayer.GetPictureDataBasePath( ) );
@@ -192,7 +179,7 @@ namespace Dratara.TimeAndAttendance.Forms
 			{
 				readOnly = true;
 			}
-			using ( OleDbConnection conn = new OleDbConnection( this.GetDatabaseConnectionString( ) ) )
+			using ( OleDbConnection conn = new OleDbConnection( GetDatabaseConnectionString( ) ) )
 			{
 				conn.Open( );
 				Options options = new Options( readOnly );
@@ -323,7 +310,7 @@ namespace Dratara.TimeAndAttendance.Forms
 			// read then.
 			bool dataFileOpened = !string.IsNullOrEmpty( DataFileName );
 			SetWaitCursor( true );
-			using ( OleDbConnection conn = new OleDbConnection( this.GetDatabaseConnectionString( ) ) )
+			using ( OleDbConnection conn = new OleDbConnection( GetDatabaseConnectionString( ) ) )
 			{
 				if ( dataFileOpened )
 					conn.Open( );

@@ -7,15 +7,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 using Dratara.TimeAndAttendance.Reports;
-using Dratara.TimeAndAttendance.Ftp;
-using Dratara.TimeAndAttendance.Demo;
-using Dratara.Utils;
 using Dratara.TimeAndAttendance.OpenDatafileHandlers;
 using Dratara.TimeAndAttendance.Forms.Reports;
-using CrystalDecisions.Windows.Forms;
 using Dratara.Licensing;
 using Dratara;
-using Dratara.TimeAndAttendance.Forms.OnlineModeHandling;
 using System.Deployment.Application;
 using System.Reflection;
 using System.Text;
@@ -24,10 +19,8 @@ using System.Net;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
 using System.Linq;
 using Dratara.TimeAndAttendance.DataLayerClasses;
-using Dratara.TimeAndAttendance.ProtocolHandling;
 using System.Data.SQLite;
 using Ionic.Zip;
-using Dratara.TimeAndAttendance.BindingLists;
 using System.IO.Compression;
 
 namespace Dratara.TimeAndAttendance.Forms
@@ -46,18 +39,18 @@ namespace Dratara.TimeAndAttendance.Forms
             bool newEncrypted = !this.FileEncrypted;
 
             if (!(newEncrypted ?
-            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m115, this.DataFileName), Strings.Misc.m116,
+            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m115, DataFileName), Strings.Misc.m116,
                 MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) == DialogResult.OK
             :
-            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m117, this.DataFileName), Strings.Misc.m118,
+            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m117, DataFileName), Strings.Misc.m118,
                 MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) == DialogResult.OK)) return;
 
             this.documentsContainer1.CloseAllTabbedDocs(this.startStripMenuItem6.Text);
 
-            string fileName = this.DataFileName;
-            string password = this.DatabasePassword;
+            string fileName = DataFileName;
+            string password = DatabasePassword;
 
             SetWaitCursor(true);
             try
@@ -79,11 +72,11 @@ namespace Dratara.TimeAndAttendance.Forms
                 SetWaitCursor(false);
             }
             if (newEncrypted)
-                MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m119, this.DataFileName), Strings.Misc.m113,
+                MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m119, DataFileName), Strings.Misc.m113,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
             else
-                MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m120, this.DataFileName), Strings.Misc.m113,
+                MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m120, DataFileName), Strings.Misc.m113,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
 
@@ -99,7 +92,7 @@ namespace Dratara.TimeAndAttendance.Forms
                     MessageBoxIcon.Question) != DialogResult.Yes) { return; }
             }
 
-            if (!(MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m121, this.DataFileName), Strings.Misc.m122,
+            if (!(MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m121, DataFileName), Strings.Misc.m122,
                 MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) == DialogResult.OK)) return;
 
@@ -110,7 +103,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 OleDbConnection.ReleaseObjectPool();
                 System.GC.Collect();
                 System.Threading.Thread.Sleep(2000);
-                AccessDatabaseTools.CompactAccessDB(Connection.GetConnectionString(this.DataFileName, this.DatabasePassword), this.DataFileName, this.FileEncrypted, this.DatabasePassword);
+                AccessDatabaseTools.CompactAccessDB(Connection.GetConnectionString(DataFileName, DatabasePassword), DataFileName, this.FileEncrypted, DatabasePassword);
 
             }
             catch
@@ -120,7 +113,7 @@ namespace Dratara.TimeAndAttendance.Forms
             {
                 SetWaitCursor(false);
             }
-            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m123, this.DataFileName), Strings.Misc.m113,
+            MessageBox.Show(String.Format("{0}\n\n{1}", Strings.Misc.m123, DataFileName), Strings.Misc.m113,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -147,13 +140,13 @@ namespace Dratara.TimeAndAttendance.Forms
                     DatabaseInfoDataLayer ddl = new DatabaseInfoDataLayer();
                     ddl.DbCon = olecon;
                     sqlitecon = SQLiteUtils.GetConnection(ddl.GetPictureDataBasePath());
-                    ((NetworkedCommunicationServerOnlineModeHandler)_onlinemodeHandler).DbKey = SQLiteUtils.GetDBKey(this.GetDBGuid(), sqlitecon);
+                    ((NetworkedCommunicationServerOnlineModeHandler)_onlinemodeHandler).DbKey = SQLiteUtils.GetDBKey(GetDBGuid(), sqlitecon);
                     ((NetworkedCommunicationServerOnlineModeHandler)_onlinemodeHandler).SqlConn = sqlitecon;
                 }
 
                 _onlinemodeHandler.TurnOnlineModeOff();
             }
-            if (!string.IsNullOrEmpty(this.DataFileName))
+            if (!string.IsNullOrEmpty(DataFileName))
                 this.FileClose(sender, e);
         }
 

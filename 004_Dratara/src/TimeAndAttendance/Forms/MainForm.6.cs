@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using Ionic.Zip;
 using System.Data.OleDb;
 using System.Globalization;
-using PR602LCDSDK.PR602Commands;
-using Dratara.ApplicationFunctionalities.Tools.DataSynchronization;
 using Dratara.Licensing;
 using Dratara.LicensingServer;
 using Dratara.TimeAndAttendance;
@@ -21,41 +19,12 @@ using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.CommunicationChannelsHandling;
 using Dratara.TimeAndAttendance.CommunicationChannelsHandling.CommunicationChannelsTypes;
 using Dratara.TimeAndAttendance.DataLayerClasses;
-using Dratara.TimeAndAttendance.DatabaseUpgrade;
-using Dratara.TimeAndAttendance.Diagnostics;
-using Dratara.TimeAndAttendance.Diagnostics.Errors;
 using Dratara.TimeAndAttendance.Forms;
-using Dratara.TimeAndAttendance.Forms.FillParamControls;
-using Dratara.TimeAndAttendance.Forms.LicenseValidation;
-using Dratara.TimeAndAttendance.Forms.MDIForms;
-using Dratara.TimeAndAttendance.Forms.ModalForms;
-using Dratara.TimeAndAttendance.Forms.QueryExecution;
-using Dratara.TimeAndAttendance.Forms.QueryExecution.Types;
-using Dratara.TimeAndAttendance.Forms.SDKIntegration;
-using Dratara.TimeAndAttendance.Forms.SDKIntegration.SupremaIntegrationForms;
-using Dratara.TimeAndAttendance.Forms.StationsForm;
-using Dratara.TimeAndAttendance.Forms.UserRightsForms;
-using Dratara.TimeAndAttendance.Forms.UserRightsForms.Addon;
-using Dratara.TimeAndAttendance.Forms.WatchEventForms;
 using Dratara.TimeAndAttendance.Helpers;
-using Dratara.TimeAndAttendance.Logging;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
-using Dratara.TimeAndAttendance.Periods.RacsSystems;
-using Dratara.TimeAndAttendance.PluginHandling;
-using Dratara.TimeAndAttendance.PluginHandling.PluginLocators;
-using Dratara.TimeAndAttendance.PluginHandling.Plugins;
-using Dratara.TimeAndAttendance.Progress;
-using Dratara.TimeAndAttendance.Report2.MainForm;
-using Dratara.TimeAndAttendance.ReportCenter;
 using Dratara.TimeAndAttendance.Reports;
-using Dratara.TimeAndAttendance.Reports.InternalTimeAttendance;
-using Dratara.TimeAndAttendance.Reports.RepX;
 using Dratara.TimeAndAttendance.Security;
 using Dratara.TimeAndAttendance.Strings;
-using DrataraMobileKey;
-using Services.Maintenance.Notifications;
-using Loction = Dratara.TimeAndAttendance.Loction;
-using WorkingTimes = Dratara.TimeAndAttendance.Forms.MDIForms.WorkingTimes;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -695,7 +664,7 @@ namespace Dratara.TimeAndAttendance.Forms
             // The connection is passed to the report centre, which then owns it; it is not
             // disposed here.
             object[] param = new object[] { new OleDbConnection(GetDatabaseConnectionString())};
-            documentsContainer1.ShowDocument(typeof(ReportCenter.ReportCenter),
+            documentsContainer1.ShowDocument(typeof(ReportCenter),
                                              Misc.m768, param);
         }
     }
