@@ -72,7 +72,12 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             if (MessageBox.Show(clearToolStripButton.Text, clearToolStripButton.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 return;
-            _logTableAdapter.DeleteAll();
+            using (OleDbCommand cmd = new OleDbCommand("DELETE FROM Log", _logTableAdapter.Connection))
+            {
+                if (_logTableAdapter.Connection.State != ConnectionState.Open)
+                    _logTableAdapter.Connection.Open();
+                cmd.ExecuteNonQuery();
+            }
             RefreshLog();
         }
 
