@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using Dratara.TimeAndAttendance.Forms;
 using Dratara.TimeAndAttendance.Strings;
-using Dratara.TimeAndAttendance.Operations;
-using Dratara.TimeAndAttendance.Queries;
-using Dratara.TimeAndAttendance.SystemHardwareControl;
-using Dratara.TimeAndAttendance.BusinessLogicLevel;
 using RACSControllersSDK;
 
 namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.DataLayerClasses;
-using Dratara.TimeAndAttendance.DAL;
 using Dratara.TimeAndAttendance.Strings;
 
 namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
@@ -74,19 +73,19 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
         /// <summary>
 		/// Declares event for changed controller.
 		/// </summary>
-		public event RACSControllersSDK.ControllerChangedEvent OnControllerChanged;
+		public event ControllerChangedEvent OnControllerChanged;
 
 
 		/// <summary>
 		/// Declares event for completed events transfer to text file.
 		/// </summary>
-		public event RACSControllersSDK.EventsDownloadedInFileReady OnEventsInFileReady;
+		public event EventsDownloadedInFileReady OnEventsInFileReady;
 
 
 		/// <summary>
 		/// Declares event for transfer of events progress indicator.
 		/// </summary>
-		public event RACSControllersSDK.EventsDownloadInChannelProgress OnEventsDownloadInChannelProgress;
+		public event EventsDownloadInChannelProgress OnEventsDownloadInChannelProgress;
 
 		#endregion
 

@@ -124,7 +124,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 _lastController = true;
         }
 
-        void _commchannels_OnSubsystemChanged(RACSControllersSDK.RACS4Subsystem subsystem, RACSControllersSDK.RACSSubsystemOperType oper)
+        void _commchannels_OnSubsystemChanged(RACSControllersSDK.RACS4Subsystem subsystem, RACSSubsystemOperType oper)
         {
             Dratara.TimeAndAttendance.CommunicationChannelsHandling.RacsSubsystemWrapper racsSW = null;
 

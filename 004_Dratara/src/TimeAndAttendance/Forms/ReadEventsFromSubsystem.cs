@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Threading;
 using Dratara.TimeAndAttendance.CommunicationChannelsHandling;
 using System.Data.SQLite;
-using Utils;
 
 namespace Dratara.TimeAndAttendance.Forms
 {

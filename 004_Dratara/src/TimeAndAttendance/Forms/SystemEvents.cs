@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using Dratara.Rcl;
-using Dratara.Reports;
 using Dratara.Windows.Forms;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.Strings;
