@@ -46,6 +46,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 if (_dbcon.State != System.Data.ConnectionState.Open) _dbcon.Open();
                 cmd.ExecuteNonQuery();
             }
+            MainForm.CommunicationChannels.DeleteSubsystem(id);
             MainForm.RefreshNavigationTree();
         }
     }

@@ -11,8 +11,10 @@ namespace Dratara.TimeAndAttendance.Forms
 {
     /// <summary>
     /// Document of the control points: parameters[0] the filter, parameters[1] the connection,
-    /// parameters[2] the id for OneControlPoint. A control point is added through
-    /// DbQueryHandler.AddControllerToBD, which also writes its default terminal configuration;
+    /// parameters[2] the id for OneControlPoint. A control point, entered or found by
+    /// the channels' search, is added through DbQueryHandler.AddControllerToBD, which also writes
+    /// its default terminal configuration, and to its channel's subsystem; from here the
+    /// configuration is sent to the selected reader or to all readers;
     /// editing shows that configuration (function keys, inputs, outputs, custom options) and the
     /// extra T&amp;A modes of its function keys.
     /// </summary>
@@ -24,6 +26,49 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             if ((ControlPointsReportFilter)parameters[0] == ControlPointsReportFilter.OneControlPoint)
                 _controlPointId = (int)parameters[2];
+            Tools.Items.Add(string.Empty, Properties.Resources.FillDownHS, delegate { DetectControlPoints(); });
+            Tools.Items.Add(string.Empty, Properties.Resources.SychronizeListHS, delegate { if (CurrentId >= 0) SendConfiguration(true); });
+            Tools.Items.Add(string.Empty, Properties.Resources.SplitSubdocumentHS, delegate { SendConfiguration(false); });
+        }
+
+        private static CommunicationChannelsHandler Channels
+        {
+            get { return MainForm.CommunicationChannels; }
+        }
+
+        /// <summary>
+        /// Stores a controller as a control point (with its default configuration) and adds it to
+        /// its channel's subsystem.
+        /// </summary>
+        private void Register(RACSController ctrl)
+        {
+            new DbQueryHandler(_dbcon, MainForm.GetDBGuid(), Application.CurrentCulture).AddControllerToBD(ref ctrl, false);
+            Channels.AddController(ctrl.ControlPointId, ctrl.ControllerType, ctrl.TAID, ctrl.Address, ctrl.Name);
+        }
+
+        /// <summary>
+        /// Registers the controllers that the active channels find.
+        /// </summary>
+        private void DetectControlPoints()
+        {
+            Channels.FillRACSSubsystemsFromCurrentDB(_dbcon, MainForm.GetDBGuid());
+            foreach (RACSController ctrl in Channels.DetectAllControlPoints())
+                Register(ctrl);
+            RefreshView();
+            MainForm.RefreshNavigationTree();
+        }
+
+        /// <summary>
+        /// Sends the configuration to the selected control point's reader, or to all readers.
+        /// </summary>
+        private void SendConfiguration(bool selected)
+        {
+            Channels.FillRACSSubsystemsFromCurrentDB(_dbcon, MainForm.GetDBGuid());
+            Control panel = selected
+                ? (Control)new SendConfigurationToSelectedReader(_dbcon, Channels, CommunicationChannelsHandler.GetSubsystemFromTAID(Grid.CurrentRow.Cells["ControlPointTAID"].Value.ToString()), Convert.ToInt32(Grid.CurrentRow.Cells["Address"].Value))
+                : new SendConfigurationToReader(_dbcon, Channels, true);
+            using (DialogHostForm dhf = new DialogHostForm(panel))
+                dhf.ShowDialog();
         }
 
         protected override OleDbCommand SelectCommand()
@@ -47,7 +92,7 @@ namespace Dratara.TimeAndAttendance.Forms
             RACSController ctrl = new RACSController(name.Text, (RACSControllerType)(int)type.SelectedValue, (int)address.Value, ip.Text, (int)port.Value);
             ctrl.Subsystem = (int)channel.SelectedValue;
             ctrl.IsActive = true;
-            new DbQueryHandler(_dbcon, MainForm.GetDBGuid(), Application.CurrentCulture).AddControllerToBD(ref ctrl, false);
+            Register(ctrl);
             RefreshView();
             MainForm.RefreshNavigationTree();
         }
@@ -118,6 +163,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
         protected override void DeleteRow(int id)
         {
+            Channels.DeleteController(Grid.CurrentRow.Cells["ControlPointTAID"].Value.ToString());
             Execute(new OleDbCommand("DELETE FROM ControlPointsConfiguration WHERE ControlPointID = ?"), id);
             Execute(new OleDbCommand("DELETE FROM ControlPointsExtraTaModes WHERE ControlPointId = ?"), id);
             Execute(new OleDbCommand("DELETE FROM ControlPoints WHERE ControlPointID = ?"), id);
