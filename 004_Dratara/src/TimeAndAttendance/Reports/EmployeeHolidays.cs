@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.Serialization;
 using System.Resources;
 using System.Web;
 using System.Web.Services;

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 using Dratara.Rcl;
-using Dratara.Rcl.Reports;
-using Dratara.Rcl.Controls;
 using Dratara.TimeAndAttendance.Strings;
-using Dratara.TimeAndAttendance.LCDManager;
 
 namespace Dratara.TimeAndAttendance.Reports
 {
