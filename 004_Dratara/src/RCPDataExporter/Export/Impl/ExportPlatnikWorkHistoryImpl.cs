@@ -5,6 +5,7 @@ using System.Text;
 using RCPDataExporter.DTO;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
+using Employee = RCPDataExporter.DTO.Employee;
 
 namespace RCPDataExporter.Export.Impl
 {
