@@ -308,8 +308,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                             }
                             break;
                         // The item before the marker takes the overtime interval's type when it
-                        // lies in overtime and an interval is returned. Otherwise it copies the
-                        // type of the item two places before it.
+                        // lies in overtime and an interval is returned; in overtime without one it
+                        // copies the type of the item two places before it. Outside overtime it
+                        // keeps its own type.
                         case RmDrataraTaCalculationEngine.RoundType.EndDown:
                             //up round last exit
                             if (index > 0)
@@ -328,14 +329,6 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                             TaPeriodItems[index - 1].AttendancePeriod =
                                                 TaPeriodItems[index - 2].AttendancePeriod;
                                         }
-                                    }
-                                }
-                                else
-                                {
-                                    if (index > 1)
-                                    {
-                                        TaPeriodItems[index - 1].AttendancePeriod =
-                                            TaPeriodItems[index - 2].AttendancePeriod;
                                     }
                                 }
                             }
