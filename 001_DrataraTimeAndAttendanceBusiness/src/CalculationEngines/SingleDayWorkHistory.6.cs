@@ -404,6 +404,14 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 item.CalcTimePeriod = counted > TimeSpan.Zero ? counted : TimeSpan.Zero;
             }
 
+            // The recalculation undoes the maximums, so they are applied again.
+            _taWorkDayHelper.TaWorkDay = WorkDayDefinitionDescriptor;
+            if (_taWorkDayHelper.HasMaxAttendancesOptionOn())
+            {
+                FillMaxAttendancesValuesForAttendancePeriods();
+                InsertMaxAttendanceWarnings();
+            }
+
             FillRunningSumResultsForPeriods();
             CalculateOvertimes();
         }
