@@ -299,6 +299,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                         var ovtEnd = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes.Max(ovt => ovt.EndInterval);
 
                         workDayEndWithoutOvertime = ovtEnd;
+                        // Overtime counts only up to the later exit time, as floating overtime does.
+                        var laterExitTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+                        if (laterExitTime > DateTime.MinValue && laterExitTime < ovtEnd)
+                            workDayEndWithoutOvertime = laterExitTime;
                     }
                     else if (_taWorkDayHelper.HasFloatOvertimesOptionOn())
                     {
