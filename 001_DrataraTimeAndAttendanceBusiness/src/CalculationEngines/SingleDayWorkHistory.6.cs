@@ -399,12 +399,15 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 
             CalculateWorkTimeResults(workPeriod, true);
 
-            // Floating overtime counts only up to the later exit time.
-            var laterExitTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+            // Floating overtime counts only up to the later exit time; on a fixed day without one,
+            // up to the end of work.
+            var overtimeEnd = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+            if (overtimeEnd == DateTime.MinValue && WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Fixed)
+                overtimeEnd = WorkDayDefinitionDescriptor.WorkDayDef.EndWork;
             foreach (var item in TaPeriodItems.Where(p => AttendancePeriodHelper.IsOvertime(p.AttendancePeriod) &&
-                laterExitTime > DateTime.MinValue && p.StartDate.HasValue && p.EndDate > laterExitTime))
+                overtimeEnd > DateTime.MinValue && p.StartDate.HasValue && p.EndDate > overtimeEnd))
             {
-                var counted = SecondsTrimmer.TrimSeconds(laterExitTime) - SecondsTrimmer.TrimSeconds(item.StartDate);
+                var counted = SecondsTrimmer.TrimSeconds(overtimeEnd) - SecondsTrimmer.TrimSeconds(item.StartDate);
                 item.CalcTimePeriod = counted > TimeSpan.Zero ? counted : TimeSpan.Zero;
             }
 
