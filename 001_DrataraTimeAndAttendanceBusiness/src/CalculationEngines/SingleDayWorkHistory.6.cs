@@ -370,7 +370,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// </summary>
         public void InsertFloatOvertimes(TaWorkPeriod workPeriod)
         {
-            if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !TaPeriodItems.Any()) return;
+            if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !WorkDayDefinitionDescriptor.WorkDayDef.Overtimes.Any() ||
+                !TaPeriodItems.Any()) return;
 
             var ovtimes = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes
                 .OrderBy(o => new TimeSpan(o.BeginInterval.Hour, o.BeginInterval.Minute, 0)).Reverse().ToList();
