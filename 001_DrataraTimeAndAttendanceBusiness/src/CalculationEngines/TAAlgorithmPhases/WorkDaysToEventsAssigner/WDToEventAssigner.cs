@@ -158,13 +158,12 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TAAlgorithm
                 DateTime dayDefBegin = dayDefBeginEndCalculator.DayDefBegin();
 
                 TaEvent firstEvt = probEvents.FirstOrDefault(ev => !ev.Assigned && ev.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date);
-                // On a flexible, non-additional day, an entry made before the calculated begin
-                // moves the begin to one minute before that entry, provided it still falls after
-                // the previous day's end.
+                // On a flexible day, an entry made before the calculated begin moves the begin to
+                // one minute before that entry, provided it still falls after the previous day's
+                // end.
                 if (firstEvt != null && firstEvt.EventDate < dayDefBegin && firstEvt.EventDate > endLastWorkDay &&
                     TaEventHelper.IsEntryEvent(firstEvt.TaType)
-                    && firstEvt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date && wrkDay.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Flexible 
-                    && wrkDay.WorkDayDef.WorkDayType != TaWorkDayType.AdditionalWorkDay)
+                    && firstEvt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date && wrkDay.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Flexible)
                 {      
                     dayDefBegin = firstEvt.EventDate.AddMinutes(-1);
                 }
