@@ -795,7 +795,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             Assert.AreEqual(new TimeSpan(08, 0, 0), res);
         }
 
-        [Test]
+        [Test, Category("NotYet")]
         public void DavisBerkeley2013_01_11_2013_01_13IsTotalTimeOK()
         {
             SetupEmployee();

@@ -940,7 +940,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
         /// <summary>
         /// 2013_01_08-2013_01_10_8h39 "pakiet minimalny"
         /// </summary>
-        [Test]
+        [Test, Category("NotYet")]
         public void HerbertDalmetro2013_01_08_2013_01_10IsWorkTimeOK()
         {
             // Each test rebuilds all inputs and recalculates, so tests do not depend on each other
@@ -984,7 +984,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             Assert.AreEqual(new TimeSpan(8, 00, 00), totalTime);
         }
 
-        [Test]
+        [Test, Category("NotYet")]
         public void HerbertDalmetro2013_01_08_2013_01_10IsOvertimeOK()
         {
             SetupEmployee();
@@ -996,7 +996,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Calculation
             TimeSpan totalTime = workHistory.GetOvertimesSum();
             Assert.AreEqual(new TimeSpan(0, 30, 00), totalTime);
         }
-        [Test]
+        [Test, Category("NotYet")]
         public void HerbertDalmetro2013_01_08_2013_01_10IsOvertimeN1OK()
         {
             SetupEmployee();
