@@ -123,7 +123,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 Ds.AttendanceTypesRow row = attendanceTypesDataSet.AttendanceTypes[0];
 
                 row.Color = this.ComboBoxColorValue;
-				row.PeriodType = this.ComboBoxPeriodTypeValue;
+				row.PeriodType = (byte)this.ComboBoxPeriodTypeValue;
 
                 // With no starting event selected, the row keeps its loaded value.
                 if (this.BeginPassTypeID != null)
@@ -520,5 +520,22 @@ namespace Dratara.TimeAndAttendance.Forms
 				}
 			}
 		}
+
+        /// <summary>
+        /// An event type of the starting-event list, shown by its name.
+        /// </summary>
+        internal class ComboItemData
+        {
+            public Ds.EventTypesRow _row;
+            public ComboItemData(Ds.EventTypesRow row)
+            {
+                _row = row;
+            }
+
+            public override string ToString()
+            {
+                return _row.Name;
+            }
+        }
     }
 }

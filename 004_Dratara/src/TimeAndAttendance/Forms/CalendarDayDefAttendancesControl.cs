@@ -15,8 +15,8 @@ using System.Xml.XPath;
 using System.IO;
 using System.Data.OleDb;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
-using Dratara.TimeAndAttendance.Forms.TimeAttendance.Reports;
 using MonthCalendar = Dratara.Windows.Forms.MonthCalendar;
+using Path = System.IO.Path;
 
 namespace Dratara.TimeAndAttendance.Forms {
 	
@@ -564,9 +564,8 @@ namespace Dratara.TimeAndAttendance.Forms {
             foreach (MonthCalendar monthCalendar in calendarControl1.YearCalendar)
                 foreach (DateItem dateItem in monthCalendar.Dates) {
                     DateItemData did = (DateItemData)dateItem.Tag;
-                    // Items of the Unknown and Holiday kinds are written back as calendar days.
-                    // WorkDayDef items, which UpdateControlsCalendarDays creates for non-holiday
-                    // rows, do not pass this test.
+                    // Items of the Unknown (= WorkDayDef) and Holiday kinds are written back as
+                    // calendar days.
                     if (did.itemType == DateItemType.Unknown || did.itemType == DateItemType.Holiday) {
 
                         CalendarDaysDataSet.CalendarDaysRow newRow = calendarDaysDataSet.CalendarDays.NewCalendarDaysRow();
@@ -978,8 +977,8 @@ namespace Dratara.TimeAndAttendance.Forms {
                     // stay, so a day holds at most one attendance item.
                     if (calendarItems.Length > 0) {
                         foreach (DateItem oldDateItem in calendarItems) {
-                            DateItemData did = (DateItemData)oldDateItem.Tag;
-                            if (did.itemType == DateItemType.EmployeeAttendance) {
+                            DateItemData oldDid = (DateItemData)oldDateItem.Tag;
+                            if (oldDid.itemType == DateItemType.EmployeeAttendance) {
                                 sameCalendarItem = oldDateItem;
                                 break;
                             }
@@ -1120,15 +1119,15 @@ namespace Dratara.TimeAndAttendance.Forms {
 
                     if (calendarItems.Length > 0) {
                         foreach (DateItem oldDateItem in calendarItems) {
-                            DateItemData did = (DateItemData)oldDateItem.Tag;
+                            DateItemData oldDid = (DateItemData)oldDateItem.Tag;
                             // Picks at most one existing item on the day to replace: a calendar
                             // day-type item in calendar mode, an employee day type in employee
                             // mode (non-holiday definitions only), or a holiday when a holiday is
                             // being assigned. Other item kinds on the same day are kept, so a day
                             // can show a holiday and a day type together.
-                            if ((did.itemType == DateItemType.Unknown && _workMode == WorkMode.CalendarEdit) ||
-                                (did.itemType == DateItemType.EmployeeWorkDayDef && _workMode == WorkMode.EmployeeCalendarEdit && dayDefinitionRow.DayType != 2) || 
-                                (did.itemType == DateItemType.Holiday && dayDefinitionRow.DayType == 2)) {
+                            if ((oldDid.itemType == DateItemType.Unknown && _workMode == WorkMode.CalendarEdit) ||
+                                (oldDid.itemType == DateItemType.EmployeeWorkDayDef && _workMode == WorkMode.EmployeeCalendarEdit && dayDefinitionRow.DayType != 2) || 
+                                (oldDid.itemType == DateItemType.Holiday && dayDefinitionRow.DayType == 2)) {
                                 sameCalendarItem = oldDateItem;
                                 break;
                             }

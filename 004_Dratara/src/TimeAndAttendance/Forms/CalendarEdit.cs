@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Dratara.TimeAndAttendance.DrataraControls;
-using Dratara.TimeAndAttendance.Classes;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -196,7 +194,7 @@ namespace Dratara.TimeAndAttendance.Forms
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CalendarEdit));
-			this.calendarDayDefAbsencesControl1 = new Dratara.TimeAndAttendance.DrataraControls.CalendarDayDefAttendancesControl();
+			this.calendarDayDefAbsencesControl1 = new Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl();
 			this.SuspendLayout();
 			// 
 			// calendarDayDefAbsencesControl1

@@ -5,6 +5,7 @@ namespace Dratara.TimeAndAttendance.Forms
     enum DateItemType
     {
         WorkDayDef = 0,
+        Unknown = WorkDayDef,
         EmployeeWorkDayDef,
         Holiday,
         EmployeeAttendance,

@@ -269,9 +269,9 @@ namespace Dratara.TimeAndAttendance.Forms
                 if (!laterExitDateTimePicker.Checked)
                     r.SetLaterExitTimeNull();
 
-                r.DayType = DayType;
-                r.OvertimeCalcType = OvertimeCalcType;
-                r.WorkingTimeType = WorkingTimeType;
+                r.DayType = (short)DayType;
+                r.OvertimeCalcType = (short)OvertimeCalcType;
+                r.WorkingTimeType = (short)WorkingTimeType;
                 // Type 0 keeps begin and end times, type 1 keeps only the daily norm, and type 2
                 // keeps neither. The unused columns are nulled so values left from an earlier type
                 // are not saved.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.ComponentModel;
 using Dratara.Rcl;
-using Dratara.Rcl.Data;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.Reports;
 

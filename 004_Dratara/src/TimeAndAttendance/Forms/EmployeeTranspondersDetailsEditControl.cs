@@ -1,12 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Utils;
 using Dratara.TimeAndAttendance.DataSets;
-using Dratara.TimeAndAttendance.Localization;
 using Dratara.TimeAndAttendance.Strings;
 using Dratara.TimeAndAttendance.Forms.RudSelector;
-using Dratara.TimeAndAttendance.Forms.RacsController;
 using Dratara.TimeAndAttendance.Forms.RudReader;
 
 
