@@ -47,8 +47,17 @@ namespace System.Data.OleDb
             if (!File.Exists(file))
                 throw new OleDbException(string.Format("Could not find file '{0}'.", file), OleDbException.E_FAIL, "3024", -1);
             var con = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = file, FailIfMissing = true }.ConnectionString);
-            con.Open();
-            string stored = StoredPassword(con);
+            string stored;
+            try
+            {
+                con.Open();
+                stored = StoredPassword(con);
+            }
+            catch (SQLiteException e)
+            {
+                con.Dispose();
+                throw new OleDbException(string.Format("Unrecognized database format '{0}'.", file), OleDbException.E_FAIL, "3343", -1, e);
+            }
             if (stored != null && stored != Setting(PasswordKey))
             {
                 con.Dispose();
