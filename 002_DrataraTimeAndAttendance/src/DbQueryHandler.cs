@@ -421,6 +421,8 @@ namespace Dratara.TimeAndAttendance
                     // Unlike the other readers, this one sets IsActive and the two custom
                     // comments. Null comments become empty strings.
                     ctr.IsActive = isact;
+                    // AddControllerToBD takes the TAID from the controller found here.
+                    ctr.TAID = taid;
                     try
                     {
                         ctr.CustComment1 = rdr.GetString(6);
