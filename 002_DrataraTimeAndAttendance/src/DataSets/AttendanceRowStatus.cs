@@ -67,7 +67,7 @@ namespace Dratara.TimeAndAttendance.DataSets
     /// </summary>
     public enum RoundType { BeginUp, BeginDown, BeginDownExcl, EndUp, EndDown, EndDownExcl };
 
-    public enum LogItemType { Info, Warning, Error };
+    public enum LogItemType { Info, Warning, Error, Information = Info, Application };
 
     /// <summary>
     /// ReportProgressEvent
@@ -90,6 +90,11 @@ namespace Dratara.TimeAndAttendance.DataSets
         DaysSimple,
         DaysAttendanceSum,
         Disagreements,
-        BreakingRules
+        BreakingRules,
+        PeriodTotal,
+        PeriodDisagree,
+        PeriodAgreeOfFact,
+        CommonWithoutUnreg,
+        GlobalViewWithAllDays
     }
 }

@@ -315,11 +315,9 @@ public partial class IndividualEmployeeWorkHistoryDataSet : global::System.Data.
                 }
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public event IndividualDailyWorkRecordRowChangeEventHandler IndividualDailyWorkRecordRowDeleting;
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
             public event IndividualDailyWorkRecordRowChangeEventHandler IndividualDailyWorkRecordRowDeleted;
         }
