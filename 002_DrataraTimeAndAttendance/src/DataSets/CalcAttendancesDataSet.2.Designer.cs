@@ -41,7 +41,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
 
                     global::Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.TaAttendancePeriod type = null;
                     int evtid = evt.TaType.EventTypeId;
-                    type = attendancetypes.Find(delegate(Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.TaAttendancePeriod tp) { return tp.EventTypeId == evtid; });
+                    type = attendancetypes.Find(delegate(Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.TaAttendancePeriod tp) { return tp.BeginEventId == evtid; });
 
                     if (type == null)
                         return null;

@@ -405,7 +405,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
             var nextBreakItem =
                 groupedItems.Value.Find(att => att.Flags == 1024);
             var timeBreakItem =
-                groupedItems.Value.Find(att => att.AttendanceToWorkTime == true);
+                groupedItems.Value.Find(att => att.ToWorkTime == true);
             var crtItem =
                 groupedItems.Value.Find(att => att.AttendanceId == 31);
             if (crtItem != null)

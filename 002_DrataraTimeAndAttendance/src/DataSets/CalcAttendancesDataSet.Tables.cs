@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines;
+using Dratara.TimeAndAttendance.Calculations;
 
 namespace Dratara.TimeAndAttendance.DataSets
 {
@@ -55,36 +56,6 @@ namespace Dratara.TimeAndAttendance.DataSets
             public int attendanceTypeID;
             public TimeSpan currentSum, max;
             public bool flag, trim;
-        }
-
-        private class ShiftsDiffs
-        {
-            public ShiftsDiffs(TimeSpan fromNext, TimeSpan fromPrev) { FromNext = fromNext; FromPrev = fromPrev; }
-            public TimeSpan FromNext { get; }
-            public TimeSpan FromPrev { get; }
-        }
-
-        private class TimePeriod
-        {
-            public TimePeriod(DateTime begin, DateTime end) { Begin = begin; End = end; }
-            public DateTime Begin { get; }
-            public DateTime End { get; }
-        }
-
-        /// <summary>An overtime period of the day definition waiting to be inserted after the row where the day's work reaches its start.</summary>
-        private class OvertimeToInsert
-        {
-            public TimeSpan _startTime, _conditionMinTime, _currentSumCalcTimePeriod;
-            public int _indexToInsert, _prevIndex;
-            public DayDefinitionPeriodsRow _dayDefRepriodRow;
-            public bool _toWorkTime;
-            public AttendancePeriodsRow _prevAttRow, _nextAttRow, _insertedAttRow;
-            public DateTime _prevCalcTimeEndOryg;
-        }
-
-        private class OvertimeToInsertComparer : IComparer<OvertimeToInsert>
-        {
-            public int Compare(OvertimeToInsert x, OvertimeToInsert y) => x._startTime.CompareTo(y._startTime);
         }
 
         private static DayDef _currentDayDef;
