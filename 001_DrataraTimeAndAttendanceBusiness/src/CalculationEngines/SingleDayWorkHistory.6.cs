@@ -299,6 +299,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                         var ovtEnd = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes.Max(ovt => ovt.EndInterval);
 
                         workDayEndWithoutOvertime = ovtEnd;
+                        // Overtime counts only up to the later exit time, as floating overtime does.
+                        var laterExitTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+                        if (laterExitTime > DateTime.MinValue && laterExitTime < ovtEnd)
+                            workDayEndWithoutOvertime = laterExitTime;
                     }
                     else if (_taWorkDayHelper.HasFloatOvertimesOptionOn())
                     {
@@ -366,7 +370,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// </summary>
         public void InsertFloatOvertimes(TaWorkPeriod workPeriod)
         {
-            if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !TaPeriodItems.Any()) return;
+            if (WorkDayDefinitionDescriptor.WorkDayDef.Overtimes == null || !WorkDayDefinitionDescriptor.WorkDayDef.Overtimes.Any() ||
+                !TaPeriodItems.Any()) return;
 
             var ovtimes = WorkDayDefinitionDescriptor.WorkDayDef.Overtimes
                 .OrderBy(o => new TimeSpan(o.BeginInterval.Hour, o.BeginInterval.Minute, 0)).Reverse().ToList();
@@ -395,13 +400,24 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 
             CalculateWorkTimeResults(workPeriod, true);
 
-            // Floating overtime counts only up to the later exit time.
-            var laterExitTime = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+            // Floating overtime counts only up to the later exit time; on a fixed day without one,
+            // up to the end of work.
+            var overtimeEnd = WorkDayDefinitionDescriptor.WorkDayDef.LaterExitTime;
+            if (overtimeEnd == DateTime.MinValue && WorkDayDefinitionDescriptor.WorkDayDef.WorkingTimeType == TaWorkingTimeType.Fixed)
+                overtimeEnd = WorkDayDefinitionDescriptor.WorkDayDef.EndWork;
             foreach (var item in TaPeriodItems.Where(p => AttendancePeriodHelper.IsOvertime(p.AttendancePeriod) &&
-                laterExitTime > DateTime.MinValue && p.StartDate.HasValue && p.EndDate > laterExitTime))
+                overtimeEnd > DateTime.MinValue && p.StartDate.HasValue && p.EndDate > overtimeEnd))
             {
-                var counted = SecondsTrimmer.TrimSeconds(laterExitTime) - SecondsTrimmer.TrimSeconds(item.StartDate);
+                var counted = SecondsTrimmer.TrimSeconds(overtimeEnd) - SecondsTrimmer.TrimSeconds(item.StartDate);
                 item.CalcTimePeriod = counted > TimeSpan.Zero ? counted : TimeSpan.Zero;
+            }
+
+            // The recalculation undoes the maximums, so they are applied again.
+            _taWorkDayHelper.TaWorkDay = WorkDayDefinitionDescriptor;
+            if (_taWorkDayHelper.HasMaxAttendancesOptionOn())
+            {
+                FillMaxAttendancesValuesForAttendancePeriods();
+                InsertMaxAttendanceWarnings();
             }
 
             FillRunningSumResultsForPeriods();
