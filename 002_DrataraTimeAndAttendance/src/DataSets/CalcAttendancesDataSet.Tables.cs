@@ -344,7 +344,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public DataColumn DayDefinitionIDColumn => Col();
             public AttendancePeriodsRow NewAttendancePeriodsRow() => NewTypedRow();
             public void AddAttendancePeriodsRow(AttendancePeriodsRow row) => Rows.Add(row);
-            [Flags] public enum MaskRows : uint { NoEvent = AttendanceRowFlags.EnterNaError, NoExit = AttendanceRowFlags.ExitNaError, Delay = AttendanceRowFlags.DelayEntry, EarlierExit = AttendanceRowFlags.EarlierExit, Break = AttendanceRowFlags.IsBreakTime, HaveAbsence = AttendanceRowFlags.EmployeeAbsence, AttendTodayHasAbsence = 0x1000000, IsDayDefinitionFreeDay = 0x2000000, IsDayDefinitionVacation = 0x4000000, IsDayDefinitionWeekDay = 0x8000000, IsNightTimePeriod = 0x10000000, IsSundayOrHolidayTime = 0x20000000, NoRegularBreak = 0x40000000, NoSummary = 0x80000000 }
+            [Flags] public enum MaskRows : uint { NoEvent = AttendanceRowFlags.EnterNaError, NoExit = AttendanceRowFlags.ExitNaError, Delay = AttendanceRowFlags.DelayEntry, EarlierExit = AttendanceRowFlags.EarlierExit, Break = AttendanceRowFlags.IsBreakTime, HaveAbsence = AttendanceRowFlags.EmployeeAbsence, AttendTodayHasAbsence = AttendanceRowFlags.DaySumRow | AttendanceRowFlags.EmployeeAbsence, IsDayDefinitionFreeDay = 0x2000000, IsDayDefinitionVacation = 0x4000000, IsDayDefinitionWeekDay = 0x8000000, IsNightTimePeriod = 0x10000000, IsSundayOrHolidayTime = 0x20000000, NoRegularBreak = 0x40000000, NoSummary = 0x80000000 }
         }
 
         public partial class AttendancePeriodsRow : DsRow
