@@ -365,6 +365,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public bool IsInControlPointNameNull() => IsNull("InControlPointName");
             public void SetInControlPointNameNull() => SetNull("InControlPointName");
             public int InControlPointID { get => G<int>(); set => S(value); }
+            public bool IsInControlPointIDNull() => IsNull("InControlPointID");
             public void SetInControlPointIDNull() => SetNull("InControlPointID");
             public int Flags { get => G<int>(); set => S(value); }
             public TimeSpan CalcTimePeriod { get => G<TimeSpan>(); set => S(value); }
@@ -378,6 +379,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public TimeSpan EarlierExit { get => G<TimeSpan>(); set => S(value); }
             public bool IsEarlierExitNull() => IsNull("EarlierExit");
             public TimeSpan SunAndHolidayPeriod_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsSunAndHolidayPeriod_TotalNull() => IsNull("SunAndHolidayPeriod_Total");
             public TimeSpan SunAndHolidayPeriod_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsSunAndHolidayPeriod_ToWorkTimeNull() => IsNull("SunAndHolidayPeriod_ToWorkTime");
             public void SetSunAndHolidayPeriod_ToWorkTimeNull() => SetNull("SunAndHolidayPeriod_ToWorkTime");
@@ -387,42 +389,69 @@ namespace Dratara.TimeAndAttendance.DataSets
             public bool IsNightTimePeriod_ToWorkTimeNull() => IsNull("NightTimePeriod_ToWorkTime");
             public void SetNightTimePeriod_ToWorkTimeNull() => SetNull("NightTimePeriod_ToWorkTime");
             public TimeSpan N1_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsN1_TotalNull() => IsNull("N1_Total");
             public TimeSpan N1_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsN1_ToWorkTimeNull() => IsNull("N1_ToWorkTime");
             public TimeSpan N2_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsN2_TotalNull() => IsNull("N2_Total");
             public TimeSpan N2_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsN2_ToWorkTimeNull() => IsNull("N2_ToWorkTime");
             public TimeSpan N3_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsN3_TotalNull() => IsNull("N3_Total");
             public TimeSpan N3_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsN3_ToWorkTimeNull() => IsNull("N3_ToWorkTime");
             public TimeSpan N4_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsN4_TotalNull() => IsNull("N4_Total");
             public TimeSpan N4_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsN4_ToWorkTimeNull() => IsNull("N4_ToWorkTime");
             public TimeSpan N5_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsN5_TotalNull() => IsNull("N5_Total");
             public TimeSpan N5_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
             public bool IsN5_ToWorkTimeNull() => IsNull("N5_ToWorkTime");
             public TimeSpan BreakfastPeriod_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsBreakfastPeriod_TotalNull() => IsNull("BreakfastPeriod_Total");
             public TimeSpan BreakfastPeriod_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsBreakfastPeriod_ToWorkTimeNull() => IsNull("BreakfastPeriod_ToWorkTime");
             public TimeSpan User1_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser1_TotalNull() => IsNull("User1_Total");
             public TimeSpan User1_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser1_ToWorkTimeNull() => IsNull("User1_ToWorkTime");
             public TimeSpan User2_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser2_TotalNull() => IsNull("User2_Total");
             public TimeSpan User2_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser2_ToWorkTimeNull() => IsNull("User2_ToWorkTime");
             public TimeSpan User3_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser3_TotalNull() => IsNull("User3_Total");
             public TimeSpan User3_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser3_ToWorkTimeNull() => IsNull("User3_ToWorkTime");
             public TimeSpan User4_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser4_TotalNull() => IsNull("User4_Total");
             public TimeSpan User4_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser4_ToWorkTimeNull() => IsNull("User4_ToWorkTime");
             public TimeSpan User5_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser5_TotalNull() => IsNull("User5_Total");
             public TimeSpan User5_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsUser5_ToWorkTimeNull() => IsNull("User5_ToWorkTime");
             public TimeSpan OnDuty_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsOnDuty_TotalNull() => IsNull("OnDuty_Total");
             public TimeSpan OnDuty_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsOnDuty_ToWorkTimeNull() => IsNull("OnDuty_ToWorkTime");
             public TimeSpan WorkOnDayOff_Total { get => G<TimeSpan>(); set => S(value); }
+            public bool IsWorkOnDayOff_TotalNull() => IsNull("WorkOnDayOff_Total");
             public TimeSpan WorkOnDayOff_ToWorkTime { get => G<TimeSpan>(); set => S(value); }
+            public bool IsWorkOnDayOff_ToWorkTimeNull() => IsNull("WorkOnDayOff_ToWorkTime");
             public int LeaveAllowance { get => G<int>(); set => S(value); }
+            public bool IsLeaveAllowanceNull() => IsNull("LeaveAllowance");
             public int LeaveOnDemand { get => G<int>(); set => S(value); }
+            public bool IsLeaveOnDemandNull() => IsNull("LeaveOnDemand");
             public int AbsenceWithoutExcuse { get => G<int>(); set => S(value); }
+            public bool IsAbsenceWithoutExcuseNull() => IsNull("AbsenceWithoutExcuse");
             public int VacationLeave { get => G<int>(); set => S(value); }
+            public bool IsVacationLeaveNull() => IsNull("VacationLeave");
             public int SickLeave { get => G<int>(); set => S(value); }
+            public bool IsSickLeaveNull() => IsNull("SickLeave");
             public int OtherLeave { get => G<int>(); set => S(value); }
+            public bool IsOtherLeaveNull() => IsNull("OtherLeave");
             public bool InEdited { get => G<bool>(); set => S(value); }
             public bool IsInEditedNull() => IsNull("InEdited");
             public int InEventID { get => G<int>(); set => S(value); }
@@ -431,7 +460,9 @@ namespace Dratara.TimeAndAttendance.DataSets
             public string Comment { get => G<string>(); set => S(value); }
             public bool IsCommentNull() => IsNull("Comment");
             public bool IsOvt { get => G<bool>(); set => S(value); }
+            public bool IsIsOvtNull() => IsNull("IsOvt");
             public object Tag { get => G<object>(); set => S(value); }
+            public bool IsTagNull() => IsNull("Tag");
             public byte AttendancePeriodType { get => G<byte>(); set => S(value); }
             public bool IsAttendancePeriodTypeNull() => IsNull("AttendancePeriodType");
             public bool AttendanceToWorkTime { get => G<bool>(); set => S(value); }
@@ -439,6 +470,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public DateTime BeginHour { get => G<DateTime>(); set => S(value); }
             public bool IsBeginHourNull() => IsNull("BeginHour");
             public DateTime EndHour { get => G<DateTime>(); set => S(value); }
+            public bool IsEndHourNull() => IsNull("EndHour");
             public DateTime CalcTimeBegin { get => G<DateTime>(); set => S(value); }
             public bool IsCalcTimeBeginNull() => IsNull("CalcTimeBegin");
             public void SetCalcTimeBeginNull() => SetNull("CalcTimeBegin");
@@ -446,10 +478,13 @@ namespace Dratara.TimeAndAttendance.DataSets
             public bool IsCalcTimeEndNull() => IsNull("CalcTimeEnd");
             public void SetCalcTimeEndNull() => SetNull("CalcTimeEnd");
             public int DayDefinitionColor { get => G<int>(); set => S(value); }
+            public bool IsDayDefinitionColorNull() => IsNull("DayDefinitionColor");
             public int DayDefinitionID { get => G<int>(); set => S(value); }
             public bool IsDayDefinitionIDNull() => IsNull("DayDefinitionID");
             public bool Hide { get => G<bool>(); set => S(value); }
+            public bool IsHideNull() => IsNull("Hide");
             public int InEventTypeID { get => G<int>(); set => S(value); }
+            public bool IsInEventTypeIDNull() => IsNull("InEventTypeID");
             public void SetInEventTypeIDNull() => SetNull("InEventTypeID");
             public int RoundType { get => G<int>(); set => S(value); }
             public bool IsRoundTypeNull() => IsNull("RoundType");
@@ -486,6 +521,5 @@ namespace Dratara.TimeAndAttendance.DataSets
             public bool IsSumSunAndHolidaysNull() => IsNull("SumSunAndHolidays");
             public int SumOfDaysToLeaveAllowance { get => G<int>(); set => S(value); }
         }
-
     }
 }
