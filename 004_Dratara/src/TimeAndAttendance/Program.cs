@@ -17,7 +17,6 @@ using Dratara.TimeAndAttendance.Forms;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
 using Dratara.Rcl.Forms;
-using Dratara.Rcl;
 using System.Text;
 
 
