@@ -5942,5 +5942,11 @@ namespace Dratara.TimeAndAttendance.Strings {
                 return ResourceManager.GetString("m986", resourceCulture);
             }
         }
+        
+        internal static string WydrukRaportuCentralnego {
+            get {
+                return ResourceManager.GetString("WydrukRaportuCentralnego", resourceCulture);
+            }
+        }
     }
 }
