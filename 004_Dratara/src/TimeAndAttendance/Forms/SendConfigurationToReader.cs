@@ -168,13 +168,14 @@ namespace Dratara.TimeAndAttendance.Forms
 
             RacsSubsystemWrapper wr = null;
             // Matches the subsystem to its wrapper by the channel's identity: the COM port for
-            // serial, the IP address and port for TCP, and the first modem entry for ModemTcp. Any
-            // other channel type leaves the wrapper null, and the channel is logged as inactive.
+            // serial, the IP address and port for TCP and the RTAT gateway (EGT), and the first
+            // modem entry for ModemTcp. Any other channel type leaves the wrapper null, and the
+            // channel is logged as inactive.
             if (subsystem.Channel.ChannelType == RACSChannelType.Com)
             {
                 wr = _commchannels.Subsystems.Find(s => s.RacsSubsystem.Channel.ComPort == subsystem.Channel.ComPort);
             }
-            else if (subsystem.Channel.ChannelType == RACSChannelType.Tcp)
+            else if (subsystem.Channel.ChannelType == RACSChannelType.Tcp || subsystem.Channel.ChannelType == RACSChannelType.EGT)
             {
                 wr = _commchannels.Subsystems.Find(s => s.RacsSubsystem.Channel.IPAddr == subsystem.Channel.IPAddr
                                                                           && s.RacsSubsystem.Channel.IPPort == subsystem.Channel.IPPort);
