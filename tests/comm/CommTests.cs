@@ -120,17 +120,16 @@ namespace Dratara.Tests.Comm
         public void DownloadedEventsAreStoredOnce()
         {
             var handler = ChannelWithTerminal(_terminal.Port);
-            _terminal.AddEvent(Event(0, 1), null);
-            _terminal.AddEvent(Event(16, 2), null);
 
+            // The second round brings the same two events again.
             for (int round = 0; round < 2; round++)
             {
+                _terminal.AddEvent(Event(0, 1), null);
+                _terminal.AddEvent(Event(16, 2), null);
                 List<RACSEvent> events = handler.DownloadEventsFromAllSubsystems(_con);
                 Assert.AreEqual(2, events.Count);
                 _dbh.RefreshDataLayer();
                 foreach (RACSEvent evt in events) _dbh.AddEventToBD(evt);
-                _terminal.AddEvent(Event(0, 1), null);
-                _terminal.AddEvent(Event(16, 2), null);
             }
 
             Assert.AreEqual(2, Sql("SELECT COUNT(*) FROM Events WHERE EmployeeID = 1"));
