@@ -5,7 +5,6 @@ using Dratara.Windows.Forms;
 using CrystalDecisions.Windows.Forms;
 using Dratara.TimeAndAttendance.Reports;
 using Dratara.TimeAndAttendance.DataSets;
-using ObjectAccess;
 using System.Data.OleDb;
 
 namespace Dratara.TimeAndAttendance.Forms

@@ -11,7 +11,7 @@ namespace Dratara.TimeAndAttendance.Reports
         /// match those defined in the report file.
         /// </summary>
         public static void SetLocalizedStrings(
-            EmployeeToLeaveAllowanceRpt rep,
+            CrystalDecisions.CrystalReports.Engine.ReportDocument rep,
             DateTime fromDateTime,
             DateTime toDateTime,
             string title,

@@ -13,7 +13,7 @@ namespace Dratara.TimeAndAttendance.Reports
         /// Fills the leave report's column captions from localized strings. Header fields go to the
         /// Header.rpt subreport.
         /// </summary>
-        public static void SetLocalizedStrings(EmployeesHolidaysReport rep, string title, string operatorLogin, string productName, string productVersion)
+        public static void SetLocalizedStrings(CrystalDecisions.CrystalReports.Engine.ReportDocument rep, string title, string operatorLogin, string productName, string productVersion)
         {
             rep.SetParameterValue("CodeText", Misc.m371);
             rep.SetParameterValue("NameText", Misc.m372);

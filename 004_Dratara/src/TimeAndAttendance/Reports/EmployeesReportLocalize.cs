@@ -16,7 +16,7 @@ namespace Dratara.TimeAndAttendance.Reports
         /// <param name="operatorLogin">лоигин пользователя прграммы</param>
         /// <param name="productName">название программы</param>
         /// <param name="productVersion">версия программы</param>
-        static public void SetLocalizedStrings(EmployeesReport rep, String title, String operatorLogin, string productName, string productVersion)
+        static public void SetLocalizedStrings(CrystalDecisions.CrystalReports.Engine.ReportDocument rep, String title, String operatorLogin, string productName, string productVersion)
         {
             // Calls without a subreport name set parameters on the main report. Each name must
             // match a parameter defined in the report, or Crystal Reports throws when it is set.

@@ -11,7 +11,7 @@ namespace Dratara.TimeAndAttendance.Reports
     public static class WorkHistoryDaysDetailsReportLocalize
     {
         public static void SetLocalizedStrings(
-            WorkHistoryDaysDetailsReport rep,
+            CrystalDecisions.CrystalReports.Engine.ReportDocument rep,
             DateTime fromDateTime,
             DateTime toDateTime,
             string title,

@@ -16,7 +16,7 @@ namespace Dratara.TimeAndAttendance.Reports
 		/// <summary>
 		/// Наполняет параметры отчета локализованными строками
 		/// </summary>
-		public static void SetLocalizedStrings(WorkHistoryDaysSumPeriodsReport rep,
+		public static void SetLocalizedStrings(CrystalDecisions.CrystalReports.Engine.ReportDocument rep,
 			DateTime fromDateTime, DateTime toDateTime, string title, string operatorLogin, 
             string productName, string productVersion)
 		{
