@@ -7,9 +7,6 @@ using System.Net.Mail;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.Reports;
 using Dratara.Rcl;
-using Dratara.ApplicationInstanceManager;
-using BLEngine;
-using RCalendarControl;
 using Strings=Dratara.TimeAndAttendance.Strings;
 
 
