@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
 using Dratara.TimeAndAttendance.DataSets;
-using Dratara.TimeAndAttendance.Db;
-using Dratara.TimeAndAttendance.Utils;
 using Dratara.TimeAndAttendance.Forms;
 using Microsoft.Reporting.WinForms;
 using Dratara.TimeAndAttendance.Strings;

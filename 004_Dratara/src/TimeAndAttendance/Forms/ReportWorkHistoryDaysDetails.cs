@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using DALC;
 using System.Collections.Generic;
 using Dratara.Windows.Forms;
 
@@ -9,7 +8,7 @@ namespace Dratara.TimeAndAttendance.Forms
 {
   public partial class ReportWorkHistoryDaysDetails : UserControl
   {
-    private Reports.EmployeesReportFilter _filter;
+    private TimeAndAttendance.Reports.EmployeesReportFilter _filter;
     private DateTime _fromDateTime;
     private DateTime _toDateTime;
     private int _objectID;
@@ -31,26 +30,26 @@ namespace Dratara.TimeAndAttendance.Forms
     {
       InitializeComponent();
 
-      _filter = (Reports.EmployeesReportFilter)parameters[0];
+      _filter = (TimeAndAttendance.Reports.EmployeesReportFilter)parameters[0];
       // Replaces the connection created by the field initializer with the caller's one.
       _dbcon = (OleDbConnection)parameters[1];
 
       switch (_filter)
       {
-        case Reports.EmployeesReportFilter.All:
+        case TimeAndAttendance.Reports.EmployeesReportFilter.All:
           _fromDateTime = (DateTime)parameters[2];
           _toDateTime = (DateTime)parameters[3];
           // All has no object ID, so -1 is passed to the data fill instead.
           _objectID = -1;
           crystalReportViewer1.DisplayGroupTree = true;
           break;
-        case Reports.EmployeesReportFilter.OneGroup:
+        case TimeAndAttendance.Reports.EmployeesReportFilter.OneGroup:
           _fromDateTime = (DateTime)parameters[2];
           _toDateTime = (DateTime)parameters[3];
           _objectID = (int)parameters[4];
           crystalReportViewer1.DisplayGroupTree = true;
           break;
-        case Reports.EmployeesReportFilter.OneEmployee:
+        case TimeAndAttendance.Reports.EmployeesReportFilter.OneEmployee:
           _fromDateTime = (DateTime)parameters[2];
           _toDateTime = (DateTime)parameters[3];
           _objectID = (int)parameters[4];
@@ -94,7 +93,7 @@ namespace Dratara.TimeAndAttendance.Forms
         // A false return ends the load with a message and status text; the viewer keeps its
         // previous report source.
         if (!reportEmplWorkHistRepDataSet1.FillDataSet(
-          Reports.RCPMasterReportType.EmplWorkHistDaysDetails, _filter, (List<int>)null,
+          TimeAndAttendance.Reports.RCPMasterReportType.EmplWorkHistDaysDetails, _filter, (List<int>)null,
           _fromDateTime, _toDateTime, _objectID,
           new DataSets.ReportWHProgressEvent(ReportProgressHandler), _dbcon, true))
         {
@@ -111,7 +110,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
         workHistoryDaysDetailsReport1.SetDataSource(reportEmplWorkHistRepDataSet1);
 
-        Reports.WorkHistoryDaysDetailsReportLocalize.SetLocalizedStrings(
+        TimeAndAttendance.Reports.WorkHistoryDaysDetailsReportLocalize.SetLocalizedStrings(
           workHistoryDaysDetailsReport1,
           _fromDateTime, _toDateTime,
           ((TabbedDocsItem)(object)this.Parent).Title,

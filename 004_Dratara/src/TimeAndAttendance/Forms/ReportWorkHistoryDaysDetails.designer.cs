@@ -73,7 +73,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
     private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
     private System.Windows.Forms.Timer timer1;
-    private Reports.WorkHistoryDaysDetailsReport workHistoryDaysDetailsReport1;
+    private TimeAndAttendance.Reports.WorkHistoryDaysDetailsReport workHistoryDaysDetailsReport1;
     private DataSets.ReportEmplWorkHistRepDataSet reportEmplWorkHistRepDataSet1;
   }
 }

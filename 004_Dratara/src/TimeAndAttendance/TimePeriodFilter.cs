@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Dratara.TimeAndAttendance.Forms
+namespace Dratara.TimeAndAttendance
 {
     /// <summary>
     /// The period of a report: from and to, each a day and a time, within MinDateTime and
