@@ -159,7 +159,7 @@ namespace Dratara.TimeAndAttendance.Forms
             {
                 // The format is read again from the combo box and the extension built there is
                 // discarded, so fileName must already carry its extension.
-                report.ExportToDisk(GetSelectedFileFormat(ref extension), fileName);
+                report.ExportToDisk(GetSelectedFileFormat(out extension), fileName);
             }
             else
             {
@@ -519,11 +519,12 @@ namespace Dratara.TimeAndAttendance.Forms
 
         /// <summary>
         /// Combo box indexes 0..7 must match the order of the format items. The extension is
-        /// appended to the passed name. With no selection (-1) it returns NoFormat and leaves the
-        /// name unchanged, which is the same format value as the XML entry.
+        /// handed back in fileName. With no selection (-1) it returns NoFormat and an empty
+        /// extension; NoFormat is the same format value as the XML entry.
         /// </summary>
-        private CrystalDecisions.Shared.ExportFormatType GetSelectedFileFormat(ref string fileName)
+        private CrystalDecisions.Shared.ExportFormatType GetSelectedFileFormat(out string fileName)
         {
+            fileName = string.Empty;
             CrystalDecisions.Shared.ExportFormatType result = CrystalDecisions.Shared.ExportFormatType.NoFormat;
             switch (comboBox1.SelectedIndex)
             {
