@@ -12,7 +12,7 @@ namespace Dratara.TimeAndAttendance.Forms
     public partial class ReportWizardForm
     {
         /// <summary>A group of the group step, shown by its name.</summary>
-        private class GroupItem
+        internal class GroupItem
         {
             public GroupItem(string name, int groupID)
             {
