@@ -22,8 +22,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
         protected override void AddRow()
         {
-            if (EmplGroups.ShowEdit(new AttendanceTypeEdit(_dbcon)))
-                RefreshView();
+            EditRow(-1);
         }
 
         protected override void EditRow(int id)

@@ -338,11 +338,10 @@ namespace Dratara.TimeAndAttendance.Forms
             groupBox2.Name = "groupBox2";
             groupBox2.Text = "groupBox2";
             groupBox2.SetBounds(340, 4, 170, 120);
-            Radio(groupBox2, radioButtonWork, "radioButtonWork", 18, radioButtonWork_CheckedChanged);
+            Radio(groupBox2, radioButtonWork, "radioButtonWork", 18, radioButtonWork_CheckedChanged, true);
             Radio(groupBox2, radioButtonAddWork, "radioButtonAddWork", 42, radioButtonWork_CheckedChanged);
             Radio(groupBox2, radioButtonHoliday, "radioButtonHoliday", 66, radioButtonWork_CheckedChanged);
             Radio(groupBox2, radioButtonFree, "radioButtonFree", 90, radioButtonWork_CheckedChanged);
-            radioButtonWork.Checked = true;
             predef.Name = "predef";
             predef.Text = "predef";
             predef.Visible = false;
@@ -363,12 +362,9 @@ namespace Dratara.TimeAndAttendance.Forms
             groupBox3.Name = "groupBox3";
             groupBox3.Text = "groupBox3";
             groupBox3.SetBounds(8, 6, 170, 96);
-            Radio(groupBox3, radioButton3, "radioButton3", 18, radioButton3_CheckedChanged);
+            Radio(groupBox3, radioButton3, "radioButton3", 18, radioButton3_CheckedChanged, true);
             Radio(groupBox3, radioButton4, "radioButton4", 42, radioButton4_CheckedChanged);
             Radio(groupBox3, radioButton1, "radioButton1", 66, radioButton1_CheckedChanged);
-            radioButton4.CheckedChanged += new System.EventHandler(radioButton3_CheckedChanged);
-            radioButton1.CheckedChanged += new System.EventHandler(radioButton3_CheckedChanged);
-            radioButton3.Checked = true;
             tabPage1.Controls.Add(groupBox3);
             Time(tabPage1, label3, "label3", beginWorkTimeDateTimePicker, "beginWorkTimeDateTimePicker", 190, 8, false);
             beginWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "BeginWorkTime", true));
@@ -534,9 +530,10 @@ namespace Dratara.TimeAndAttendance.Forms
             parent.Controls.Add(field);
         }
 
-        private static void Radio(System.Windows.Forms.Control parent, System.Windows.Forms.RadioButton radio, string name, int y, System.EventHandler checkedChanged)
+        private static void Radio(System.Windows.Forms.Control parent, System.Windows.Forms.RadioButton radio, string name, int y, System.EventHandler checkedChanged, bool isChecked = false)
         {
             radio.Name = radio.Text = name;
+            radio.Checked = isChecked;
             radio.SetBounds(8, y, 155, 20);
             radio.CheckedChanged += checkedChanged;
             parent.Controls.Add(radio);
@@ -593,6 +590,8 @@ namespace Dratara.TimeAndAttendance.Forms
             marginMinutesLabel.SetBounds(335, y + 55, 100, 20);
             line.SetBounds(8, y + 84, 480, 4);
             parent.Controls.AddRange(new System.Windows.Forms.Control[] { enabled, minutesLabel, marginMinutesLabel, line });
+            // Off until the check box is ticked (its CheckedChanged handler turns them on).
+            precisionLabel.Enabled = precision.Enabled = minutesLabel.Enabled = marginLabel.Enabled = margin.Enabled = marginMinutesLabel.Enabled = false;
         }
 
         /// <summary>A grid of one kind of periods, with a navigator that adds and deletes them.</summary>

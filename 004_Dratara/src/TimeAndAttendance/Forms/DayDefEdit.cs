@@ -69,6 +69,8 @@ namespace Dratara.TimeAndAttendance.Forms
             try
             {
                 dayDefsDataSet.FillEditDataSet(_dayDefinitionID, _dbcon);
+                // The bound fields show the loaded row (the fill replaces the rows under the binding).
+                dayDefinitionsBindingSource.ResetBindings(false);
                 DayDefsEditDataSet.DayDefinitionsRow r = GetCurrentRow();
                 int maxshift = 0;
                 if (_addingNew)
