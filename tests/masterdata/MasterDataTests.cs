@@ -1,0 +1,379 @@
+extern alias dratara;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using OleDbCommand = dratara::System.Data.OleDb.OleDbCommand;
+using OleDbConnection = dratara::System.Data.OleDb.OleDbConnection;
+
+namespace Dratara.Tests.MasterData
+{
+    /// <summary>
+    /// The master-data jobs (issue 9) on a new data file made from the template, each through the
+    /// MainForm handler that opens its document and the document's own tool strip and dialogs,
+    /// answered as a user would. The tests begin behind the licence check, as tests/mainform does.
+    /// </summary>
+    [TestFixture, Apartment(ApartmentState.STA)]
+    public class MasterDataTests
+    {
+        static readonly Assembly App = typeof(dratara::Dratara.TimeAndAttendance.Forms.DialogHostForm).Assembly;
+        static Type MainFormType { get { return App.GetType("Dratara.TimeAndAttendance.Forms.MainForm", true); } }
+        static Type GridDocumentType { get { return App.GetType("Dratara.TimeAndAttendance.Forms.GridDocument", true); } }
+
+        Form _main;
+        string _dir;
+
+        [OneTimeSetUp]
+        public void PlaceCultureFiles()
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en");
+            string to = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "en");
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
+        }
+
+        [SetUp]
+        public void OpenNewDataFile()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "masterdata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            Type program = App.GetType("Dratara.TimeAndAttendance.Program", true);
+            object licence = Activator.CreateInstance(App.GetType("Dratara.Licensing.LicensingData", true),
+                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { (byte)1 }, null);
+            SetStatic(program, "ProgramLicense", licence);
+            SetStatic(program, "CurrentCultureInfo", CultureInfo.CurrentCulture);
+            SetStatic(program, "ApplicationStarted", true);
+            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            foreach (var s in new Dictionary<string, object> { { "FirstStart", false }, { "DirectPR602LCDSupport", true },
+                { "AutoImportRCPEvents", false }, { "RecentFiles", "" }, { "LastLogin", "" } })
+                settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
+            _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new string[0] });
+            _main.Show();
+            Application.DoEvents();
+
+            string file = Path.Combine(_dir, "masterdata.rt2");
+            ((SaveFileDialog)MainFormType.GetField("saveFileDialog1", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_main)).FileName = file;
+            new Dialogs()
+                .Then("DialogForm", f => ((Button)All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save")).PerformClick())
+                .Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
+                .Run(() => Invoke("FileNew", _main, EventArgs.Empty));
+        }
+
+        [TearDown]
+        public void CloseMainForm()
+        {
+            _main.Close();
+            _main.Dispose();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        [Test]
+        public void EmployeeGroupIsAddedEditedAndDeletedAndNeedsAName()
+        {
+            Control doc = Open("ViewEmloyeeGroups", "EmplGroups");
+            Dialog(doc, 0, f => { Text(f, "name_TextBox", "Office"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Office" }));
+
+            string error = null;
+            Dialog(doc, 0, f =>
+            {
+                Text(f, "name_TextBox", "x");
+                Text(f, "name_TextBox", "");
+                Click(f, "button1");
+                Control name = f.Controls.Find("name_TextBox", true).Single();
+                error = ((ErrorProvider)Field(name.Parent, "errorProvider1")).GetError(name);
+                Click(f, "button2");
+            });
+            Assert.That(error, Is.EqualTo(Misc("m004")), "an empty name is refused with the code's own message");
+
+            Select(doc, "Name", "Office");
+            Dialog(doc, 1, f => { Text(f, "name_TextBox", "Workshop"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Workshop" }));
+
+            Delete(doc, "Name", "Workshop");
+        }
+
+        [Test]
+        public void EmployeeIsAddedWithAFreeTAIDAndDeleted()
+        {
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
+            Control doc = Open("ViewEmloyees", "Employees");
+            Func<string, Action<Form>> employee = taid => f => { Text(f, "taidTextBox", taid); Text(f, "lastNameTextBox", "Kowal"); Text(f, "firstNameTextBox", "Jan"); f.DialogResult = DialogResult.OK; };
+            Dialog(doc, 0, employee("1001"));
+            Assert.That(Column(doc, "EmployeeTAID"), Is.EqualTo(new[] { "1001" }));
+
+            string warning = null;
+            new Dialogs().Then("DialogHostForm", employee("1001"))
+                .Then("MessageBoxForm", f => { warning = string.Join("|", All(f).Select(c => c.Text)); f.DialogResult = DialogResult.OK; })
+                .Then("DialogHostForm", f => f.DialogResult = DialogResult.Cancel)
+                .Run(() => Tools(doc).Items[0].PerformClick());
+            StringAssert.Contains(Misc("m033"), warning, "a TAID already used is refused with the code's own message");
+            Assert.That(Column(doc, "EmployeeTAID"), Is.EqualTo(new[] { "1001" }));
+
+            Delete(doc, "EmployeeTAID", "1001");
+        }
+
+        [Test]
+        public void CalendarIsAddedAndDeleted()
+        {
+            Control doc = Open("ViewCalendars", "Calendars");
+            new Dialogs()
+                .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan 2027"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = 2027; Click(f, "button1"); })
+                .Then("DialogHostForm", f => Click(f, "button2"))
+                .Run(() => Tools(doc).Items[0].PerformClick());
+            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Plan 2027" }));
+            Assert.That(Column(doc, "Year"), Is.EqualTo(new[] { "2027" }));
+
+            Delete(doc, "Name", "Plan 2027");
+        }
+
+        [Test]
+        public void DayDefinitionIsAddedEditedAndDeleted()
+        {
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Dialog(doc, 0, f => { Text(f, "textBox1", "N8"); Text(f, "name_TextBox", "Night"); Combo(f, "comboBox1", 40); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Night"));
+
+            Select(doc, "Name", "Night");
+            Dialog(doc, 1, f => { Assert.That(f.Controls.Find("textBox1", true).Single().Text, Is.EqualTo("N8")); Text(f, "name_TextBox", "Night shift"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Night shift"));
+
+            Delete(doc, "Name", "Night shift");
+        }
+
+        [Test]
+        public void AttendanceTypeIsAddedEditedAndDeleted()
+        {
+            Control doc = Open("ToolsDefAbsenceTypes", "AttendanceTypes");
+            Dialog(doc, 0, f => { Text(f, "codeTextBox", "TR"); Text(f, "name_TextBox", "Training"); Combo(f, "comboBox1", 150); Combo(f, "comboBox2", 0); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Training"));
+
+            Select(doc, "Name", "Training");
+            Dialog(doc, 1, f => { Text(f, "name_TextBox", "Course"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Course"));
+
+            Delete(doc, "Name", "Course");
+        }
+
+        [Test]
+        public void EventTypeIsAddedEditedAndDeleted()
+        {
+            Control doc = Open("ToolsPassTypes", "EventTypes");
+            Dialog(doc, 0, f => { Text(f, "codeTextBox", "77"); Text(f, "name_TextBox", "Lunch"); Text(f, "textBox1", "LU"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Lunch"));
+
+            Select(doc, "Name", "Lunch");
+            Dialog(doc, 1, f => { Text(f, "name_TextBox", "Lunch break"); Click(f, "button1"); });
+            Assert.That(Column(doc, "Name"), Contains.Item("Lunch break"));
+
+            Delete(doc, "Name", "Lunch break");
+        }
+
+        [Test]
+        public void OperatorIsAddedWithAFreeLoginAndDeleted()
+        {
+            Invoke("toolStripMenuItem8_Click", new ToolStripMenuItem("Operators"), EventArgs.Empty);
+            Control doc = All(_main).First(c => c.GetType().Name == "Operators");
+            Application.DoEvents();
+            Thread.Sleep(300);
+            Application.DoEvents();
+            var add = (ToolStripButton)Field(doc, "toolStripButton1");
+
+            string error = null;
+            new Dialogs().Then("DialogHostForm", f =>
+            {
+                Text(f, "loginTextBox", "admin");
+                Click(f, "button1");
+                Control login = f.Controls.Find("loginTextBox", true).Single();
+                error = ((ErrorProvider)Field(login.Parent, "errorProvider1")).GetError(login);
+                Text(f, "loginTextBox", "JAN");
+                Text(f, "passwordTextBox", "secret");
+                Click(f, "button1");
+            }).Run(() => add.PerformClick());
+            Assert.That(error, Is.EqualTo(Misc("m033")), "a login already used is refused");
+            var grid = (DataGridView)Field(doc, "absenceTypesDataGridView");
+            Assert.That(grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["loginDataGridViewTextBoxColumn"].Value)), Contains.Item("JAN"));
+            Assert.That(Scalar("SELECT [Password] FROM Operators WHERE Login = 'JAN'"), Is.EqualTo("secret"));
+
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["loginDataGridViewTextBoxColumn"].Value) == "JAN").Cells["loginDataGridViewTextBoxColumn"];
+            new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK)
+                .Run(() => ((ToolStripButton)Field(doc, "toolStripButton3")).PerformClick());
+            Assert.That(Scalar("SELECT COUNT(*) FROM Operators WHERE Login = 'JAN'"), Is.EqualTo(0));
+        }
+
+        /// <summary>Opens a document through MainForm's handler and finds it in the window.</summary>
+        Control Open(string handler, string document)
+        {
+            Invoke(handler, new ToolStripMenuItem(document), EventArgs.Empty);
+            Application.DoEvents();
+            return All(_main).First(c => c.GetType().Name == document);
+        }
+
+        static ToolStrip Tools(Control doc)
+        {
+            return (ToolStrip)GridDocumentType.GetField("Tools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(doc);
+        }
+
+        static DataGridView Grid(Control doc)
+        {
+            return (DataGridView)GridDocumentType.GetField("Grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(doc);
+        }
+
+        static List<string> Column(Control doc, string column)
+        {
+            return Grid(doc).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        static void Select(Control doc, string column, string value)
+        {
+            Grid(doc).CurrentCell = Grid(doc).Rows[Column(doc, column).IndexOf(value)].Cells[column];
+        }
+
+        /// <summary>Clicks the tool (0 add, 1 edit) and answers the dialog it opens.</summary>
+        static void Dialog(Control doc, int tool, Action<Form> answer)
+        {
+            new Dialogs().Then("DialogHostForm", answer).Run(() => Tools(doc).Items[tool].PerformClick());
+        }
+
+        /// <summary>Deletes the row, confirming the question, and checks it is gone.</summary>
+        static void Delete(Control doc, string column, string value)
+        {
+            Select(doc, column, value);
+            new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK).Run(() => Tools(doc).Items[2].PerformClick());
+            Assert.That(Column(doc, column), Has.No.Member(value));
+        }
+
+        static string Misc(string name)
+        {
+            return (string)App.GetType("Dratara.TimeAndAttendance.Strings.Misc", true).GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+        }
+
+        static OleDbConnection Connection()
+        {
+            var con = new OleDbConnection((string)MainFormType.GetMethod("GetDatabaseConnectionString").Invoke(null, null));
+            con.Open();
+            return con;
+        }
+
+        static void Execute(string sql)
+        {
+            using (var con = Connection())
+            using (var cmd = new OleDbCommand(sql, con))
+                cmd.ExecuteNonQuery();
+            App.GetType("Dratara.TimeAndAttendance.Security.Permissions", true).GetMethod("UpdateAdminPrivilegesToAllGroups").Invoke(null, new object[] { Connection() });
+        }
+
+        static object Scalar(string sql)
+        {
+            using (var con = Connection())
+            using (var cmd = new OleDbCommand(sql, con))
+            {
+                object v = cmd.ExecuteScalar();
+                return v is int || v is long ? (object)Convert.ToInt32(v) : v;
+            }
+        }
+
+        static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        void Invoke(string method, params object[] args)
+        {
+            MethodInfo m = MainFormType.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            try
+            {
+                m.Invoke(m.IsStatic ? null : _main, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
+        }
+
+        static void Text(Form f, string name, string text)
+        {
+            f.Controls.Find(name, true).Single().Text = text;
+        }
+
+        static void Combo(Form f, string name, int index)
+        {
+            ((ComboBox)f.Controls.Find(name, true).Single()).SelectedIndex = index;
+        }
+
+        /// <summary>The host's own buttons (button1 OK, button2 Cancel), not those of the hosted control.</summary>
+        static void Click(Form f, string name)
+        {
+            ((Button)f.Controls[name]).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs a handler opens, in order: each step acts on the first open,
+        /// visible form of its type that is not closing. A step left over fails the test.
+        /// </summary>
+        sealed class Dialogs
+        {
+            readonly Queue<KeyValuePair<string, Action<Form>>> _steps = new Queue<KeyValuePair<string, Action<Form>>>();
+
+            public Dialogs Then(string formType, Action<Form> act)
+            {
+                _steps.Enqueue(new KeyValuePair<string, Action<Form>>(formType, act));
+                return this;
+            }
+
+            public void Run(Action handler)
+            {
+                Exception error = null;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += delegate
+                    {
+                        if (_steps.Count == 0)
+                            return;
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f =>
+                            f.GetType().Name == _steps.Peek().Key && f.Visible && f.DialogResult == DialogResult.None);
+                        if (form == null)
+                            return;
+                        Action<Form> act = _steps.Dequeue().Value;
+                        try
+                        {
+                            act(form);
+                        }
+                        catch (Exception e)
+                        {
+                            error = error ?? e;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    handler();
+                }
+                if (error != null)
+                    throw error;
+                Assert.That(_steps.Select(s => s.Key), Is.Empty, "dialogs that did not open");
+            }
+        }
+    }
+}
