@@ -1,0 +1,268 @@
+extern alias dratara;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using OleDbConnection = dratara::System.Data.OleDb.OleDbConnection;
+using OleDbCommand = dratara::System.Data.OleDb.OleDbCommand;
+
+namespace Dratara.Tests.MainFormJobs
+{
+    /// <summary>
+    /// The data-file jobs of MainForm, through its own handlers, with the modal dialogs answered
+    /// as a user would. The tests begin behind the licence check: they set what Program.Main
+    /// leaves after it (an evaluation licence, the culture, the started flag).
+    /// </summary>
+    [TestFixture, Apartment(ApartmentState.STA)]
+    public class MainFormTests
+    {
+        static readonly Assembly App = typeof(dratara::Dratara.TimeAndAttendance.Forms.DialogHostForm).Assembly;
+        static Type MainFormType { get { return App.GetType("Dratara.TimeAndAttendance.Forms.MainForm", true); } }
+
+        Form _main;
+        string _dir;
+
+        [OneTimeSetUp]
+        public void PlaceCultureFiles()
+        {
+            // MainForm looks for Template.rt2 beside the running program (here the test runner).
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en");
+            string to = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "en");
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
+        }
+
+        [SetUp]
+        public void OpenMainForm()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "mainform-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            Type program = App.GetType("Dratara.TimeAndAttendance.Program", true);
+            object licence = Activator.CreateInstance(App.GetType("Dratara.Licensing.LicensingData", true),
+                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { (byte)1 }, null);
+            SetStatic(program, "ProgramLicense", licence);
+            SetStatic(program, "CurrentCultureInfo", CultureInfo.CurrentCulture);
+            SetStatic(program, "ApplicationStarted", true);
+            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            foreach (var s in new Dictionary<string, object> { { "FirstStart", false }, { "DirectPR602LCDSupport", true },
+                { "AutoImportRCPEvents", false }, { "RecentFiles", "" }, { "LastLogin", "" } })
+                settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
+
+            _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new string[0] });
+            _main.Show();
+            Application.DoEvents();
+        }
+
+        [TearDown]
+        public void CloseMainForm()
+        {
+            _main.Close();
+            _main.Dispose();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        [Test]
+        public void NewDataFileFromTheTemplateOpensForTheAdministrator()
+        {
+            string file = NewDataFile("new.rt2");
+
+            Assert.That(File.Exists(file));
+            Assert.That(Static("DataFileName"), Is.EqualTo(file));
+            StringAssert.Contains("[ADMIN]", _main.Text);
+            Assert.That(TreeNodeNames(), Is.SupersetOf(new[] { "NodeEmployeeGroups", "NodeAllEmployees", "NodeCalendars", "NodePass" }));
+            using (OleDbConnection con = new OleDbConnection((string)Invoke(null, "GetDatabaseConnectionString")))
+            using (OleDbCommand cmd = new OleDbCommand("SELECT Val FROM DatabaseInfo WHERE [Key] = 'DBGUID'", con))
+            {
+                con.Open();
+                Assert.That(Guid.TryParse(Convert.ToString(cmd.ExecuteScalar()), out Guid guid), "a new file gets its own GUID");
+            }
+        }
+
+        [Test]
+        public void FileWithPasswordOpensAfterPasswordAndOperatorAndReopensFromRecentFiles()
+        {
+            string file = NewDataFile("secret.rt2");
+            using (OleDbConnection con = new OleDbConnection((string)Invoke(null, "GetDatabaseConnectionString")))
+            using (OleDbCommand cmd = new OleDbCommand("ALTER DATABASE PASSWORD [secret] [dratara]", con))
+            {
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+
+            Invoke(_main, "FileClose", _main, EventArgs.Empty);
+            Assert.That(Static("DataFileName"), Is.Empty);
+            Assert.That(TreeNodeNames(), Is.Empty);
+
+            // Reopened from the first recent-file item: a wrong password and a wrong operator
+            // password keep their dialogs open, the right ones open the file.
+            var recent = (ToolStripMenuItem)Field("toolStripMenuItem_1");
+            Assert.That(recent.Text, Is.EqualTo(file));
+            new Dialogs()
+                .Then("DialogHostForm", f => { Text(f, "textBox1", "wrong"); Click(f, "button1"); })
+                .Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
+                .Then("DialogHostForm", f => { Text(f, "textBox1", "secret"); Click(f, "button1"); })
+                .Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", "x"); Click(f, "button1"); })
+                .Then("OperatorLoginForm", f => { Text(f, "passwordTextBox", ""); Click(f, "button1"); })
+                .Run(() => Invoke(_main, "toolStripMenuItem_1_Click", recent, EventArgs.Empty));
+
+            Assert.That(Static("DataFileName"), Is.EqualTo(file));
+            Assert.That(Static("DatabasePassword"), Is.EqualTo("secret"));
+            Assert.That(Static("OperatorLogin"), Is.EqualTo("ADMIN"));
+            Assert.That(TreeNodeNames(), Contains.Item("NodeEmployeeGroups"));
+        }
+
+        [Test]
+        public void CancelledOperatorLoginLeavesNoFileOpen()
+        {
+            string file = NewDataFile("cancel.rt2");
+            Invoke(_main, "FileClose", _main, EventArgs.Empty);
+
+            var recent = (ToolStripMenuItem)Field("toolStripMenuItem_1");
+            new Dialogs().Then("OperatorLoginForm", f => Click(f, "button2"))
+                .Run(() => Invoke(_main, "toolStripMenuItem_1_Click", recent, EventArgs.Empty));
+
+            Assert.That(Static("DataFileName"), Is.Empty);
+            Assert.That(TreeNodeNames(), Is.Empty);
+        }
+
+        /// <summary>File, New: the save dialog names the file, the administrator logs in.</summary>
+        string NewDataFile(string name)
+        {
+            string file = Path.Combine(_dir, name);
+            ((SaveFileDialog)Field("saveFileDialog1")).FileName = file;
+            new Dialogs()
+                .Then("DialogForm", f => Click(f, Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save")))
+                .Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
+                .Run(() => Invoke(_main, "FileNew", _main, EventArgs.Empty));
+            return file;
+        }
+
+        List<string> TreeNodeNames()
+        {
+            var tree = (TreeView)Field("navigationTree1").GetType().GetProperty("Tree").GetValue(Field("navigationTree1"));
+            return tree.Nodes.Cast<TreeNode>().Select(n => n.Name).ToList();
+        }
+
+        object Field(string name)
+        {
+            return MainFormType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_main);
+        }
+
+        static object Static(string property)
+        {
+            return MainFormType.GetProperty(property, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        static object Invoke(object target, string method, params object[] args)
+        {
+            MethodInfo m = MainFormType.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(m.IsStatic ? null : target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+        }
+
+        static IEnumerable<Control> Controls(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in Controls(c))
+                    yield return d;
+            }
+        }
+
+        static void Text(Form f, string name, string text)
+        {
+            f.Controls.Find(name, true).Single().Text = text;
+        }
+
+        static void Click(Form f, string name)
+        {
+            Click(f, f.Controls.Find(name, true).Single());
+        }
+
+        static void Click(Form f, Control button)
+        {
+            ((Button)button).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs a handler opens, in order: each step acts on the first open,
+        /// visible form of its type that is not closing. A step left over fails the test.
+        /// </summary>
+        sealed class Dialogs
+        {
+            readonly Queue<KeyValuePair<string, Action<Form>>> _steps = new Queue<KeyValuePair<string, Action<Form>>>();
+
+            public Dialogs Then(string formType, Action<Form> act)
+            {
+                _steps.Enqueue(new KeyValuePair<string, Action<Form>>(formType, act));
+                return this;
+            }
+
+            public void Run(Action handler)
+            {
+                Exception error = null;
+                DateTime lastStep = DateTime.Now;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form form = _steps.Count == 0 ? null : Application.OpenForms.Cast<Form>().FirstOrDefault(f =>
+                            f.GetType().Name == _steps.Peek().Key && f.Visible && f.DialogResult == DialogResult.None);
+                        if (form == null)
+                        {
+                            // A dialog no step answers is closed after a while, so the test fails
+                            // instead of hanging.
+                            Form stray = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                            if (stray != null && DateTime.Now - lastStep > TimeSpan.FromSeconds(20))
+                            {
+                                error = error ?? new AssertionException("unexpected dialog " + stray.GetType().Name + " '" + stray.Text + "'");
+                                stray.DialogResult = DialogResult.Cancel;
+                            }
+                            return;
+                        }
+                        lastStep = DateTime.Now;
+                        Action<Form> act = _steps.Dequeue().Value;
+                        // Posted, not run in the tick: a dialog that the step opens in turn must
+                        // not hold up the next ticks.
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                act(form);
+                            }
+                            catch (Exception e)
+                            {
+                                error = error ?? e;
+                                form.DialogResult = DialogResult.Cancel;
+                            }
+                        }));
+                    };
+                    timer.Start();
+                    handler();
+                }
+                if (error != null)
+                    throw error;
+                Assert.That(_steps.Select(s => s.Key), Is.Empty, "dialogs that did not open");
+            }
+        }
+    }
+}
