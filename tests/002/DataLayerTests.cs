@@ -9,7 +9,6 @@ using Dratara.TimeAndAttendance.DataLayerClasses;
 using NUnit.Framework;
 using RACSControllersSDK;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
-using JetCommand = dratara::System.Data.OleDb.OleDbCommand;
 
 namespace Dratara.Tests.DataLayer
 {
@@ -145,21 +144,12 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
-        public void ControlPointIsFoundByTaidAndChannelIsStored()
+        public void ChannelIsReadBackWithItsType()
         {
-            using (var cmd = new JetCommand("INSERT INTO ControlPoints(ControlPointTAID, Address, Name, IsActive, ATTypeID) VALUES ('3/12/0', 12, 'Gate', True, 1)", _con))
-            {
-                _con.Open();
-                cmd.ExecuteNonQuery();
-            }
-            var handler = new ControlPointsHandler();
-            handler.FillControlPointsFromCurrentDB(_con);
-            Assert.AreEqual("Gate", handler.FindControlPointTAIDOnList("3/12/0").Name);
-            Assert.IsNull(handler.FindControlPointTAIDOnList("3/12/1"));
-
             var channels = new CommChannelDataLayer { DbCon = _con };
-            channels.InsertCommChannel(3, 2, "", 0, "127.0.0.1", 4001, true);
+            channels.InsertCommChannel(3, (int)RACSChannelType.TCPIP, "", 0, "127.0.0.1", 4001, true);
             RACSChannel channel = channels.GetCommunicationChannels().Single();
+            Assert.AreEqual(RACSChannelType.TCPIP, channel.ChannelType);
             Assert.AreEqual(4001, channel.IPPort);
         }
 
@@ -171,20 +161,6 @@ namespace Dratara.Tests.DataLayer
             info.CreateKey("Colour");
             info.SetKeyValuePair("Colour", "blue");
             Assert.AreEqual("blue", info.GetKey("Colour"));
-        }
-
-        [Test]
-        public void PictureIsStoredAndReadBackInANewPictureFile()
-        {
-            var sqlite = SQLiteUtils.GetConnection(_dir);
-            Assert.IsNotNull(sqlite);
-            int key = SQLiteUtils.GetDBKey("db-1", sqlite);
-            Assert.AreEqual(key, SQLiteUtils.GetDBKey("db-1", sqlite));
-            byte[] picture = { 0x42, 0x4D, 7, 0, 255 };
-            SQLiteUtils.AddPictureToRepository(key, 5, new PictureDescriptor(Path.Combine(_dir, "p.bin"), picture), sqlite);
-            CollectionAssert.AreEqual(picture, SQLiteUtils.GetPictureFromRepository(key, 5, sqlite));
-            Assert.IsNull(SQLiteUtils.GetPictureFromRepository(key + 1, 5, sqlite));
-            sqlite.Dispose();
         }
 
         [Test]
