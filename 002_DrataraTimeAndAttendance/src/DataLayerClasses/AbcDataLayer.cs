@@ -8,11 +8,11 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses {
 
     /// <summary>
     /// Letters, digits, underscore and dot only, so table and field names can be formatted into SQL
-    /// text; a name quoted in brackets, such as [CommChannel#], may also hold '#'.
+    /// text; a name quoted in brackets or backticks, such as [CommChannel#], may also hold '#'.
     /// </summary>
     private static bool IsPlainIdentifier(string name) {
       if (string.IsNullOrEmpty(name)) return false;
-      bool quoted = name.Length > 2 && name[0] == '[' && name[name.Length - 1] == ']';
+      bool quoted = name.Length > 2 && (name[0] == '[' && name[name.Length - 1] == ']' || name[0] == '`' && name[name.Length - 1] == '`');
       if (quoted) name = name.Substring(1, name.Length - 2);
       foreach (char ch in name) {
         if (!char.IsLetterOrDigit(ch) && ch != '_' && ch != '.' && !(quoted && ch == '#')) return false;
