@@ -38,7 +38,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                     try {
                         this._calcAttendancesDataSet.FillDataSet(this._fromDateTime, this._toDateTime, row.EmployeeID, dbcon);
                     }
-                    catch (global::Dratara.TimeAndAttendance.CalendarConcurrencyDaysException exp) {
+                    catch (global::Dratara.TimeAndAttendance.DataSets.CalendarConcurrencyDaysException exp) {
                         global::Dratara.TimeAndAttendance.Forms.MainForm.ShowError(exp.Message);
                         return false;
                     }
@@ -146,7 +146,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                         this._calcAttendancesDataSet.FillDataSet(ref __isCancel, Dratara.Properties.Settings.Default.CalcDateTimeMonth, this._fromDateTime, this._toDateTime, 
                             row.EmployeeID, row.CalendarID, CalcViewType.GlobalViewWithAllDays, dbcon);
                     }
-                    catch (global::Dratara.TimeAndAttendance.CalendarConcurrencyDaysException exp) {
+                    catch (global::Dratara.TimeAndAttendance.DataSets.CalendarConcurrencyDaysException exp) {
                         global::Dratara.TimeAndAttendance.Forms.MainForm.ShowError(exp.Message);
                         return false;
                     }
