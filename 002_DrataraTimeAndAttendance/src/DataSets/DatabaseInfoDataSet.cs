@@ -28,6 +28,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public DatabaseInfoDataTable() : base("DatabaseInfo", "Key",
                 "Key:string Val:string") { }
             public void AddDatabaseInfoRow(DatabaseInfoRow row) => Rows.Add(row);
+            public DatabaseInfoRow AddDatabaseInfoRow(string Key, string Val) => AddValues(Key, Val);
         }
 
         public partial class DatabaseInfoRow : DsRow
