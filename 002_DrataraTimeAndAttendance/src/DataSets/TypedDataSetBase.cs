@@ -18,7 +18,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             { "byte[]", typeof(byte[]) }, { "long", typeof(long) }, { "decimal", typeof(decimal) } };
 
         /// <param name="key">key columns, comma separated, or null.</param>
-        /// <param name="cols">"Name:type[:default] ..."; a name starting with '+' is an autoincrement column.</param>
+        /// <param name="cols">"Name:type ..."; a name starting with '+' is an autoincrement column.</param>
         protected DsTable(string name, string key, string cols)
         {
             TableName = name;
@@ -28,7 +28,6 @@ namespace Dratara.TimeAndAttendance.DataSets
                 var p = nt.Split(':');
                 var c = Columns.Add(p[0].TrimStart('+'), Types[p[1]]);
                 if (p[0][0] == '+') { c.AutoIncrement = true; c.AutoIncrementSeed = -1; c.AutoIncrementStep = -1; }
-                if (p.Length > 2) c.DefaultValue = Convert.ChangeType(p[2], c.DataType, System.Globalization.CultureInfo.InvariantCulture);
             }
             if (key != null)
                 PrimaryKey = Array.ConvertAll(key.Split(','), k => Columns[k]);
