@@ -40,7 +40,9 @@ CREATE TABLE WorkHistoryCustomFieldsNames(WHCustomFieldID AUTOINCREMENT(1,1), Cu
 CREATE TABLE WorkHistoryEmployeeData(WHEmployeeID AUTOINCREMENT(1,1), EmployeeID INTEGER, GroupID INTEGER, TAID TEXT(50), FirstName TEXT(50), LastName TEXT(50), OperatorId INTEGER, WHArchiveAutonumer INTEGER);
 CREATE TABLE WorkHistoryTxt_GroupNames(GroupUniqueId AUTOINCREMENT(1,1), GroupID INTEGER, GroupName TEXT(50), OperatorID INTEGER, GRArchiveAutonumer INTEGER);
 CREATE TABLE UniversalReportColumns(UnivRepColumnID AUTOINCREMENT(1,1), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
-CREATE TABLE UniversalReportHeaders(UnivReportHeadersID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), OperatorID INTEGER);
+-- UniversalReportHeaders: the upgrade's CREATE gives it the columns of a column list, while
+-- ReportCenter and IndividualEmployeeWorkHistoryCard read and write report titles in it; it has both.
+CREATE TABLE UniversalReportHeaders(UnivReportHeadersID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
 CREATE TABLE IndividualWorkRecordCardColumns(UnivRepColumnID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), OperatorID INTEGER);
 -- The rows of a new file. DayType is TaWorkDayType (0 work day, 2 holiday, 3 day off); colours are
 -- System.Drawing.KnownColor values.
@@ -52,6 +54,8 @@ INSERT INTO Operators(Login, [Password], Permissions, Predefined) VALUES ('ADMIN
 INSERT INTO WorkHistoryGenerationAllowed VALUES (True);
 INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
 INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (0, 'Wejście', True, 'WE', 'WE');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (16, 'Wyjście', True, 'WY', 'WY');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (17, 'Wyjście służbowe', True, 'WS', 'WS');
