@@ -5,11 +5,15 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.CommunicationChannelsHandling;
 using Dratara.TimeAndAttendance.DataLayerClasses;
 using Dratara.TimeAndAttendance.DataSets;
+using Dratara.TimeAndAttendance.Forms;
 using NUnit.Framework;
 using RACSControllersSDK;
 using RtatTerminal;
@@ -22,7 +26,7 @@ namespace Dratara.Tests.Comm
     /// 004's channels, control points and terminal jobs on a copy of the template data file,
     /// against the RTAT terminal stand-in on 127.0.0.1.
     /// </summary>
-    [TestFixture]
+    [TestFixture, Apartment(ApartmentState.STA)]
     public class CommTests
     {
         const string Password = "                ";
@@ -177,6 +181,33 @@ namespace Dratara.Tests.Comm
             finally
             {
                 handler.StopOnlineMonitoringOnAllControlPoints();
+            }
+        }
+    
+        [Test]
+        public void TerminalThatDoesNotAnswerIsReportedInTheSendingPanel()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var handler = ChannelWithTerminal(port);
+
+            using (var panel = new SendConfigurationToSelectedReader(_con, handler, Channel, Address))
+            using (var form = new Form())
+            {
+                form.Controls.Add(panel);
+                form.Show();
+                ListBox log = panel.Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<ListBox>()).Single();
+                DateTime until = DateTime.Now.AddSeconds(30);
+                while (log.Items.Count < 2 && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+
+                // m669: the panel's text for a failed send, with the terminal's result code.
+                StringAssert.EndsWith(string.Format("zakończone --> m669 ({0})", (int)EGTPResults.NoResponse), (string)log.Items[log.Items.Count - 1]);
             }
         }
     }
