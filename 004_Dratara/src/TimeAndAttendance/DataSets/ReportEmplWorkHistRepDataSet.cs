@@ -142,7 +142,7 @@ namespace Dratara.TimeAndAttendance.DataSets
         private bool HasIncompleteData()
         {
             foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in _calcAttendancesDataSet.AttendancePeriods)
-                if ((row.Flags & (int)TaAttendancePeriodItem.SpecFlags.acpIncompleteData) != 0)
+                if ((row.Flags & (int)(AttendanceRowFlags.EnterNaError | AttendanceRowFlags.ExitNaError)) != 0)
                     return true;
             return false;
         }
