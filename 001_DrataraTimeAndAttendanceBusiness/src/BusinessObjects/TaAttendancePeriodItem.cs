@@ -59,6 +59,17 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
         public bool? IsRounded { get; set; }
         public int Flags { get; set; }
 
+        /// <summary>
+        /// Bits of Flags; the engine marks a rounded item with 32768 (acpsPeriodChange).
+        /// </summary>
+        [Flags]
+        public enum SpecFlags
+        {
+            acpEmployeeLedger = 1, acpIncompleteData = 2, acpNoComingAcceptWorkEvent = 4, acpNoGoingAcceptWorkEvent = 8,
+            acpIsOpenDay = 16, acpNotValidTimePayed = 32, acpAllDayLeave = 64, acpSwapPeriod = 128, acpAddPeriod = 256,
+            acpToCalcLevel = 512, acpsBreakfast = 1024, acpIsOvertime = 2048, acpWrongShift = 4096, acpsPeriodChange = 32768
+        }
+
         public bool? IsIntervalBegin { get; set; }
         public bool? IsIntervalEnd { get; set; }
 
