@@ -276,8 +276,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                 }
                             }
                             break;
-                        // An item is needed on both sides, because the item after the marker is
-                        // retyped and, failing that, the item two places before supplies the type.
+                        // With an item after the marker, that item is retyped when it lies in
+                        // overtime. A marker that ends the day gives the item before it, from the
+                        // exit up to the rounded exit, the type of the item two places before.
                         case RmDrataraTaCalculationEngine.RoundType.EndUp:
                             //Very Important!!!
                             //up round the last work period,which should be "Exit"
@@ -300,10 +301,16 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                     }
                                 }
                             }
+                            else if (index > 1)
+                            {
+                                TaPeriodItems[index - 1].AttendancePeriod =
+                                    TaPeriodItems[index - 2].AttendancePeriod;
+                            }
                             break;
                         // The item before the marker takes the overtime interval's type when it
-                        // lies in overtime and an interval is returned. Otherwise it copies the
-                        // type of the item two places before it.
+                        // lies in overtime and an interval is returned; in overtime without one it
+                        // copies the type of the item two places before it. Outside overtime it
+                        // keeps its own type.
                         case RmDrataraTaCalculationEngine.RoundType.EndDown:
                             //up round last exit
                             if (index > 0)
@@ -322,14 +329,6 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                                             TaPeriodItems[index - 1].AttendancePeriod =
                                                 TaPeriodItems[index - 2].AttendancePeriod;
                                         }
-                                    }
-                                }
-                                else
-                                {
-                                    if (index > 1)
-                                    {
-                                        TaPeriodItems[index - 1].AttendancePeriod =
-                                            TaPeriodItems[index - 2].AttendancePeriod;
                                     }
                                 }
                             }

@@ -24,6 +24,7 @@ namespace Dratara.TimeAndAttendance.DataSets
         EventInBreakTime = 0x0080,
         EventInOverTime = 0x0100,
         DaySumRow = 0x0200,
+        Day = DaySumRow,
         PeriodSumRow = 0x0400,
         EmployeeAbsence = 0x0800,
         ConstraintMin = 0x1000,
@@ -66,7 +67,7 @@ namespace Dratara.TimeAndAttendance.DataSets
     /// </summary>
     public enum RoundType { BeginUp, BeginDown, BeginDownExcl, EndUp, EndDown, EndDownExcl };
 
-    public enum LogItemType { Info, Warning, Error };
+    public enum LogItemType { Info, Warning, Error, Information = Info, Application };
 
     /// <summary>
     /// ReportProgressEvent
@@ -89,6 +90,11 @@ namespace Dratara.TimeAndAttendance.DataSets
         DaysSimple,
         DaysAttendanceSum,
         Disagreements,
-        BreakingRules
+        BreakingRules,
+        PeriodTotal,
+        PeriodDisagree,
+        PeriodAgreeOfFact,
+        CommonWithoutUnreg,
+        GlobalViewWithAllDays
     }
 }

@@ -16,10 +16,7 @@ using Dratara.TimeAndAttendance.Licensing;
 using Dratara.TimeAndAttendance.Forms;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
-using Dratara.TimeAndAttendance.Model;
-using Dratara.TimeAndAttendance.Dal;
 using Dratara.Rcl.Forms;
-using Dratara.Rcl;
 using System.Text;
 
 
@@ -197,7 +194,7 @@ namespace Dratara.TimeAndAttendance
                     // Passes the quoted executable path followed by the first original argument
                     // only; any later arguments are not forwarded.
                     String debunArgs = "\"" + thisAppName + "\"";
-                    if (args.Length > 0) debunArgs = debunArgs + " \"" + args[0] + " \"";
+                    if (args.Length > 0) debunArgs = debunArgs + " \"" + args[0] + "\"";
                     // Start the child process.
                     Process p = Process.Start(starterName, debunArgs);
                     // Stop master (this) process:

@@ -1,0 +1,97 @@
+-- The attendance data file (.rt2) at the newest version, in Jet SQL: the tables and columns the
+-- code reads and writes, with the rows a new file starts with. The build runs it through the
+-- OleDb stand-in to make Template.rt2 (and, with Demo.sql, Demo.rt2). Statements end with ';'
+-- at the end of a line; lines starting with '--' are comments.
+CREATE TABLE DatabaseInfo([Key] TEXT(50) PRIMARY KEY, Val TEXT(255));
+CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
+CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30), CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
+CREATE TABLE EmployeeTransponders(TransponderID AUTOINCREMENT(1,1), UserID INTEGER, EmployeeTAID TEXT(50), TransponderNo TEXT(50), DescriptiveName TEXT(50), Comment1 TEXT(50), Comment2 TEXT(50));
+CREATE TABLE Calendars(CalendarID INTEGER PRIMARY KEY, [Year] SHORT, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
+CREATE TABLE CalendarDays(CalendarID INTEGER, [Month] BYTE, [Day] BYTE, DayDefinitionID INTEGER, Flag YESNO, CONSTRAINT PK_CalendarDays PRIMARY KEY (CalendarID, [Month], [Day], DayDefinitionID));
+CREATE TABLE EmployeeCalendarDays(EmployeeID INTEGER, CalendarID INTEGER, [Month] BYTE, [Day] BYTE, DayDefinitionID INTEGER, Custom1 TEXT(255), DayDefinitionBeginHour DATETIME, DayDefinitionEndHour DATETIME);
+CREATE TABLE DayDefinitions(DayDefinitionID AUTOINCREMENT(1,1), Name TEXT(50), Code TEXT(10), Color INTEGER, Custom1 TEXT(255), Custom2 TEXT(255), DayType SHORT, WorkingTimeType SHORT, OvertimeCalcType SHORT, BeginWorkTime DATETIME, EndWorkTime DATETIME, BeginEndUnlimitedDay DATETIME, UnlimitedWorkTimeDayNorm DATETIME, NumberOfShifts SHORT, BegFirstShiftDate DATETIME, EarlierEntryTime DATETIME, LaterExitTime DATETIME, EarlyEndWorkTime DATETIME, FinalBeginWorkTime DATETIME, NightTimeBegin DATETIME, NightTimeEnd DATETIME, BeginWorkPrecisionEnabled YESNO, EndWorkPrecisionEnabled YESNO, BeginWorkPrecision SHORT, EndWorkPrecision SHORT, BeginWorkMargin INTEGER, EndWorkMargin INTEGER, EarliestEventStillInDef DATETIME, LatestEventStillInDef DATETIME, TimeForExit INTEGER, EndUnlimitedDay DATETIME, EndUnlimitedDayOffset INTEGER, BeginUnlimitedDayOffset INTEGER, SunAndHolidayCountBegin DATETIME, NightZeroOption YESNO);
+CREATE TABLE DayDefinitionPeriods(DayDefinitionID INTEGER, Type INTEGER, AttendanceTypeID INTEGER, BeginPeriod DATETIME, EndPeriod DATETIME, Trim YESNO);
+CREATE TABLE AttendanceTypes(AttendanceTypeID AUTOINCREMENT(1,1), Name TEXT(50), Code TEXT(10), Custom1 TEXT(255), Custom2 TEXT(255), Color INTEGER, ToWorkTime YESNO, ToLeaveAllowance YESNO, Holiday YESNO, PeriodType BYTE, BeginEventTypeID INTEGER, Predefined YESNO, PredefinedCode TEXT(3));
+CREATE TABLE AttendanceTypesPairs(Identifier AUTOINCREMENT(1,1), BeginAttTypeId INTEGER, EndAttTypeId INTEGER);
+CREATE TABLE VacationLeave(AttendanceTypeId INTEGER, LeaveOnRequestAttTypeID INTEGER);
+CREATE TABLE EmployeeAbsences(EmployeeID INTEGER, AttendanceTypeID INTEGER, AbsenceDate DATETIME, [Year] INTEGER, Custom1 TEXT(255));
+CREATE TABLE EmployeeHolidays(EmployeeID INTEGER, AttendanceTypeID INTEGER, [Year] SHORT, NumDays INTEGER, CONSTRAINT PK_EmployeeHolidays PRIMARY KEY (EmployeeID, AttendanceTypeID, [Year]));
+CREATE TABLE EventTypes(EventTypeID AUTOINCREMENT(1,1), EventCode INTEGER, Name TEXT(50), Predefined YESNO, PredefinedCode TEXT(3), ShortName TEXT(16));
+CREATE TABLE Events(EventID AUTOINCREMENT(1,1), [DateTime] DATETIME, EmployeeID INTEGER, ControlPointID INTEGER, EventTypeID INTEGER, Edited YESNO, Deleted YESNO);
+CREATE TABLE ControlPoints(ControlPointID AUTOINCREMENT(1,1), ControlPointTAID TEXT(20), Address INTEGER, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255), IsActive YESNO, ATTypeID INTEGER, IPAddress TEXT(50), IPPort INTEGER);
+CREATE TABLE ControlPointsConfiguration(ControlPointID INTEGER, ControlPointAddress INTEGER, DefaultTaType INTEGER, `External` YESNO, F1Function INTEGER, F1PassType INTEGER, F2Function INTEGER, F2PassType INTEGER, F3Function INTEGER, F3PassType INTEGER, F4Function INTEGER, F4PassType INTEGER, In1Function INTEGER, In1Type YESNO, SelIn1DT INTEGER, In2Function INTEGER, In2Type YESNO, SelIn2DT INTEGER, In3Function INTEGER, In3Type YESNO, SelIn3DT INTEGER, Rel1FunID INTEGER, Rel2FunID INTEGER, Rel3FunID INTEGER, FDTestRTC YESNO, WinterSummerTime YESNO, TermExitType INTEGER, AndNormalMode INTEGER, WiegTermType INTEGER, AndModeID0 INTEGER, EnbOpenTmMin YESNO, OpenTime INTEGER, OpenDoorDelay INTEGER, TimeToClose INTEGER, FdRel1Cancel YESNO, LockAfterClosing YESNO, NoEntryOnclosed YESNO, TimeLock YESNO, ForbidDuress YESNO, CustOption1 YESNO, CustOption2 YESNO, CustOption3 YESNO, CustOption4 YESNO);
+CREATE TABLE ControlPointsExtraTaModes(ControlPointId INTEGER, FunctionKeyId INTEGER, FunctionId INTEGER, EventTypeId INTEGER);
+CREATE TABLE AttendanceTerminalTypes(ATTypeID INTEGER, ATTypeName TEXT);
+CREATE TABLE AttTerminalCustomOptions(Identyfikator AUTOINCREMENT(1,1), CustOptionNumber INTEGER, CustOptionConfName TEXT(50), CustOptionDisplayName TEXT(50));
+CREATE TABLE CommInterfaceTypes(CommPortTypeID INTEGER, ComPortName TEXT(30));
+CREATE TABLE CommunicationChannel(CommChannelId AUTOINCREMENT(1,1), `CommChannel#` INTEGER, CommChannelType INTEGER, ParamStr TEXT(50), SerialPortNo INTEGER, IPAddr TEXT(20), IpPort INTEGER, IsActive YESNO);
+CREATE TABLE FunctionTypes(FunctionId AUTOINCREMENT(1,1), FunctionNo INTEGER, FunctionName TEXT(50));
+CREATE TABLE OutputLinesFunctionTypes(FunctionID AUTOINCREMENT(1,1), FunctionNo INTEGER, FunctionName TEXT(50));
+CREATE TABLE NO_NC(ID AUTOINCREMENT(1,1), NO_NC TEXT(50), NoValue YESNO);
+CREATE TABLE SystemEventTypes(SystemEventTypeID AUTOINCREMENT(1,1), SystemEventCode INTEGER, SystemEventName TEXT(50), Predefined YESNO, PredefinedCode TEXT(3));
+CREATE TABLE SystemEvents(SystEventId AUTOINCREMENT(1,1), SystEvDateTime DATETIME, ControlPointID INTEGER, SystEvTypeID INTEGER);
+CREATE TABLE Operators(OperatorID AUTOINCREMENT(1,1), Login TEXT(50), [Password] TEXT(50), Permissions MEMO, Predefined YESNO);
+CREATE TABLE OperatorsGroupsPrivileges(OperatorGroupRecId AUTOINCREMENT(1,1), OperatorID INTEGER, GroupID INTEGER);
+CREATE TABLE Log(LogID AUTOINCREMENT(1,1), [DateTime] DATETIME, Type INTEGER, Code INTEGER, OperatorID INTEGER, Description MEMO);
+CREATE TABLE WorkHistoryGenerationAllowed(GenerationIsEnabled YESNO);
+CREATE TABLE WorkHistory_Results(WorkHistResltIntervalID AUTOINCREMENT(1,1), EmployeeID INTEGER, EventDateTime DATETIME, TimePeriod INTEGER, BeginHour DATETIME, EndHour DATETIME, ProposedBeginHour DATETIME, ProposedEndHour DATETIME, CalcTimePeriod DOUBLE, AttendanceTypeID INTEGER, IntervalTypeId INTEGER, ControlPointID INTEGER, Edited YESNO, OT1_Total DOUBLE, OT1_ToWorkTime DOUBLE, OT2_Total DOUBLE, OT2_ToWorkTime DOUBLE, OT3_Total DOUBLE, OT3_ToWorkTime DOUBLE, OT4_Total DOUBLE, OT4_ToWorkTime DOUBLE, OT5_Total DOUBLE, OT5_ToWorkTime DOUBLE, LateComing DOUBLE, EarlyExit DOUBLE, NightPeriod_Total DOUBLE, NightPeriod_ToWorkTime DOUBLE, SunAndHolidayPeriod_Total DOUBLE, SunAndHolidayPeriod_ToWorkTime DOUBLE, BreakfastPeriod_Total DOUBLE, BreakfastPeriod_ToWorkTime DOUBLE, Duty_Total DOUBLE, Duty_ToWorkTime DOUBLE, WorkOnDayOff_Total DOUBLE, WorkOnDayOff_ToWorkTime DOUBLE, User1_Total DOUBLE, User1_ToWorkTime DOUBLE, User2_Total DOUBLE, User2_ToWorkTime DOUBLE, User3_Total DOUBLE, User3_ToWorkTime DOUBLE, User4_Total DOUBLE, User4_ToWorkTime DOUBLE, User5_Total DOUBLE, User5_ToWorkTime DOUBLE, LeaveAllowance INTEGER, AbsenceWithoutExcuse INTEGER, LeaveOnDemand INTEGER, VacationLeave INTEGER, OtherLeave INTEGER, SickLeave INTEGER, SumCalendarWorkTime DOUBLE, SumCalcWorkTime DOUBLE, OperatorID INTEGER);
+CREATE TABLE WorkHistoryMetric(WorkHistoryMetricId AUTOINCREMENT(1,1), BeginDate DATETIME, EndDate DATETIME, GroupIds TEXT(255), OperatorName TEXT(255), GenerationDate DATETIME, DatabasePath TEXT(255), IsExternal YESNO, OperatorID INTEGER);
+CREATE TABLE WorkHistoryCustomFieldsNames(WHCustomFieldID AUTOINCREMENT(1,1), Cust1Name TEXT(50), Cust2Name TEXT(50), Cust3Name TEXT(50), Cust4Name TEXT(50), Cust5Name TEXT(50), OperatorId INTEGER);
+CREATE TABLE WorkHistoryEmployeeData(WHEmployeeID AUTOINCREMENT(1,1), EmployeeID INTEGER, GroupID INTEGER, TAID TEXT(50), FirstName TEXT(50), LastName TEXT(50), OperatorId INTEGER, WHArchiveAutonumer INTEGER);
+CREATE TABLE WorkHistoryTxt_GroupNames(GroupUniqueId AUTOINCREMENT(1,1), GroupID INTEGER, GroupName TEXT(50), OperatorID INTEGER, GRArchiveAutonumer INTEGER);
+CREATE TABLE UniversalReportColumns(UnivRepColumnID AUTOINCREMENT(1,1), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
+-- UniversalReportHeaders: the upgrade's CREATE gives it the columns of a column list, while
+-- ReportCenter and IndividualEmployeeWorkHistoryCard read and write report titles in it; it has both.
+CREATE TABLE UniversalReportHeaders(UnivReportHeadersID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
+CREATE TABLE IndividualWorkRecordCardColumns(UnivRepColumnID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), OperatorID INTEGER);
+-- The rows of a new file. DayType is TaWorkDayType (0 work day, 2 holiday, 3 day off); colours are
+-- System.Drawing.KnownColor values.
+INSERT INTO DatabaseInfo([Key], Val) VALUES ('dbversion', '12');
+INSERT INTO DatabaseInfo([Key], Val) VALUES ('appVersion', '2.0.0.0');
+INSERT INTO DatabaseInfo([Key], Val) VALUES ('PictureDatabasePath', '');
+INSERT INTO DatabaseInfo([Key], Val) VALUES ('SavePicturesOption', 'False');
+INSERT INTO Operators(Login, [Password], Permissions, Predefined) VALUES ('ADMIN', '', NULL, True);
+INSERT INTO WorkHistoryGenerationAllowed VALUES (True);
+INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
+INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (0, 'Wejście', True, 'WE', 'WE');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (16, 'Wyjście', True, 'WY', 'WY');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (17, 'Wyjście służbowe', True, 'WS', 'WS');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (18, 'Przerwa', True, 'SN', 'SN');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (19, 'Obiad', True, 'OBD', 'OBD');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (20, 'Nadgodziny 1', True, 'ND1', 'ND1');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (21, 'Nadgodziny 2', True, 'ND2', 'ND2');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (22, 'Nadgodziny 3', True, 'ND3', 'ND3');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (23, 'Nadgodziny 4', True, 'ND4', 'ND4');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (24, 'Nadgodziny 5', True, 'ND5', 'ND5');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (25, 'Zwolnienie', True, 'ZW', 'ZW');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (26, 'Dyżur', True, 'DYŻ', 'DYŻ');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (101, 'Użytkownika 1', True, 'US1', 'US1');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (102, 'Użytkownika 2', True, 'US2', 'US2');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (103, 'Użytkownika 3', True, 'US3', 'US3');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (104, 'Użytkownika 4', True, 'US4', 'US4');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (105, 'Użytkownika 5', True, 'US5', 'US5');
+INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (150, 'Wyjście ze skutkiem', True, 'WSZ', 'WSZ');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca', 'P', 96, True, True, False, 0, 1, True, 'WRK');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Wyjście służbowe', 'WS', 127, True, True, False, 0, 3, True, 'DUT');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Przerwa', 'PR', 78, False, False, False, 0, 4, True, 'PR');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 1', 'N1', 141, True, True, False, 0, 6, True, 'OT1');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 2', 'N2', 141, True, True, False, 0, 7, True, 'OT2');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 3', 'N3', 141, True, True, False, 0, 8, True, 'OT3');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 4', 'N4', 141, True, True, False, 0, 9, True, 'OT4');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 5', 'N5', 141, True, True, False, 0, 10, True, 'OT5');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w niedziele i święta', 'SN', 140, True, True, False, 0, NULL, True, 'SN');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w nocy', 'NN', 123, True, True, False, 0, NULL, True, 'NN');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w dniu wolnym', 'DW', 76, True, True, False, 0, NULL, True, 'OWR');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop wypoczynkowy', 'UW', 166, True, True, True, 1, NULL, True, 'UW');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop na żądanie', 'UŻ', 166, True, True, True, 1, NULL, True, 'UWZ');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Choroba', 'CH', 150, True, False, False, 1, NULL, True, 'CH');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nieobecność nieusprawiedliwiona', 'NU', 145, False, False, False, 1, NULL, True, 'NU');
+INSERT INTO VacationLeave(AttendanceTypeId, LeaveOnRequestAttTypeID) VALUES (12, 13);
+INSERT INTO FunctionTypes(FunctionNo, FunctionName) VALUES (0, 'Brak');
+INSERT INTO OutputLinesFunctionTypes(FunctionNo, FunctionName) VALUES (0, 'Brak');
+INSERT INTO DayDefinitions(Name, Code, Color, DayType, WorkingTimeType, OvertimeCalcType, BeginWorkTime, EndWorkTime, BeginEndUnlimitedDay, NumberOfShifts, NightTimeBegin, NightTimeEnd, BeginWorkPrecisionEnabled, EndWorkPrecisionEnabled, BeginWorkPrecision, EndWorkPrecision, BeginWorkMargin, EndWorkMargin, EarliestEventStillInDef, LatestEventStillInDef, TimeForExit, EndUnlimitedDay, EndUnlimitedDayOffset, BeginUnlimitedDayOffset, SunAndHolidayCountBegin, NightZeroOption) VALUES ('Dzień pracy 8-16', 'P8', 164, 0, 0, 0, #12/30/1899 08:00:00#, #12/30/1899 16:00:00#, #12/30/1899 00:00:00#, 1, #12/30/1899 22:00:00#, #12/30/1899 06:00:00#, False, False, 0, 0, 0, 0, #12/30/1899 05:00:00#, #12/30/1899 19:00:00#, 0, #12/30/1899 00:00:00#, 0, 0, #12/30/1899 00:00:00#, False);
+INSERT INTO DayDefinitions(Name, Code, Color, DayType, WorkingTimeType, OvertimeCalcType, BeginEndUnlimitedDay, NumberOfShifts, NightTimeBegin, NightTimeEnd, BeginWorkPrecisionEnabled, EndWorkPrecisionEnabled, BeginWorkPrecision, EndWorkPrecision, BeginWorkMargin, EndWorkMargin, TimeForExit, EndUnlimitedDay, EndUnlimitedDayOffset, BeginUnlimitedDayOffset, SunAndHolidayCountBegin, NightZeroOption) VALUES ('Dzień wolny', 'W', 95, 3, 0, 0, #12/30/1899 00:00:00#, 0, #12/30/1899 22:00:00#, #12/30/1899 06:00:00#, False, False, 0, 0, 0, 0, 0, #12/30/1899 00:00:00#, 0, 0, #12/30/1899 00:00:00#, False);
+INSERT INTO DayDefinitions(Name, Code, Color, DayType, WorkingTimeType, OvertimeCalcType, BeginEndUnlimitedDay, NumberOfShifts, NightTimeBegin, NightTimeEnd, BeginWorkPrecisionEnabled, EndWorkPrecisionEnabled, BeginWorkPrecision, EndWorkPrecision, BeginWorkMargin, EndWorkMargin, TimeForExit, EndUnlimitedDay, EndUnlimitedDayOffset, BeginUnlimitedDayOffset, SunAndHolidayCountBegin, NightZeroOption) VALUES ('Święto', 'S', 141, 2, 0, 0, #12/30/1899 00:00:00#, 0, #12/30/1899 22:00:00#, #12/30/1899 06:00:00#, False, False, 0, 0, 0, 0, 0, #12/30/1899 00:00:00#, 0, 0, #12/30/1899 00:00:00#, False);
