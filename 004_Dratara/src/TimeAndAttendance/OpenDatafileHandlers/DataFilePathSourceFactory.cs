@@ -1,8 +1,5 @@
-using Dratara.TimeAndAttendance.Core.Configuration;
-using Dratara.TimeAndAttendance.Configuration;
 using Dratara.TimeAndAttendance.OnlineModeHandling;
 using Dratara.TimeAndAttendance.DatafilePathSource;
-using Dratara.TimeAndAttendance.Log;
 using Dratara.TimeAndAttendance.Forms;
 
 namespace Dratara.TimeAndAttendance.OpenDatafileHandlers
