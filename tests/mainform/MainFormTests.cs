@@ -18,7 +18,9 @@ namespace Dratara.Tests.MainFormJobs
     /// as a user would. The tests begin behind the licence check: they set what Program.Main
     /// leaves after it (an evaluation licence, the culture, the started flag).
     /// </summary>
-    [TestFixture, Apartment(ApartmentState.STA)]
+    // NotYet while MainForm stays in Dratara's left-out list (it compiles with the start, import
+    // and data-layer branches that are not in main yet).
+    [TestFixture, Apartment(ApartmentState.STA), Category("NotYet")]
     public class MainFormTests
     {
         static readonly Assembly App = typeof(dratara::Dratara.TimeAndAttendance.Forms.DialogHostForm).Assembly;
@@ -49,10 +51,9 @@ namespace Dratara.Tests.MainFormJobs
             SetStatic(program, "ProgramLicense", licence);
             SetStatic(program, "CurrentCultureInfo", CultureInfo.CurrentCulture);
             SetStatic(program, "ApplicationStarted", true);
-            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
             foreach (var s in new Dictionary<string, object> { { "FirstStart", false }, { "DirectPR602LCDSupport", true },
                 { "AutoImportRCPEvents", false }, { "RecentFiles", "" }, { "LastLogin", "" } })
-                settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
+                Setting(s.Key, s.Value);
 
             _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new string[0] });
             _main.Show();
@@ -76,12 +77,7 @@ namespace Dratara.Tests.MainFormJobs
             Assert.That(Static("DataFileName"), Is.EqualTo(file));
             StringAssert.Contains("[ADMIN]", _main.Text);
             Assert.That(TreeNodeNames(), Is.SupersetOf(new[] { "NodeEmployeeGroups", "NodeAllEmployees", "NodeCalendars", "NodePass" }));
-            using (OleDbConnection con = new OleDbConnection((string)Invoke(null, "GetDatabaseConnectionString")))
-            using (OleDbCommand cmd = new OleDbCommand("SELECT Val FROM DatabaseInfo WHERE [Key] = 'DBGUID'", con))
-            {
-                con.Open();
-                Assert.That(Guid.TryParse(Convert.ToString(cmd.ExecuteScalar()), out Guid guid), "a new file gets its own GUID");
-            }
+            Assert.That(Guid.TryParse(Query("SELECT Val FROM DatabaseInfo WHERE [Key] = 'DBGUID'"), out Guid guid), "a new file gets its own GUID");
         }
 
         [Test]
@@ -131,16 +127,116 @@ namespace Dratara.Tests.MainFormJobs
             Assert.That(TreeNodeNames(), Is.Empty);
         }
 
+        [Test]
+        public void OptionsKeepTheFoldersInTheDataFileAndTheMailServerInTheSettings()
+        {
+            NewDataFile("options.rt2");
+            new Dialogs()
+                .Then("DialogHostForm", f =>
+                {
+                    Text(f, "archiveFolderTextBox", _dir);
+                    Text(f, "serverSMTPTextBox", "127.0.0.1");
+                    Click(f, "button1");
+                })
+                .Run(() => Invoke(_main, "ToolsOptions", Field("optionsToolStripMenuItem"), EventArgs.Empty));
+
+            Assert.That(Query("SELECT Val FROM DatabaseInfo WHERE [Key] = 'ArchiveFolderPath'"), Is.EqualTo(_dir));
+            Assert.That(Setting("ServerSMTP"), Is.EqualTo("127.0.0.1"));
+        }
+
+        [Test]
+        public void TheLogShowsTheOpeningOfTheFile()
+        {
+            NewDataFile("log.rt2");
+            Invoke(_main, "toolStripMenuItem9_Click", Field("toolStripMenuItem9"), EventArgs.Empty);
+
+            var grid = (DataGridView)Controls(SelectedDocument()).Single(c => c is DataGridView);
+            Assert.That(grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Code"].Value)), Contains.Item("111"));
+        }
+
+        [Test]
+        public void ProgramSettingsSavedToAnIniFileAreRestoredFromIt()
+        {
+            string ini = Path.Combine(_dir, "settings.ini");
+            Setting("ServerSMTP", "smtp.before");
+            new Dialogs()
+                .Then("DialogForm", f => { Text(f, FileNameBox(f), ini); Click(f, DialogButton(f, "Save")); })
+                .Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
+                .Run(() => Invoke(_main, "zapiszUstawieniaProgramuDoPlikuToolStripMenuItem_Click", _main, EventArgs.Empty));
+            Setting("ServerSMTP", "smtp.after");
+
+            new Dialogs()
+                .Then("DialogForm", f => { Text(f, FileNameBox(f), ini); Click(f, DialogButton(f, "Open")); })
+                .Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
+                .Run(() => Invoke(_main, "przywróćUstawieniaProgramuZPlikuToolStripMenuItem_Click", _main, EventArgs.Empty));
+
+            Assert.That(Setting("ServerSMTP"), Is.EqualTo("smtp.before"));
+        }
+
+        [Test]
+        public void BackAndForwardFollowTheDocumentsShown()
+        {
+            string start = SelectedDocument().Text;
+            Invoke(_main, "toolStripMenuItem25_Click", _main, EventArgs.Empty);
+            string faq = SelectedDocument().Text;
+            Assert.That(faq, Is.Not.EqualTo(start));
+
+            Invoke(_main, "toolStripButton1_Click", _main, EventArgs.Empty);
+            Assert.That(SelectedDocument().Text, Is.EqualTo(start));
+            Assert.That(((ToolStripButton)Field("toolStripButton2")).Enabled, "forward is offered after going back");
+
+            Invoke(_main, "toolStripButton2_Click", _main, EventArgs.Empty);
+            Assert.That(SelectedDocument().Text, Is.EqualTo(faq));
+        }
+
         /// <summary>File, New: the save dialog names the file, the administrator logs in.</summary>
         string NewDataFile(string name)
         {
             string file = Path.Combine(_dir, name);
             ((SaveFileDialog)Field("saveFileDialog1")).FileName = file;
             new Dialogs()
-                .Then("DialogForm", f => Click(f, Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save")))
+                .Then("DialogForm", f => Click(f, DialogButton(f, "Save")))
                 .Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
                 .Run(() => Invoke(_main, "FileNew", _main, EventArgs.Empty));
             return file;
+        }
+
+        TabPage SelectedDocument()
+        {
+            return Controls((Control)Field("documentsContainer1")).OfType<TabControl>().Single().SelectedTab;
+        }
+
+        static object Setting(string name, object value = null)
+        {
+            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            PropertyInfo p = settings.GetType().GetProperty(name);
+            if (value != null)
+                p.SetValue(settings, value);
+            return p.GetValue(settings);
+        }
+
+        static string Query(string sql)
+        {
+            using (OleDbConnection con = new OleDbConnection((string)Invoke(null, "GetDatabaseConnectionString")))
+            using (OleDbCommand cmd = new OleDbCommand(sql, con))
+            {
+                con.Open();
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        // The file name box and the buttons of mono's file dialog.
+        static string FileNameBox(Form f)
+        {
+            ComboBox box = Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+            if (string.IsNullOrEmpty(box.Name))
+                box.Name = "fileNameBox";
+            return box.Name;
+        }
+
+        static Control DialogButton(Form f, string text)
+        {
+            return Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text);
         }
 
         List<string> TreeNodeNames()

@@ -103,7 +103,15 @@ namespace Dratara.Windows.Forms
         public TabbedDocsItem SelectedItem
         {
             get { return SelectedTab as TabbedDocsItem; }
-            set { SelectedTab = value; }
+            set
+            {
+                // Selecting the tab that is already current (the first tab added) is reported
+                // too, so the documents' history records it.
+                if (value != null && SelectedTab == value)
+                    OnSelectedIndexChanged(EventArgs.Empty);
+                else
+                    SelectedTab = value;
+            }
         }
 
         public void AddTab(TabbedDocsItem item)
