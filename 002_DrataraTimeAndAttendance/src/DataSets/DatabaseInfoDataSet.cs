@@ -20,7 +20,15 @@ namespace Dratara.TimeAndAttendance.DataSets
         /// <summary>The data file version this program works with (DatabaseInfo 'dbversion').</summary>
         public const int CURRENT_DBVERSION = 12;
 
-        public void FillViewDataSet(OleDbConnection dbcon) => GetDatabaseInfoTableAdapter(dbcon).Fill(DatabaseInfo);
+        /// <summary>Reads the info table; a refused password (Jet's SQLState 3031) comes out as DatabaseInvalidPasswordException.</summary>
+        public void FillViewDataSet(OleDbConnection dbcon)
+        {
+            try { GetDatabaseInfoTableAdapter(dbcon).Fill(DatabaseInfo); }
+            catch (OleDbException e) when (e.Errors.Count > 0 && e.Errors[0].SQLState == "3031")
+            {
+                throw new DatabaseInvalidPasswordException(e.Message, e);
+            }
+        }
 
 
         public partial class DatabaseInfoDataTable : DsTable<DatabaseInfoRow>
