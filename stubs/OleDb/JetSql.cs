@@ -263,7 +263,7 @@ namespace System.Data.OleDb
                 case "MEMO": case "LONGTEXT": case "NOTE": case "LONGCHAR":
                     sql = "LONGTEXT COLLATE NOCASE"; break;
                 case "YESNO": case "BIT": case "LOGICAL": case "BOOLEAN":
-                    sql = "YESNO"; break;
+                    sql = "YESNO DEFAULT 0"; break; // a Jet Yes/No field starts as No
                 case "INTEGER": case "LONG": case "INT": case "INT4":
                     sql = "INTEGER"; break;
                 case "SHORT": case "SMALLINT": case "INT2":
