@@ -189,6 +189,16 @@ namespace Dratara.Tests.MainFormJobs
             Assert.That(SelectedDocument().Text, Is.EqualTo(faq));
         }
 
+        [Test]
+        public void AboutAndTheGuideOpen()
+        {
+            new Dialogs().Then("AboutForm", f => Click(f, "button1"))
+                .Run(() => Invoke(_main, "HelpAbout", _main, EventArgs.Empty));
+
+            Invoke(_main, "toolStripMenuItem24_Click", _main, EventArgs.Empty);
+            Assert.That(SelectedDocument().Controls[0].GetType().FullName, Is.EqualTo("Dratara.TimeAndAttendance.Forms.Reports.WebBrowser"));
+        }
+
         /// <summary>File, New: the save dialog names the file, the administrator logs in.</summary>
         string NewDataFile(string name)
         {
