@@ -51,7 +51,7 @@ namespace Dratara.Tests.Reports
                         Path.Combine(dir, "november.emplgrps.rt2.xml"), Path.Combine(dir, "november.custflds.rt2.xml"), null, false, con);
                     manager.GenerateUnivDS(1);
 
-                    var calc = new CalcAttendancesDataSet { ViewType = CalcViewType.DaysSimple };
+                    var calc = new CalcAttendancesDataSet { ViewType = CalcViewType.DaysAttendanceSum };
                     calc.FillDataSet(from, to, 2, con);
                     double calculated = calc.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().Sum(r => r.CalcSum.TotalHours);
                     Assert.That(Convert.ToDouble(Scalar(con, "SELECT SUM(CalcTimePeriod) FROM WorkHistory_Results WHERE OperatorID = 1")), Is.EqualTo(calculated).Within(1e-6));
