@@ -123,7 +123,8 @@ namespace Dratara.TimeAndAttendance
                     bool first = true;
                     foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in calc.AttendancePeriods)
                     {
-                        if (row.IsInDateTimeNull() || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0)
+                        // The day rows and the error rows (no attendance type) hold no time of their own.
+                        if (row.IsInDateTimeNull() || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0 || row.IsAttendanceTypeIDNull() || row.AttendanceTypeID == 0)
                             continue;
                         InsertResult(row, whEmployeeID, first ? calendarTime : TimeSpan.Zero, operatorID);
                         first = false;
