@@ -60,14 +60,17 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
         public int Flags { get; set; }
 
         /// <summary>
-        /// Bits of Flags; the engine marks a rounded item with 32768 (acpsPeriodChange).
+        /// Bits of Flags, which the data layer's AttendanceRowFlags share (the engine marks a rounded
+        /// item with 32768, RoundedTime): a bit of the same meaning has the same value there; the
+        /// others take bits that AttendanceRowFlags leaves free.
         /// </summary>
         [Flags]
         public enum SpecFlags
         {
-            acpEmployeeLedger = 1, acpIncompleteData = 2, acpNoComingAcceptWorkEvent = 4, acpNoGoingAcceptWorkEvent = 8,
-            acpIsOpenDay = 16, acpNotValidTimePayed = 32, acpAllDayLeave = 64, acpSwapPeriod = 128, acpAddPeriod = 256,
-            acpToCalcLevel = 512, acpsBreakfast = 1024, acpIsOvertime = 2048, acpWrongShift = 4096, acpsPeriodChange = 32768
+            acpNoComingAcceptWorkEvent = 0x1, acpNoGoingAcceptWorkEvent = 0x2, acpWrongShift = 0x10, acpsBreakfast = 0x20,
+            acpIsOvertime = 0x40, acpAllDayLeave = 0x800, acpsPeriodChange = 0x8000,
+            acpEmployeeLedger = 0x1000000, acpIncompleteData = 0x2000000, acpIsOpenDay = 0x4000000, acpNotValidTimePayed = 0x8000000,
+            acpSwapPeriod = 0x10000000, acpAddPeriod = 0x20000000, acpToCalcLevel = 0x40000000
         }
 
         public bool? IsIntervalBegin { get; set; }
