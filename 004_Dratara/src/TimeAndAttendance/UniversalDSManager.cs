@@ -118,12 +118,13 @@ namespace Dratara.TimeAndAttendance
                     bool filled = false;
                     calc.Clear();
                     calc.FillDataSet(ref filled, Dratara.Properties.Settings.Default.CalcDateTimeMonth, StartDate, EndDate, employee.EmployeeID,
-                        Convert.ToInt32(calendar), CalcViewType.DaysSimple, _dbcon);
+                        Convert.ToInt32(calendar), CalcViewType.DaysAttendanceSum, _dbcon);
                     TimeSpan calendarTime = calc.CalculationEngine.WorkHistory().GetCalendarTime();
                     bool first = true;
                     foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in calc.AttendancePeriods)
                     {
-                        if (row.IsInDateTimeNull() || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0)
+                        // The day rows and the error rows (no attendance type) hold no time of their own.
+                        if (row.IsInDateTimeNull() || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0 || row.IsAttendanceTypeIDNull() || row.AttendanceTypeID == 0)
                             continue;
                         InsertResult(row, whEmployeeID, first ? calendarTime : TimeSpan.Zero, operatorID);
                         first = false;
