@@ -4,13 +4,12 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
-using Dratara.BLL.Sys;
 using Dratara.TimeAndAttendance.Security;
 using Dratara.TimeAndAttendance.ImportExport;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.DataSets.EmplViewDataSetTableAdapters;
 using System.Data;
-using TAIDDescriptor = Dratara.TimeAndAttendance.ImportExport.TAIDDescriptor;
+using TAIDDescriptor = Dratara.TimeAndAttendance.TAIDDescriptor;
 using Dratara;
 using Dratara.Rcl;
 using Dratara.TimeAndAttendance.Strings;
@@ -355,10 +354,10 @@ public partial class ImportForm : Form
 
         string sFileName = textBox1.Text;
         string strErr = String.Empty;
-        // radioButton1 selects merging with prompts. radioButton3, checked by default in the
-        // designer, overwrites everything.
+        // radioButton1 keeps the existing records and skips imported duplicates. radioButton3,
+        // checked by default in the designer, replaces the existing ones.
         MergingDuplicatesOptions mergingOptions = 
-            radioButton1.Checked ? MergingDuplicatesOptions.MergeWithPrompt : MergingDuplicatesOptions.OverwriteAll;
+            radioButton1.Checked ? MergingDuplicatesOptions.IgnoreImportedDuplicates : MergingDuplicatesOptions.ReplaceExistingDuplicates;
         richTextBox1.Text = Strings.Misc.m076 + " " + DateTime.Now.ToLongTimeString() + "\n";
         List<TAIDDescriptor> conflictItems = new List<TAIDDescriptor>();
 
@@ -511,7 +510,7 @@ public partial class ImportForm : Form
                     // GetTempFileName creates a uniquely named empty file. Deleting it and
                     // creating a directory with the same name gives a fresh folder for the
                     // extracted setup.
-                    sTempDirectory = Path.GetTempFileName();
+                    sTempDirectory = System.IO.Path.GetTempFileName();
                     File.Delete(sTempDirectory);
                     Directory.CreateDirectory(sTempDirectory);
                     string password = null;
@@ -531,7 +530,7 @@ public partial class ImportForm : Form
                                     // The entry name is passed to FastZip as the file filter for
                                     // this extraction.
                                     fastziparch.ExtractZip(openFileDialog1.FileName, sTempDirectory, entry.Name);
-                                    string sSourcePath = string.Format("{0}{1}{2}", sTempDirectory, Path.DirectorySeparatorChar, entry.Name);
+                                    string sSourcePath = string.Format("{0}{1}{2}", sTempDirectory, System.IO.Path.DirectorySeparatorChar, entry.Name);
                                     FileInfo fileInfo = new FileInfo(sSourcePath);
                                     // A zero-length extracted file ends the run before any import
                                     // step, after removing both the file and the folder.
@@ -560,7 +559,7 @@ public partial class ImportForm : Form
                     foreach (string name in names)
                     {
                         string fname = name;
-                        string s = Path.GetFileName(fname);
+                        string s = System.IO.Path.GetFileName(fname);
                         // If several Config*.xml files were extracted, the last one returned by
                         // GetFiles becomes the import source.
                         if (s.StartsWith("Config") && s.EndsWith(".xml"))

@@ -59,7 +59,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
             if (progress != null)
             {
                 string s = String.Format("{0} {1}", Dratara.TimeAndAttendance.Strings.Misc.m725, tableName);
-                progress(CalcPercent(progressCurrent, progressCount), progressCurrent, progressCount, s, out cancel);
+                progress(CalcPercent(progressCurrent, progressCount), progressCurrent, progressCount, s, ref cancel);
             }
             // Cancelling throws, so the caller stops exporting and writes no file.
             if (cancel)
@@ -79,7 +79,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
                 {
                     bool cancel = false;
                     if (_progress != null)
-                        _progress((int)((float)_counter / (float)_rowsCount * 100), _counter, _rowsCount, String.Empty, out cancel);
+                        _progress((int)((float)_counter / (float)_rowsCount * 100), _counter, _rowsCount, String.Empty, ref cancel);
                     if (cancel)
                         throw new UserBreakException();
                 }
@@ -182,7 +182,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
 
                     if (progress != null)
                     {
-                        progress(100, count, count, Dratara.TimeAndAttendance.Strings.Misc.m726, out cancel);
+                        progress(100, count, count, Dratara.TimeAndAttendance.Strings.Misc.m726, ref cancel);
                     }
                 }
                 catch

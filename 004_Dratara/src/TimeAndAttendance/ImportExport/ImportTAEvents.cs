@@ -52,7 +52,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
 
             var progressCancel = false;
             try {
-                if (progress != null) progress(0, 0, 0, Misc.m724, out progressCancel);
+                if (progress != null) progress(0, 0, 0, Misc.m724, ref progressCancel);
                 if (progressCancel) throw new UserBreakException();
 
                 if (input.BaseStream.Length > 0) {
@@ -97,7 +97,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
             var progressCancel = false;
 
             try {
-                if (progress != null) progress(0, 0, 0, Misc.m724, out progressCancel);
+                if (progress != null) progress(0, 0, 0, Misc.m724, ref progressCancel);
                 if (progressCancel) throw new UserBreakException();
 
                 var rowNumber = 0;
@@ -151,7 +151,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
                             //status bar label refresh time
                             if (progress != null && rowNumber % 10 == 0)
                                 progress((int)((1.0f * rowNumber / report.allImportingRecCount) * 100f), rowNumber,
-                                    report.allImportingRecCount, Misc.m724, out progressCancel);
+                                    report.allImportingRecCount, Misc.m724, ref progressCancel);
                             // Progress is reported every 10 rows. For example, row 250 of 1000
                             // gives 25%. Cancellation is checked after each row as well.
                             if (progressCancel) throw new UserBreakException();
@@ -275,7 +275,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
                     } // try-finaly - end
 
                     if (progress != null)
-                        progress(100, report.allImportingRecCount, report.allImportingRecCount, Misc.m724, out progressCancel);
+                        progress(100, report.allImportingRecCount, report.allImportingRecCount, Misc.m724, ref progressCancel);
                     // Cancelling on the final progress callback still throws, after all rows have
                     // already been written.
                     if (progressCancel) throw new UserBreakException();
@@ -331,7 +331,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
 
             try
             {
-                if (progress != null) progress(0, 0, 0, Misc.m724, out progressCancel);
+                if (progress != null) progress(0, 0, 0, Misc.m724, ref progressCancel);
                 if (progressCancel) throw new UserBreakException();
 
                 var rowNumber = 0;
@@ -406,7 +406,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
 
                                 //status bar label refresh time
                                 if (progress != null && rowNumber % 10 == 0)
-                                    progress((int)((1.0f * rowNumber / report.allImportingRecCount) * 100f), rowNumber, report.allImportingRecCount, Misc.m724, out progressCancel);
+                                    progress((int)((1.0f * rowNumber / report.allImportingRecCount) * 100f), rowNumber, report.allImportingRecCount, Misc.m724, ref progressCancel);
                                 if (progressCancel) throw new UserBreakException();
 
                                 try {
@@ -515,7 +515,7 @@ namespace Dratara.TimeAndAttendance.ImportExport {
                     } // try-finaly - end
 
                     if (progress != null)
-                        progress(100, report.allImportingRecCount, report.allImportingRecCount, Misc.m724, out progressCancel);
+                        progress(100, report.allImportingRecCount, report.allImportingRecCount, Misc.m724, ref progressCancel);
                     if (progressCancel) throw new UserBreakException();
 
                     // generate report

@@ -1,0 +1,157 @@
+extern alias dratara;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Dratara.TimeAndAttendance;
+using Dratara.TimeAndAttendance.ImportExport;
+using NUnit.Framework;
+using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
+using JetCommand = dratara::System.Data.OleDb.OleDbCommand;
+
+namespace Dratara.Tests.ImportExport
+{
+    /// <summary>
+    /// Export and import of data files (copies of pl/Template.rt2 and pl/Demo.rt2), the RCP event
+    /// files and the conversion of an old data file, as ImportForm and MainForm call them.
+    /// </summary>
+    [TestFixture]
+    public class ImportExportTests
+    {
+        string _dir;
+
+        [SetUp]
+        public void MakeDir()
+        {
+            _dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dratara-ie-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+        }
+
+        [TearDown]
+        public void DeleteDir()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        string CopyOf(string name, string as_)
+        {
+            string file = System.IO.Path.Combine(_dir, as_);
+            File.Copy(System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "pl", name), file);
+            return file;
+        }
+
+        static string ConnectionString(string file)
+        {
+            return string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"{0}\";Jet OLEDB:Database Password=dratara;", file);
+        }
+
+        static List<string> Rows(JetConnection con, string sql)
+        {
+            var rows = new List<string>();
+            con.Open();
+            try
+            {
+                using (var cmd = new JetCommand(sql, con))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read())
+                        rows.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i)))));
+            }
+            finally { con.Close(); }
+            return rows;
+        }
+
+        static void Exec(JetConnection con, string sql)
+        {
+            con.Open();
+            try { using (var cmd = new JetCommand(sql, con)) cmd.ExecuteNonQuery(); }
+            finally { con.Close(); }
+        }
+
+        const string EmployeesSql = "SELECT e.EmployeeTAID, e.FirstName, e.LastName, g.Name, c.Name FROM (Employees e LEFT JOIN EmployeeGroups g ON e.EmployeeGroupID = g.EmployeeGroupID) LEFT JOIN Calendars c ON e.CalendarID = c.CalendarID ORDER BY e.EmployeeTAID";
+        const string EventsSql = "SELECT v.[DateTime], e.EmployeeTAID, p.ControlPointTAID, t.EventCode FROM ((Events v INNER JOIN Employees e ON v.EmployeeID = e.EmployeeID) INNER JOIN ControlPoints p ON v.ControlPointID = p.ControlPointID) INNER JOIN EventTypes t ON v.EventTypeID = t.EventTypeID ORDER BY v.[DateTime], e.EmployeeTAID";
+        const string CalendarSql = "SELECT c.Name, c.[Year], d.[Month], d.[Day], f.Code FROM (CalendarDays d INNER JOIN Calendars c ON d.CalendarID = c.CalendarID) INNER JOIN DayDefinitions f ON d.DayDefinitionID = f.DayDefinitionID ORDER BY d.[Month], d.[Day]";
+
+        [Test]
+        public void ExportedFileImportsIntoAnEmptyOneAndMergesDuplicatesAsAsked()
+        {
+            string xml = System.IO.Path.Combine(_dir, "export.xml");
+            var demo = new JetConnection(ConnectionString(CopyOf("Demo.rt2", "Demo.rt2")));
+            StringAssert.StartsWith("m148", ExportTAData.ExportDrataraTAXml(xml, demo, true, true, true, null));
+            demo = new JetConnection(ConnectionString(System.IO.Path.Combine(_dir, "Demo.rt2")));
+
+            var empty = new JetConnection(ConnectionString(CopyOf("Template.rt2", "New.rt2")));
+            string problems = string.Empty;
+            ImportTAData.ImportAll(xml, empty, MergingDuplicatesOptions.ReplaceExistingDuplicates, true, null, false, ref problems);
+            Assert.AreEqual(string.Empty, problems);
+            foreach (string sql in new[] { "SELECT Name FROM EmployeeGroups", EmployeesSql, CalendarSql, EventsSql, "SELECT TransponderNo, EmployeeTAID FROM EmployeeTransponders ORDER BY TransponderNo" })
+                CollectionAssert.AreEqual(Rows(demo, sql), Rows(empty, sql), sql);
+            Assert.AreEqual(118, Rows(empty, EventsSql).Count);
+
+            // A second import: the changed employee is kept when duplicates are ignored, and replaced
+            // by the file's when they replace; no record is added either time.
+            Exec(empty, "UPDATE Employees SET FirstName = 'Changed' WHERE EmployeeTAID = '1001'");
+            using (var dss = new System.Data.DataSet())
+            {
+                dss.ReadXml(xml);
+                var taids = new List<TAIDDescriptor>();
+                string report = ImportTAData.ImportEmployees(dss, empty, MergingDuplicatesOptions.IgnoreImportedDuplicates, null, ref taids);
+                StringAssert.Contains("m152 7\n", report);
+                Assert.AreEqual("1001|Changed|Kowalski|Biuro|Kalendarz 2026", Rows(empty, EmployeesSql)[0]);
+                report = ImportTAData.ImportEmployees(dss, empty, MergingDuplicatesOptions.ReplaceExistingDuplicates, null, ref taids);
+                StringAssert.Contains("m151 7\n", report);
+                CollectionAssert.AreEqual(Rows(demo, EmployeesSql), Rows(empty, EmployeesSql));
+                StringAssert.Contains("m152 118\n", ImportTAData.ImportEvents(dss, empty, MergingDuplicatesOptions.IgnoreImportedDuplicates, null, taids));
+                Assert.AreEqual(118, Rows(empty, EventsSql).Count);
+            }
+        }
+            [Test]
+        public void RcpEventFileIsImportedOnceAndAFileOfAnotherKindIsRefused()
+        {
+            string cs = ConnectionString(CopyOf("Demo.rt2", "Demo.rt2"));
+            string rcp = System.IO.Path.Combine(_dir, "events.rcp");
+            File.WriteAllText(rcp, "Dratara RCP (1)\n2026-12-01T08:00:05;1001;0;3/1/0\n2026-12-01T16:00:00;1001;16;3/1/1\n2026-12-01T16:00:00;9999;16;3/1/1\n");
+            string report = ImportTAEvents.ImportPRMasterRCP(rcp, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null);
+            StringAssert.Contains("m150 2\n", report);
+            StringAssert.Contains("m152 1\n", report);
+            ImportTAEvents.ImportPRMasterRCP(rcp, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null);
+            Assert.AreEqual(120, Rows(new JetConnection(cs), EventsSql).Count);
+
+            File.WriteAllText(rcp, "<?xml version=\"1.0\"?><events/>\n");
+            Assert.AreEqual("m159", ImportTAEvents.ImportPRMasterRCP(rcp, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null));
+        }
+
+        [Test]
+        public void PRMasterGroupsAndEmployeesWithTheirCardsAreImported()
+        {
+            string cs = ConnectionString(CopyOf("Template.rt2", "New.rt2"));
+            string xml = System.IO.Path.Combine(_dir, "Config.xml");
+            string user = "<row><c>7</c><c/><c>Ewa</c><c>Lis</c><c>2001</c><c/><c>3</c><c/><c/><c/><c>null</c><c>null</c><c>ewa@example.com</c><c>null</c><c>null</c><c/><c/><c/><c/><c/><c>false</c></row>";
+            File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>  <?xml:stylesheet type=\"text/xsl\" href=\"XMLtoHTMLTransform.xsl\"?>  <database>" +
+                "<table name='Groups'><rows><row><c>3</c><c>Magazyn</c><c>null</c><c>null</c></row></rows></table>" +
+                "<table name='Transponder Codes'><rows><row><c>1A</c><c>g</c><c>7</c><c/><c/></row></rows></table>" +
+                "<table name='Users'><rows>" + user + "</rows></table></database>");
+            StringAssert.Contains("m150 1\n", ImportPRMasterData.ImportEmployeeGroupsFromPRMaster(xml, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null));
+            var taids = new List<TAIDDescriptor>();
+            StringAssert.Contains("m150 1\n", ImportPRMasterData.ImportEmployeesFromPRMaster(xml, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null, ref taids));
+            var con = new JetConnection(cs);
+            CollectionAssert.AreEqual(new[] { "2001|Ewa|Lis|Magazyn|" }, Rows(con, EmployeesSql));
+            CollectionAssert.AreEqual(new[] { "26|2001" }, Rows(con, "SELECT TransponderNo, EmployeeTAID FROM EmployeeTransponders"));
+        }
+
+        [Test]
+        public void OldDataFileIsConvertedWithItsEmployeesUnderNumericIds()
+        {
+            var old = new JetConnection(ConnectionString(CopyOf("Template.rt2", "Old.rt2")));
+            Exec(old, "DROP TABLE EmployeeTransponders");
+            Exec(old, "UPDATE DatabaseInfo SET Val = '1.5.0.0' WHERE [Key] = 'appVersion'");
+            Exec(old, "INSERT INTO EmployeeGroups(EmployeeGroupID, Name) VALUES (4, 'Stary')");
+            Exec(old, "INSERT INTO Employees(EmployeeID, FirstName, LastName, EmployeeTAID, EmployeeGroupID) VALUES (9, 'Jan', 'Stary', 'JS-1', 4)");
+            string newFile = CopyOf("Template.rt2", "New.rt2");
+            string msg = "not run";
+            Assert.IsTrue(DBFormatConverter.ConvertRCP1DataBaseToRCP2DataBase(old.ConnectionString, ConnectionString(newFile), null, ref msg));
+            Assert.AreEqual(string.Empty, msg);
+            CollectionAssert.AreEqual(new[] { TAIDDescriptor.ConvertTaidIntoNumberRepresentation("JS-1") + "|Jan|Stary|Stary|" }, Rows(new JetConnection(ConnectionString(newFile)), EmployeesSql));
+        }
+    }
+}

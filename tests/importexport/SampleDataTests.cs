@@ -1,0 +1,36 @@
+extern alias dratara;
+using System;
+using System.IO;
+using NUnit.Framework;
+using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
+
+namespace Dratara.Tests.ImportExport
+{
+    /// <summary>
+    /// The sample employees data (MainForm's generate item) made from a copy of pl/Demo.rt2.
+    /// </summary>
+    [TestFixture]
+    public class SampleDataTests
+    {
+        [Test]
+        public void SampleEmployeesDataIsZippedWithOneLinePerCard()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dratara-ie-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = System.IO.Path.Combine(dir, "Demo.rt2");
+            File.Copy(System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "pl", "Demo.rt2"), file);
+            var con = new JetConnection(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"{0}\";Jet OLEDB:Database Password=dratara;", file));
+            var generator = new Dratara.TimeAndAttendance.ApplicationFunctionalities.Tools.GenerateEmployeesData.EmployeesDataGenerator
+            {
+                Groups = new Dratara.TimeAndAttendance.DataLayerClasses.GroupDataLayer { DbCon = con }.GetGroups(),
+                OutputFilePath = dir
+            };
+            generator.GenerateEmployeeData(new Dratara.TimeAndAttendance.DataLayerClasses.EmployeeDataLayer { DbCon = con }.GetEmployees());
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(System.IO.Path.Combine(dir, "employees.red")))
+            using (var reader = new StreamReader(zip.GetEntry("employees.txt").Open()))
+                StringAssert.StartsWith("10597059;1001;Jan;Kowalski;Biuro;Kalendarz 2026", reader.ReadToEnd());
+            Assert.IsFalse(File.Exists(System.IO.Path.Combine(dir, "employees.txt")));
+            Directory.Delete(dir, true);
+        }
+    }
+}
