@@ -235,11 +235,13 @@ namespace Dratara.TimeAndAttendance.ImportExport
                         if (userbreak)
                             throw new UserBreakException();
                         object[] key = KeyOf(dss, dbcon, spec, row, taids);
-                        string name = string.Format("{0}: {1}", table, key == null ? string.Join(", ", spec.Keys.Select(k => row[k])) : string.Join(", ", key));
+                        // The step's own records are listed, those of the tables that belong to them only where they fail.
+                        string error = string.Format("{0}: {1}\n", table, string.Join(", ", spec.Keys.Select(k => row[k])));
+                        string name = table != tables[0] ? string.Empty : error.Substring(table.Length + 2);
                         if (key == null)
                         {
                             report.recUpdatingErrorCount++;
-                            report.recUpdatingError += name + "\n";
+                            report.recUpdatingError += error;
                             continue;
                         }
                         List<object> values = columns.Select(c => Value(dss, dbcon, spec, row, c, taids)).ToList();
@@ -251,7 +253,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
                             if (options == MergingDuplicatesOptions.IgnoreImportedDuplicates)
                             {
                                 report.recSkippedCount++;
-                                report.recSkipped += name + "\n";
+                                report.recSkipped += name;
                                 continue;
                             }
                             if (spec.Id != null)
@@ -263,19 +265,19 @@ namespace Dratara.TimeAndAttendance.ImportExport
                             if (Exec(dbcon, string.Format("UPDATE [{0}] SET {1} WHERE {2}", table, set, where), values.Concat(pars).ToArray()) > 0)
                             {
                                 report.recUpdatedCount++;
-                                report.recUpdated += name + "\n";
+                                report.recUpdated += name;
                             }
                             else
                             {
                                 report.recUpdatingErrorCount++;
-                                report.recUpdatingError += name + "\n";
+                                report.recUpdatingError += error;
                             }
                             continue;
                         }
                         if (table == "Employees" && freeEmployees-- <= 0)
                         {
                             report.recEmployeeSkippedCount++;
-                            report.recEmployeeSkipped += name + "\n";
+                            report.recEmployeeSkipped += name;
                             continue;
                         }
                         List<string> insert = new List<string>(columns);
@@ -287,7 +289,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
                         Exec(dbcon, string.Format("INSERT INTO [{0}] ({1}) VALUES ({2})", table, string.Join(", ", insert.Select(c => "[" + c + "]")),
                             string.Join(", ", insert.Select(c => "?"))), values.ToArray());
                         report.recInsertedCount++;
-                        report.recInserted += name + "\n";
+                        report.recInserted += name;
                     }
                 }
             }
