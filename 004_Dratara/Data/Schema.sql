@@ -75,6 +75,7 @@ INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) V
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (105, 'Użytkownika 5', True, 'US5', 'US5');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (150, 'Wyjście ze skutkiem', True, 'WSZ', 'WSZ');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca', 'P', 96, True, True, False, 0, 1, True, 'WRK');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Poza pracą', 'PP', 78, False, False, False, 0, 2, True, 'OWR');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Wyjście służbowe', 'WS', 127, True, True, False, 0, 3, True, 'DUT');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Przerwa', 'PR', 78, False, False, False, 0, 4, True, 'PR');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 1', 'N1', 141, True, True, False, 0, 6, True, 'OT1');
@@ -84,7 +85,6 @@ INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Hol
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 5', 'N5', 141, True, True, False, 0, 10, True, 'OT5');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w niedziele i święta', 'SN', 140, True, True, False, 0, NULL, True, 'SN');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w nocy', 'NN', 123, True, True, False, 0, NULL, True, 'NN');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w dniu wolnym', 'DW', 76, True, True, False, 0, NULL, True, 'OWR');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop wypoczynkowy', 'UW', 166, True, True, True, 1, NULL, True, 'UW');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop na żądanie', 'UŻ', 166, True, True, True, 1, NULL, True, 'UWZ');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Choroba', 'CH', 150, True, False, False, 1, NULL, True, 'CH');

@@ -54,8 +54,13 @@ namespace Dratara.Tests.DataSet
             // Anna Nowak (2), calendar 2026: November has 20 working days (the 11th is a holiday), her leave on the 20th.
             ds.FillDataSet(new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), 2, _con);
 
-            var days = ds.AttendancePeriods.Cast<CalcAttendancesDataSet.AttendancePeriodsRow>()
-                .Where(r => (r.Flags & (int)AttendanceRowFlags.DaySumRow) != 0).Select(r => r.InDateTime.Date).ToList();
+            var dayRows = ds.AttendancePeriods.Cast<CalcAttendancesDataSet.AttendancePeriodsRow>()
+                .Where(r => (r.Flags & (int)AttendanceRowFlags.DaySumRow) != 0).ToList();
+            var days = dayRows.Select(r => r.InDateTime.Date).ToList();
+            // Each day's calculated time is the engine's for that day (a day of leave shows the leave).
+            var history = ds.CalculationEngine.WorkHistory();
+            foreach (var r in dayRows.Where(r => (r.Flags & (int)AttendanceRowFlags.EmployeeAbsence) == 0))
+                Assert.AreEqual(history.GetCalcTimePeriodForDate(r.InDateTime), r.CalcTimePeriod, r.InDateTime.ToString("d"));
             // One day row for each day of the engine's results that holds periods or an absence, and for no other day.
             CollectionAssert.AllItemsAreUnique(days);
             CollectionAssert.IsSubsetOf(days, ds.ResultsList.Keys.Select(d => d.StartDateTime.Date));
@@ -72,6 +77,10 @@ namespace Dratara.Tests.DataSet
             }
             var leave = ds.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().Single(r => r.AttendanceCode == "UW");
             Assert.AreEqual(TimeSpan.FromHours(8), leave.Sum);
+            // Her entries pair with her exits: 19 days of work, 8 calculated hours each.
+            var work = ds.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().Single(r => r.AttendanceCode == "P");
+            Assert.AreEqual(TimeSpan.FromHours(152), work.CalcSum);
+            Assert.AreEqual(TimeSpan.FromHours(160), ds.GlobalSums.SumCalcWorkTime);
             Assert.AreEqual(TimeSpan.FromHours(160), ds.GlobalSums.SumCalendarWorkTime);
         }
 
