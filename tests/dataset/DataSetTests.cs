@@ -48,8 +48,6 @@ namespace Dratara.Tests.DataSet
         [Test, Timeout(120000)]
         public void FillDataSetGivesTheEnginesDaysAndSumsOfTheMonth()
         {
-            // Colours are KnownColor numbers, which the attendance type data layer reads as Int16.
-            Exec("UPDATE AttendanceTypes SET Color = 79");
             var ds = new CalcAttendancesDataSet { ViewType = CalcViewType.DaysSimple };
             // Anna Nowak (2), calendar 2026: November has 20 working days (the 11th is a holiday), her leave on the 20th.
             ds.FillDataSet(new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), 2, _con);
