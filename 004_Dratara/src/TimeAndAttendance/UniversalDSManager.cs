@@ -118,7 +118,7 @@ namespace Dratara.TimeAndAttendance
                     bool filled = false;
                     calc.Clear();
                     calc.FillDataSet(ref filled, Dratara.Properties.Settings.Default.CalcDateTimeMonth, StartDate, EndDate, employee.EmployeeID,
-                        Convert.ToInt32(calendar), CalcViewType.DaysAttendanceSum, _dbcon);
+                        Convert.ToInt32(calendar), CalcViewType.DaysDetails, _dbcon);
                     TimeSpan calendarTime = calc.CalculationEngine.WorkHistory().GetCalendarTime();
                     bool first = true;
                     foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in calc.AttendancePeriods)
