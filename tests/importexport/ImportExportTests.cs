@@ -4,6 +4,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Dratara.TimeAndAttendance.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.ImportExport;
 using NUnit.Framework;
@@ -122,19 +127,47 @@ namespace Dratara.Tests.ImportExport
         }
 
         [Test]
-        public void PRMasterGroupsAndEmployeesWithTheirCardsAreImported()
+        public void PRMasterZipIsImportedThroughTheWizardWithGroupsEmployeesAndCards()
         {
-            string cs = ConnectionString(CopyOf("Template.rt2", "New.rt2"));
+            string file = CopyOf("Template.rt2", "New.rt2");
             string xml = System.IO.Path.Combine(_dir, "Config.xml");
             string user = "<row><c>7</c><c/><c>Ewa</c><c>Lis</c><c>2001</c><c/><c>3</c><c/><c/><c/><c>null</c><c>null</c><c>ewa@example.com</c><c>null</c><c>null</c><c/><c/><c/><c/><c/><c>false</c></row>";
             File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>  <?xml:stylesheet type=\"text/xsl\" href=\"XMLtoHTMLTransform.xsl\"?>  <database>" +
                 "<table name='Groups'><rows><row><c>3</c><c>Magazyn</c><c>null</c><c>null</c></row></rows></table>" +
                 "<table name='Transponder Codes'><rows><row><c>1A</c><c>g</c><c>7</c><c/><c/></row></rows></table>" +
                 "<table name='Users'><rows>" + user + "</rows></table></database>");
-            StringAssert.Contains("m150 1\n", ImportPRMasterData.ImportEmployeeGroupsFromPRMaster(xml, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null));
-            var taids = new List<TAIDDescriptor>();
-            StringAssert.Contains("m150 1\n", ImportPRMasterData.ImportEmployeesFromPRMaster(xml, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null, ref taids));
-            var con = new JetConnection(cs);
+            string zip = System.IO.Path.Combine(_dir, "prmaster.zip");
+            new FastZip().CreateZip(zip, _dir, false, @"Config\.xml$");
+
+            // The wizard imports into MainForm's open data file.
+            const BindingFlags Field = BindingFlags.NonPublic | BindingFlags.Instance;
+            Type mainForm = typeof(ImportForm).Assembly.GetType("Dratara.TimeAndAttendance.Forms.MainForm", true);
+            object main = FormatterServices.GetUninitializedObject(mainForm);
+            mainForm.GetField("_dataFileName", Field).SetValue(main, file);
+            mainForm.GetField("_databasePassword", Field).SetValue(main, "dratara");
+            mainForm.GetField("_mainFormRef", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, main);
+            try
+            {
+                using (var wizard = new ImportForm(new JetConnection(ConnectionString(file))))
+                {
+                    Func<string, object> control = name => typeof(ImportForm).GetField(name, Field).GetValue(wizard);
+                    typeof(ImportForm).GetField("_actionType", Field).SetValue(wizard, ImportForm.ActionType.ImportConfigDrataraPRMaster);
+                    var dialog = (OpenFileDialog)control("openFileDialog1");
+                    dialog.Filter = "zip|*.zip|xml|*.xml";
+                    dialog.FileName = zip;
+                    dialog.FilterIndex = 1;
+                    ((CheckedListBox)control("checkedListBox2")).SetItemChecked(0, true);
+                    ((CheckedListBox)control("checkedListBox2")).SetItemChecked(1, true);
+                    ((TextBox)control("textBox1")).Text = zip;
+                    typeof(ImportForm).GetMethod("button1_Click", Field).Invoke(wizard, new object[] { null, EventArgs.Empty });
+                    StringAssert.DoesNotContain("m534", ((RichTextBox)control("richTextBox1")).Text);
+                }
+            }
+            finally
+            {
+                mainForm.GetField("_mainFormRef", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+            var con = new JetConnection(ConnectionString(file));
             CollectionAssert.AreEqual(new[] { "2001|Ewa|Lis|Magazyn|" }, Rows(con, EmployeesSql));
             CollectionAssert.AreEqual(new[] { "26|2001" }, Rows(con, "SELECT TransponderNo, EmployeeTAID FROM EmployeeTransponders"));
         }
