@@ -118,14 +118,20 @@ namespace Dratara.TimeAndAttendance
                     bool filled = false;
                     calc.Clear();
                     calc.FillDataSet(ref filled, Dratara.Properties.Settings.Default.CalcDateTimeMonth, StartDate, EndDate, employee.EmployeeID,
-                        Convert.ToInt32(calendar), CalcViewType.DaysAttendanceSum, _dbcon);
+                        Convert.ToInt32(calendar), CalcViewType.DaysDetails, _dbcon);
                     TimeSpan calendarTime = calc.CalculationEngine.WorkHistory().GetCalendarTime();
                     bool first = true;
+                    DateTime? day = null;
                     foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in calc.AttendancePeriods)
                     {
+                        if ((row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0 && !row.IsInDateTimeNull())
+                            day = row.InDateTime.Date;
                         // The day rows and the error rows (no attendance type) hold no time of their own.
-                        if (row.IsInDateTimeNull() || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0 || row.IsAttendanceTypeIDNull() || row.AttendanceTypeID == 0)
+                        if (day == null || (row.Flags & (int)AttendanceRowFlags.DaySumRow) != 0 || row.IsAttendanceTypeIDNull() || row.AttendanceTypeID == 0)
                             continue;
+                        // A day's sum of an attendance type has no time of its own: it is the day's.
+                        if (row.IsInDateTimeNull())
+                            row.InDateTime = day.Value;
                         InsertResult(row, whEmployeeID, first ? calendarTime : TimeSpan.Zero, operatorID);
                         first = false;
                     }
