@@ -111,6 +111,21 @@ namespace Dratara.Tests.ImportExport
             }
         }
             [Test]
+        public void ImportStopsAtTheLicencesNumberOfEmployees()
+        {
+            string xml = System.IO.Path.Combine(_dir, "export.xml");
+            ExportTAData.ExportDrataraTAXml(xml, new JetConnection(ConnectionString(CopyOf("Demo.rt2", "Demo.rt2"))), true, false, false, null);
+            var empty = new JetConnection(ConnectionString(CopyOf("Template.rt2", "New.rt2")));
+            FieldInfo maxUsers = typeof(ImportTAData).Assembly.GetType("Dratara.TimeAndAttendance.Program", true).GetField("MaxUsers", BindingFlags.NonPublic | BindingFlags.Static);
+            maxUsers.SetValue(null, 2);
+            string problems = string.Empty;
+            try { ImportTAData.ImportAll(xml, empty, MergingDuplicatesOptions.ReplaceExistingDuplicates, false, null, false, ref problems); }
+            finally { maxUsers.SetValue(null, 0); }
+            StringAssert.Contains("m154 1\n1003\n", problems);
+            Assert.AreEqual(2, Rows(empty, EmployeesSql).Count);
+        }
+
+        [Test]
         public void RcpEventFileIsImportedOnceAndAFileOfAnotherKindIsRefused()
         {
             string cs = ConnectionString(CopyOf("Demo.rt2", "Demo.rt2"));

@@ -71,7 +71,8 @@ namespace Dratara.TimeAndAttendance.ImportExport
 
         /// <summary>
         /// Imports the whole file: configuration, events and, with operators, the operators and the
-        /// log. msg gets the report of each step that met errors; with updateHolidays the leave
+        /// log. msg gets the report of each step that met errors or left employees out (the licence's
+        /// number of employees); with updateHolidays the leave
         /// allowances of the employees with a calendar are worked out again afterwards.
         /// </summary>
         public static void ImportAll(string fileName, OleDbConnection dbcon, MergingDuplicatesOptions options, bool operators,
@@ -95,7 +96,7 @@ namespace Dratara.TimeAndAttendance.ImportExport
                 {
                     if (!operators && (tables[0] == "Operators" || tables[0] == "Log")) continue;
                     ImportExportReportData data = Import(dss, dbcon, options, progress, taids, tables);
-                    if (data != null && data.recUpdatingErrorCount > 0)
+                    if (data != null && data.recUpdatingErrorCount + data.recEmployeeSkippedCount > 0)
                         msg += string.Format("{0}\n{1}\n", tables[0], ImportExportReport.CreateReport(data));
                 }
                 if (updateHolidays)
