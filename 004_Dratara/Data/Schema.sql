@@ -3,8 +3,8 @@
 -- OleDb stand-in to make Template.rt2 (and, with Demo.sql, Demo.rt2). Statements end with ';'
 -- at the end of a line; lines starting with '--' are comments.
 CREATE TABLE DatabaseInfo([Key] TEXT(50) PRIMARY KEY, Val TEXT(255));
-CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
-CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30), CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
+CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50) UNIQUE, Custom1 TEXT(255), Custom2 TEXT(255));
+CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30) UNIQUE, CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
 CREATE TABLE EmployeeTransponders(TransponderID AUTOINCREMENT(1,1), UserID INTEGER, EmployeeTAID TEXT(50), TransponderNo TEXT(50), DescriptiveName TEXT(50), Comment1 TEXT(50), Comment2 TEXT(50));
 CREATE TABLE Calendars(CalendarID INTEGER PRIMARY KEY, [Year] SHORT, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
 CREATE TABLE CalendarDays(CalendarID INTEGER, [Month] BYTE, [Day] BYTE, DayDefinitionID INTEGER, Flag YESNO, CONSTRAINT PK_CalendarDays PRIMARY KEY (CalendarID, [Month], [Day], DayDefinitionID));
