@@ -3,8 +3,8 @@
 -- OleDb stand-in to make Template.rt2 (and, with Demo.sql, Demo.rt2). Statements end with ';'
 -- at the end of a line; lines starting with '--' are comments.
 CREATE TABLE DatabaseInfo([Key] TEXT(50) PRIMARY KEY, Val TEXT(255));
-CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
-CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30), CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
+CREATE TABLE EmployeeGroups(EmployeeGroupID INTEGER PRIMARY KEY, Name TEXT(50) UNIQUE, Custom1 TEXT(255), Custom2 TEXT(255));
+CREATE TABLE Employees(EmployeeID INTEGER PRIMARY KEY, FirstName TEXT(50), LastName TEXT(50), EmployeeTAID TEXT(30) UNIQUE, CalendarID INTEGER, EmployeeGroupID INTEGER, EmploymentDate DATETIME, DismissedDate DATETIME, Email TEXT(100), Photo LONGBINARY);
 CREATE TABLE EmployeeTransponders(TransponderID AUTOINCREMENT(1,1), UserID INTEGER, EmployeeTAID TEXT(50), TransponderNo TEXT(50), DescriptiveName TEXT(50), Comment1 TEXT(50), Comment2 TEXT(50));
 CREATE TABLE Calendars(CalendarID INTEGER PRIMARY KEY, [Year] SHORT, Name TEXT(50), Custom1 TEXT(255), Custom2 TEXT(255));
 CREATE TABLE CalendarDays(CalendarID INTEGER, [Month] BYTE, [Day] BYTE, DayDefinitionID INTEGER, Flag YESNO, CONSTRAINT PK_CalendarDays PRIMARY KEY (CalendarID, [Month], [Day], DayDefinitionID));
@@ -40,7 +40,9 @@ CREATE TABLE WorkHistoryCustomFieldsNames(WHCustomFieldID AUTOINCREMENT(1,1), Cu
 CREATE TABLE WorkHistoryEmployeeData(WHEmployeeID AUTOINCREMENT(1,1), EmployeeID INTEGER, GroupID INTEGER, TAID TEXT(50), FirstName TEXT(50), LastName TEXT(50), OperatorId INTEGER, WHArchiveAutonumer INTEGER);
 CREATE TABLE WorkHistoryTxt_GroupNames(GroupUniqueId AUTOINCREMENT(1,1), GroupID INTEGER, GroupName TEXT(50), OperatorID INTEGER, GRArchiveAutonumer INTEGER);
 CREATE TABLE UniversalReportColumns(UnivRepColumnID AUTOINCREMENT(1,1), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
-CREATE TABLE UniversalReportHeaders(UnivReportHeadersID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), OperatorID INTEGER);
+-- UniversalReportHeaders: the upgrade's CREATE gives it the columns of a column list, while
+-- ReportCenter and IndividualEmployeeWorkHistoryCard read and write report titles in it; it has both.
+CREATE TABLE UniversalReportHeaders(UnivReportHeadersID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), HeaderTitle TEXT(50), DefaultHeaderTitle TEXT(50), WorkHistoryResultColumnName TEXT(50), DataGridIdx INTEGER, IsChecked YESNO, OperatorID INTEGER);
 CREATE TABLE IndividualWorkRecordCardColumns(UnivRepColumnID AUTOINCREMENT(1,1), ReportSignature TEXT(4), ReportTitle TEXT(255), PageTitle TEXT(255), ReportSubtitle1 TEXT(255), ReportSubtitle2 TEXT(255), ReportSubtitle3 TEXT(255), PageFooter TEXT(255), OperatorID INTEGER);
 -- The rows of a new file. DayType is TaWorkDayType (0 work day, 2 holiday, 3 day off); colours are
 -- System.Drawing.KnownColor values.
@@ -52,6 +54,8 @@ INSERT INTO Operators(Login, [Password], Permissions, Predefined) VALUES ('ADMIN
 INSERT INTO WorkHistoryGenerationAllowed VALUES (True);
 INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
 INSERT INTO UniversalReportHeaders(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('CUST', '', '', '', '', '', '');
+INSERT INTO IndividualWorkRecordCardColumns(ReportSignature, ReportTitle, PageTitle, ReportSubtitle1, ReportSubtitle2, ReportSubtitle3, PageFooter) VALUES ('IWRC', '', '', '', '', '', '');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (0, 'Wejście', True, 'WE', 'WE');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (16, 'Wyjście', True, 'WY', 'WY');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (17, 'Wyjście służbowe', True, 'WS', 'WS');
@@ -71,20 +75,20 @@ INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) V
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (105, 'Użytkownika 5', True, 'US5', 'US5');
 INSERT INTO EventTypes(EventCode, Name, Predefined, PredefinedCode, ShortName) VALUES (150, 'Wyjście ze skutkiem', True, 'WSZ', 'WSZ');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca', 'P', 96, True, True, False, 0, 1, True, 'WRK');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Wyjście służbowe', 'WS', 127, True, True, False, 0, 3, True, 'DUT');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Przerwa', 'PR', 78, False, False, False, 0, 4, True, 'PR');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Poza pracą', 'PP', 78, False, False, False, 0, 2, True, 'OWR');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Wyjście służbowe', 'WS', 127, True, True, False, 0, 3, True, 'WS');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Przerwa', 'PR', 78, False, False, False, 0, 4, True, 'SN');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 1', 'N1', 141, True, True, False, 0, 6, True, 'OT1');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 2', 'N2', 141, True, True, False, 0, 7, True, 'OT2');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 3', 'N3', 141, True, True, False, 0, 8, True, 'OT3');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 4', 'N4', 141, True, True, False, 0, 9, True, 'OT4');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nadgodziny 5', 'N5', 141, True, True, False, 0, 10, True, 'OT5');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w niedziele i święta', 'SN', 140, True, True, False, 0, NULL, True, 'SN');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w nocy', 'NN', 123, True, True, False, 0, NULL, True, 'NN');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Praca w dniu wolnym', 'DW', 76, True, True, False, 0, NULL, True, 'OWR');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Dyżur', 'DY', 140, True, True, False, 0, 12, True, 'DUT');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Zwolnienie', 'ZW', 123, False, False, False, 0, 11, True, 'ODL');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop wypoczynkowy', 'UW', 166, True, True, True, 1, NULL, True, 'UW');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Urlop na żądanie', 'UŻ', 166, True, True, True, 1, NULL, True, 'UWZ');
 INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Choroba', 'CH', 150, True, False, False, 1, NULL, True, 'CH');
-INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nieobecność nieusprawiedliwiona', 'NU', 145, False, False, False, 1, NULL, True, 'NU');
+INSERT INTO AttendanceTypes(Name, Code, Color, ToWorkTime, ToLeaveAllowance, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode) VALUES ('Nieobecność nieusprawiedliwiona', 'NN', 145, False, False, False, 1, NULL, True, 'NN');
 INSERT INTO VacationLeave(AttendanceTypeId, LeaveOnRequestAttTypeID) VALUES (12, 13);
 INSERT INTO FunctionTypes(FunctionNo, FunctionName) VALUES (0, 'Brak');
 INSERT INTO OutputLinesFunctionTypes(FunctionNo, FunctionName) VALUES (0, 'Brak');
