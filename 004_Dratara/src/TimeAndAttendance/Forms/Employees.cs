@@ -82,8 +82,8 @@ namespace Dratara.TimeAndAttendance.Forms
         }
 
         /// <summary>
-        /// Asks for the employee's data until it is complete, with a TA id no other employee has,
-        /// or the dialog is cancelled; then stores it. row is null for a new employee.
+        /// Asks for the employee's data and stores it when it is complete, with a TA id no other
+        /// employee has; otherwise says what is wrong. row is null for a new employee.
         /// </summary>
         private bool EditEmployee(DataGridViewRow row)
         {
@@ -110,7 +110,7 @@ namespace Dratara.TimeAndAttendance.Forms
             if (value("DismissedDate") != null) dismissed.Value = (DateTime)value("DismissedDate"); else dismissed.Checked = false;
             Control[] fields = { taid, firstName, lastName, group, calendar, email, employed, dismissed };
             string[] labels = Array.ConvertAll(fields, f => f.Name);
-            while (AskFields(Text, labels, fields))
+            if (AskFields(Text, labels, fields))
             {
                 string message = null;
                 if (taid.Text.Trim().Length == 0 || lastName.Text.Trim().Length == 0 || group.SelectedValue == null)
@@ -120,7 +120,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 if (message != null)
                 {
                     MainForm.ShowWarning(message);
-                    continue;
+                    return false;
                 }
                 var ta = EmplDetailsEditDataSet.GetEmployeesTableAdapter(_dbcon);
                 int? calendarID = calendar.SelectedValue == null ? (int?)null : Convert.ToInt32(calendar.SelectedValue);
