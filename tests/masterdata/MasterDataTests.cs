@@ -110,8 +110,7 @@ namespace Dratara.Tests.MasterData
 
             string warning = null;
             new Dialogs().Then("DialogHostForm", employee("1001"))
-                .Then("MessageBoxForm", f => { warning = string.Join("|", All(f).Select(c => c.Text)); f.DialogResult = DialogResult.OK; })
-                .Then("DialogHostForm", f => f.DialogResult = DialogResult.Cancel)
+                .Then("MessageBoxForm", f => { warning = (string)Field(f, "msgbox_text"); f.DialogResult = DialogResult.OK; })
                 .Run(() => Tools(doc).Items[0].PerformClick());
             StringAssert.Contains(Misc("m033"), warning, "a TAID already used is refused with the code's own message");
             Assert.That(Column(doc, "EmployeeTAID"), Is.EqualTo(new[] { "1001" }));

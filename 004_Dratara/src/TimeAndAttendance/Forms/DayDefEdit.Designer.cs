@@ -367,11 +367,11 @@ namespace Dratara.TimeAndAttendance.Forms
             Radio(groupBox3, radioButton1, "radioButton1", 66, radioButton1_CheckedChanged);
             tabPage1.Controls.Add(groupBox3);
             Time(tabPage1, label3, "label3", beginWorkTimeDateTimePicker, "beginWorkTimeDateTimePicker", 190, 8, false);
-            beginWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "BeginWorkTime", true));
+            beginWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "BeginWorkTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             Time(tabPage1, label4, "label4", endWorkTimeDateTimePicker, "endWorkTimeDateTimePicker", 190, 34, false);
-            endWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EndWorkTime", true));
+            endWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EndWorkTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             Time(tabPage1, label2, "label2", dayNormWorkTimeDateTimePicker, "dayNormWorkTimeDateTimePicker", 190, 60, false);
-            dayNormWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "UnlimitedWorkTimeDayNorm", true));
+            dayNormWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "UnlimitedWorkTimeDayNorm", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             label27.Name = "label27";
             label27.Text = "label27";
             label27.SetBounds(190, 89, 150, 20);
@@ -385,37 +385,37 @@ namespace Dratara.TimeAndAttendance.Forms
             Time(tabPage1, label28, "label28", dateTimePicker1, "dateTimePicker1", 190, 112, false);
             dateTimePicker1.ValueChanged += new System.EventHandler(dateTimePicker1_ValueChanged);
             Time(tabPage1, label23, "label23", beginUnlimitedDayDateTimePicker, "beginUnlimitedDayDateTimePicker", 8, 140, false);
-            beginUnlimitedDayDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarliestEventStillInDef", true));
+            beginUnlimitedDayDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarliestEventStillInDef", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             beginUnlimitedDayDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(startTimeStillinDefDateTimePicker_Validating);
             beginUnlimitedDayDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             Offset(tabPage1, label25, "label25", DayDefBeginOffsetUpDown1, "DayDefBeginOffsetUpDown1", 140);
             DayDefBeginOffsetUpDown1.ValueChanged += new System.EventHandler(DayDefBeginOffsetUpDown1_ValueChanged);
             Time(tabPage1, label24, "label24", endUnlimitedDayDateTimePicker, "endUnlimitedDayDateTimePicker", 8, 166, false);
-            endUnlimitedDayDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "LatestEventStillInDef", true));
+            endUnlimitedDayDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "LatestEventStillInDef", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             endUnlimitedDayDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(endTimeStillInDefDateTimePicker_Validating);
             endUnlimitedDayDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             Offset(tabPage1, endDayOffsetInDaysLbl, "endDayOffsetInDaysLbl", DayDefEndOffsetNumUpDown1, "DayDefEndOffsetNumUpDown1", 166);
             DayDefEndOffsetNumUpDown1.ValueChanged += new System.EventHandler(DayDefBeginOffsetUpDown1_ValueChanged);
             Time(tabPage1, label26, "label26", dateTimePicker2, "dateTimePicker2", 8, 192, false);
-            dateTimePicker2.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "BeginEndUnlimitedDay", true));
+            dateTimePicker2.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "BeginEndUnlimitedDay", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             dateTimePicker2.ValueChanged += new System.EventHandler(Control_TextChanged);
             Time(tabPage1, label9, "label9", earlierEntryDateTimePicker, "earlierEntryDateTimePicker", 8, 224, true);
-            earlierEntryDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarlierEntryTime", true));
+            earlierEntryDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarlierEntryTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             earlierEntryDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(earlierEntryDateTimePicker_Validating);
             earlierEntryDateTimePicker.Validated += new System.EventHandler(control_Validated);
             earlierEntryDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             Time(tabPage1, finalBeginWorkTimeLabel, "finalBeginWorkTimeLabel", finalBeginWorkTimeDateTimePicker, "finalBeginWorkTimeDateTimePicker", 8, 250, true);
-            finalBeginWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "FinalBeginWorkTime", true));
+            finalBeginWorkTimeDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "FinalBeginWorkTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             finalBeginWorkTimeDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(finalBeginWorkTimeDateTimePicker_Validating);
             finalBeginWorkTimeDateTimePicker.Validated += new System.EventHandler(control_Validated);
             finalBeginWorkTimeDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             Time(tabPage1, label10, "label10", earlierExitDateTimePicker, "earlierExitDateTimePicker", 8, 276, true);
-            earlierExitDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarlyEndWorkTime", true));
+            earlierExitDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "EarlyEndWorkTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             earlierExitDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(earlierExitDateTimePicker_Validating);
             earlierExitDateTimePicker.Validated += new System.EventHandler(control_Validated);
             earlierExitDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             Time(tabPage1, label7, "label7", laterExitDateTimePicker, "laterExitDateTimePicker", 8, 302, true);
-            laterExitDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "LaterExitTime", true));
+            laterExitDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "LaterExitTime", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             laterExitDateTimePicker.Validating += new System.ComponentModel.CancelEventHandler(laterExitDateTimePicker_Validating);
             laterExitDateTimePicker.ValueChanged += new System.EventHandler(laterExitDateTimePicker_ValueChanged);
             labelOvertimeBefore.Name = "labelOvertimeBefore";
@@ -428,10 +428,10 @@ namespace Dratara.TimeAndAttendance.Forms
             labelOvertimeAfter.SetBounds(290, 305, 220, 20);
             tabPage1.Controls.AddRange(new System.Windows.Forms.Control[] { labelOvertimeBefore, labelOvertimeAfter });
             Time(tabPage1, nightTimeBeginLabel, "nightTimeBeginLabel", nightTimeBeginDateTimePicker, "nightTimeBeginDateTimePicker", 8, 334, true);
-            nightTimeBeginDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "NightTimeBegin", true));
+            nightTimeBeginDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "NightTimeBegin", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             nightTimeBeginDateTimePicker.ValueChanged += new System.EventHandler(nightTimeBeginDateTimePicker_ValueChanged);
             Time(tabPage1, label5, "label5", nightTimeEndDateTimePicker, "nightTimeEndDateTimePicker", 8, 360, true);
-            nightTimeEndDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "NightTimeEnd", true));
+            nightTimeEndDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, "NightTimeEnd", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, NullTime));
             nightTimeEndDateTimePicker.ValueChanged += new System.EventHandler(Control_TextChanged);
             // 
             // tabPage5: the precision of the begin and the end of work
@@ -519,6 +519,9 @@ namespace Dratara.TimeAndAttendance.Forms
             ResumeLayout(false);
         }
 
+        /// <summary>What a time picker shows for a time the definition does not hold (an unticked limit).</summary>
+        private static readonly System.DateTime NullTime = new System.DateTime(2000, 1, 1);
+
         /// <summary>A label (its text its name) and a field beside it, at the given height.</summary>
         private static void Row(System.Windows.Forms.Control parent, System.Windows.Forms.Label label, string labelName, System.Windows.Forms.Control field, string fieldName, int y)
         {
@@ -572,7 +575,7 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             enabled.Name = enabled.Text = enabledName;
             enabled.SetBounds(8, y, 300, 20);
-            enabled.DataBindings.Add(new System.Windows.Forms.Binding("Checked", dayDefinitionsBindingSource, enabledColumn, true));
+            enabled.DataBindings.Add(new System.Windows.Forms.Binding("Checked", dayDefinitionsBindingSource, enabledColumn, true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false));
             Row(parent, precisionLabel, precisionLabelName, precision, precisionName, y + 26);
             precision.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             precision.Items.AddRange(new object[] { (short)1, (short)5, (short)10, (short)15, (short)20, (short)30, (short)60 });
@@ -584,7 +587,7 @@ namespace Dratara.TimeAndAttendance.Forms
             minutesLabel.SetBounds(335, y + 29, 100, 20);
             Row(parent, marginLabel, marginLabelName, margin, marginName, y + 52);
             margin.Maximum = 1440;
-            margin.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, marginColumn, true));
+            margin.DataBindings.Add(new System.Windows.Forms.Binding("Value", dayDefinitionsBindingSource, marginColumn, true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, 0m));
             margin.ValueChanged += new System.EventHandler(Control_TextChanged);
             marginMinutesLabel.Name = marginMinutesLabel.Text = marginMinutesLabelName;
             marginMinutesLabel.SetBounds(335, y + 55, 100, 20);
