@@ -70,7 +70,7 @@ namespace Dratara.Licensing
             this.label1.Location = new System.Drawing.Point(12, 9);
             this.label1.Size = new System.Drawing.Size(360, 16);
             this.label1.Name = "label1";
-            this.label1.Text = "Product key";
+            this.label1.Text = "label1";
             this.textBox1.Location = new System.Drawing.Point(12, 28);
             this.textBox1.Size = new System.Drawing.Size(360, 20);
             this.textBox1.ReadOnly = true;
@@ -78,7 +78,7 @@ namespace Dratara.Licensing
             this.label2.Location = new System.Drawing.Point(12, 56);
             this.label2.Size = new System.Drawing.Size(360, 16);
             this.label2.Name = "label2";
-            this.label2.Text = "HW key";
+            this.label2.Text = "label2";
             this.textBox2.Location = new System.Drawing.Point(12, 75);
             this.textBox2.Size = new System.Drawing.Size(360, 20);
             this.textBox2.ReadOnly = true;
@@ -86,7 +86,7 @@ namespace Dratara.Licensing
             this.label3.Location = new System.Drawing.Point(12, 103);
             this.label3.Size = new System.Drawing.Size(360, 16);
             this.label3.Name = "label3";
-            this.label3.Text = "Activation key";
+            this.label3.Text = "label3";
             this.textBox3.Location = new System.Drawing.Point(12, 122);
             this.textBox3.Size = new System.Drawing.Size(360, 20);
             this.textBox3.CharacterCasing = CharacterCasing.Upper;
@@ -97,12 +97,12 @@ namespace Dratara.Licensing
             this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             this.button1.Location = new System.Drawing.Point(216, 178);
             this.button1.Name = "button1";
-            this.button1.Text = "OK";
+            this.button1.Text = "button1";
             this.button1.Click += new EventHandler(this.button1_Click);
             this.button2.DialogResult = DialogResult.Cancel;
             this.button2.Location = new System.Drawing.Point(297, 178);
             this.button2.Name = "button2";
-            this.button2.Text = "Cancel";
+            this.button2.Text = "button2";
             this.AcceptButton = this.button1;
             this.CancelButton = this.button2;
             this.ClientSize = new System.Drawing.Size(384, 213);

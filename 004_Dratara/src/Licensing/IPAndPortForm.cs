@@ -54,7 +54,7 @@ namespace Dratara.Licensing
             this.label1.Location = new System.Drawing.Point(12, 9);
             this.label1.Size = new System.Drawing.Size(150, 16);
             this.label1.Name = "label1";
-            this.label1.Text = "IP";
+            this.label1.Text = "label1";
             this.textBox1.Location = new System.Drawing.Point(12, 28);
             this.textBox1.Size = new System.Drawing.Size(150, 20);
             this.textBox1.Name = "textBox1";
@@ -62,7 +62,7 @@ namespace Dratara.Licensing
             this.label2.Location = new System.Drawing.Point(172, 9);
             this.label2.Size = new System.Drawing.Size(80, 16);
             this.label2.Name = "label2";
-            this.label2.Text = "TCP";
+            this.label2.Text = "label2";
             this.numericUpDown1.Location = new System.Drawing.Point(172, 28);
             this.numericUpDown1.Size = new System.Drawing.Size(80, 20);
             this.numericUpDown1.Minimum = 1;
@@ -70,12 +70,12 @@ namespace Dratara.Licensing
             this.numericUpDown1.Name = "numericUpDown1";
             this.button1.Location = new System.Drawing.Point(96, 62);
             this.button1.Name = "button1";
-            this.button1.Text = "OK";
+            this.button1.Text = "button1";
             this.button1.Click += new EventHandler(this.button1_Click);
             this.button2.DialogResult = DialogResult.Cancel;
             this.button2.Location = new System.Drawing.Point(177, 62);
             this.button2.Name = "button2";
-            this.button2.Text = "Cancel";
+            this.button2.Text = "button2";
             this.AcceptButton = this.button1;
             this.CancelButton = this.button2;
             this.ClientSize = new System.Drawing.Size(264, 97);

@@ -30,7 +30,7 @@ namespace Dratara.Rcl.Forms
             this.button1.DialogResult = DialogResult.OK;
             this.button1.Location = new System.Drawing.Point(497, 322);
             this.button1.Name = "button1";
-            this.button1.Text = "OK";
+            this.button1.Text = "button1";
             this.AcceptButton = this.button1;
             this.CancelButton = this.button1;
             this.ClientSize = new System.Drawing.Size(584, 357);

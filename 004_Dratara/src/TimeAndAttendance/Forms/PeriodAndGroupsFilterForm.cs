@@ -88,11 +88,11 @@ namespace Dratara.TimeAndAttendance.Forms
             buttonOK.DialogResult = DialogResult.OK;
             buttonOK.Location = new Point(116, 210);
             buttonOK.Name = "buttonOK";
-            buttonOK.Text = "OK";
+            buttonOK.Text = "buttonOK";
             buttonCancel.DialogResult = DialogResult.Cancel;
             buttonCancel.Location = new Point(197, 210);
             buttonCancel.Name = "buttonCancel";
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = "buttonCancel";
             AcceptButton = buttonOK;
             CancelButton = buttonCancel;
             ClientSize = new Size(284, 245);

@@ -63,11 +63,11 @@ namespace Dratara.TimeAndAttendance.Forms
             this.button1.DialogResult = DialogResult.OK;
             this.button1.Location = new System.Drawing.Point(76, 104);
             this.button1.Name = "button1";
-            this.button1.Text = "OK";
+            this.button1.Text = "button1";
             this.button2.DialogResult = DialogResult.Cancel;
             this.button2.Location = new System.Drawing.Point(157, 104);
             this.button2.Name = "button2";
-            this.button2.Text = "Cancel";
+            this.button2.Text = "button2";
             this.AcceptButton = this.button1;
             this.CancelButton = this.button2;
             this.ClientSize = new System.Drawing.Size(244, 139);

@@ -73,13 +73,13 @@ namespace Dratara.TimeAndAttendance.Forms
             buttonOK.Name = "buttonOK";
             buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             buttonOK.Location = new Point(316, 322);
-            buttonOK.Text = "OK";
+            buttonOK.Text = "buttonOK";
             buttonOK.Click += buttonOK_Click;
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             buttonCancel.DialogResult = DialogResult.Cancel;
             buttonCancel.Location = new Point(397, 322);
-            buttonCancel.Text = "Cancel";
+            buttonCancel.Text = "buttonCancel";
             AcceptButton = buttonOK;
             CancelButton = buttonCancel;
             ClientSize = new Size(484, 357);

@@ -30,7 +30,7 @@ namespace Dratara.Windows.Forms
             label1.Name = "label1";
             buttonClose.Dock = DockStyle.Right;
             buttonClose.Size = new Size(24, 24);
-            buttonClose.Text = "X";
+            buttonClose.Text = "buttonClose";
             buttonClose.Name = "buttonClose";
             buttonClose.Click += new EventHandler(buttonClose_Click);
             Controls.Add(label1);
