@@ -87,7 +87,7 @@ namespace Dratara.Tests.DataLayer
 
             TaEmployee read = employees.GetEmployee(7);
             Assert.AreEqual(3, read.Groupid);
-            Assert.AreEqual("Group 3", groups.GetGroup(read.Groupid).Name);
+            Assert.AreEqual("3", groups.GetGroup(read.Groupid).Name);
             Assert.AreEqual("Office", read.Calendar.CalendarName);
             Assert.AreEqual(new DateTime(2020, 1, 2), read.EmploymentDate);
         }

@@ -60,7 +60,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
             using (OleDbCommand cmd = new OleDbCommand("INSERT INTO EmployeeGroups(EmployeeGroupID, Name) VALUES (?, ?)"))
             {
                 cmd.Parameters.Add("@GRPID", OleDbType.Integer).Value = grpid;
-                cmd.Parameters.Add("@GRPNAME", OleDbType.Char).Value = string.Format("Group {0}", grpid);
+                cmd.Parameters.Add("@GRPNAME", OleDbType.Char).Value = grpid.ToString();
                 cmd.Connection = DbCon;
                 this.TryOpenConnection();
                 return cmd.ExecuteNonQuery() == 1;

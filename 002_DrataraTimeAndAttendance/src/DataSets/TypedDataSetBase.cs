@@ -199,6 +199,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             var src = Array.ConvertAll(columns, c => c.Substring(c.IndexOf('=') + 1));
             columns = Array.ConvertAll(columns, c => c.Split('=')[0]);
             int n = 0;
+            foreach (DataRow e in table.Rows) if (e.HasVersion(DataRowVersion.Proposed)) e.EndEdit(); // bound edits still pending
             foreach (DataRow r in table.Select(null, null, DataViewRowState.Deleted | DataViewRowState.Added | DataViewRowState.ModifiedCurrent))
             {
                 var state = r.RowState;

@@ -3,6 +3,7 @@ namespace Dratara.Licensing
     using Properties;
     using LicensingServer;
     using Dratara.TimeAndAttendance.Licensing;
+    using Dratara.TimeAndAttendance.Reports;
     using System;
     using System.ComponentModel;
     using System.Net;
@@ -19,6 +20,9 @@ namespace Dratara.Licensing
         private Button button2;
         private Button button3;
         private Button button4;
+        private CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport1;
+        private CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport2;
+        private CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport3;
         private BackgroundWorker backgroundWorker1;
         private IContainer components = null;
         private Label label1;
@@ -224,6 +228,9 @@ namespace Dratara.Licensing
             this.label7 = new System.Windows.Forms.Label();
             this.ipAndPortTxtBx = new System.Windows.Forms.TextBox();
             this.label8 = new System.Windows.Forms.Label();
+            this.cachedWorkHistoryDisagreementReport1 = new Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport();
+            this.cachedWorkHistoryDisagreementReport2 = new Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport();
+            this.cachedWorkHistoryDisagreementReport3 = new Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.panelServerList.SuspendLayout();
             this.panelSearch.SuspendLayout();

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Dratara.TimeAndAttendance.Reports;
 
 namespace Dratara.Licensing
 {
@@ -27,6 +28,7 @@ namespace Dratara.Licensing
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.PictureBox pictureBox2;
 		private System.Windows.Forms.Button button3;
+		private CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport1;
 		private System.Windows.Forms.Button button4;
 
 		public LicensingForm()
@@ -148,6 +150,7 @@ namespace Dratara.Licensing
 			this.label4 = new System.Windows.Forms.Label();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();
 			this.button3 = new System.Windows.Forms.Button();
+			this.cachedWorkHistoryDisagreementReport1 = new CachedWorkHistoryDisagreementReport();
 			this.button4 = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();

@@ -736,7 +736,7 @@ namespace Dratara.TimeAndAttendance.Properties.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Compacting the data file failed..
+        ///   Looks up a localized string (Err_CompactDatabaseFailed).
         /// </summary>
         internal static string Err_CompactDatabaseFailed {
             get {
@@ -745,7 +745,7 @@ namespace Dratara.TimeAndAttendance.Properties.Strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The data file may be open in another program, or its folder may be full or read-only..
+        ///   Looks up a localized string (Err_CompactDatabaseFailed_Reasons).
         /// </summary>
         internal static string Err_CompactDatabaseFailed_Reasons {
             get {

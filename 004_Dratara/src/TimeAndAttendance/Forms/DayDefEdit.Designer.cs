@@ -115,13 +115,19 @@ namespace Dratara.TimeAndAttendance.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn endPeriodDataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewComboBoxColumn AttendanceCodeAndName;
         private System.Windows.Forms.DataGridViewComboBoxColumn AttendanceColor1;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport1;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport2;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport3;
         private System.Windows.Forms.NumericUpDown DayDefEndOffsetNumUpDown1;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport4;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport5;
         private System.Windows.Forms.DateTimePicker dateTimePicker2;
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.DateTimePicker beginUnlimitedDayDateTimePicker;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.DateTimePicker endUnlimitedDayDateTimePicker;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport6;
         private System.Windows.Forms.Label label29;
         private System.Windows.Forms.NumericUpDown DayDefBeginOffsetUpDown1;
         private System.Windows.Forms.Label label25;
@@ -145,6 +151,9 @@ namespace Dratara.TimeAndAttendance.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn beginPeriodDataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn endPeriodDataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewCheckBoxColumn trimPeriodDataGridViewTextBoxColumn;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport7;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport8;
+        private Dratara.TimeAndAttendance.Reports.CachedWorkHistoryDisagreementReport cachedWorkHistoryDisagreementReport9;
         /// <summary>
         /// The controls: the definition's name, code, colour and day type on panel1 (what shows
         /// while the dialog is folded by button1), and its details on five tabs: the working time,

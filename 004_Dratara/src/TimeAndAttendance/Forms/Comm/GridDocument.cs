@@ -29,7 +29,7 @@ namespace Dratara.TimeAndAttendance.Forms
             Grid.CellDoubleClick += delegate { if (CurrentId >= 0) EditRow(CurrentId); };
             Tools.Items.Add("+", Properties.Resources.EditTableHS, delegate { AddRow(); });
             Tools.Items.Add("...", Properties.Resources.EditTableHS, delegate { if (CurrentId >= 0) EditRow(CurrentId); });
-            Tools.Items.Add("-", Properties.Resources.DeleteHS, delegate { if (CurrentId >= 0) { DeleteRow(CurrentId); RefreshView(); } });
+            Tools.Items.Add("\u2212", Properties.Resources.DeleteHS, delegate { if (CurrentId >= 0) { DeleteRow(CurrentId); RefreshView(); } });
             Tools.Items.Add(string.Empty, Properties.Resources.RefreshDocViewHS, delegate { RefreshView(); });
             Controls.Add(Grid);
             Controls.Add(Tools);
