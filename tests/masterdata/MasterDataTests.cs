@@ -174,8 +174,8 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "Name", "Lunch break");
         }
 
-        // NotYet: Operators.resx has no imageList1.ImageStream yet (mono cannot serialize one), and
-        // the Designer's SetKeyName then fails.
+        // NotYet: mono reads the permission tree's nodes from Operators.resx without their Name, so
+        // Operators.LocalizeTreeView finds no node "File".
         [Test, Category("NotYet")]
         public void OperatorIsAddedWithAFreeLoginAndDeleted()
         {
