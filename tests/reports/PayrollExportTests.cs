@@ -57,8 +57,7 @@ namespace Dratara.Tests.Reports
                 File.Delete(file);
             }
         }
-        // NotYet: CalcAttendancesDataSet's PeriodAgreeOfFact view gives no attendance periods yet (only the leave among its sums).
-        [Test, Timeout(120000), Category("NotYet")]
+        [Test, Timeout(120000)]
         public void WorkHistoryCardOfTheDemoMonthHoldsTheEnginesMinutes()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dratarapl-" + Guid.NewGuid().ToString("N"));
@@ -95,8 +94,8 @@ namespace Dratara.Tests.Reports
                         new ExportContext(new ExportPlatnikWorkHistoryImpl { WorkHistoryList = new List<TaWorkHistory> { history } }, reader, card).Export();
 
                     string[] lines = File.ReadAllLines(card);
-                    // 20 working days, less her leave on the 20th.
-                    Assert.AreEqual(19, lines.Length);
+                    // The days of November, less the holidays on the 1st and 11th and her leave on the 20th.
+                    Assert.AreEqual(27, lines.Length);
                     Assert.IsFalse(lines.Any(l => l.Contains(";20-11-2026;")));
                     var day = new DateTime(2026, 11, 2);
                     Assert.AreEqual(string.Format("1002;Nowak;Anna;02-11-2026;2;480;{0};0;0;0;0;0;0;", history.GetCalcTimePeriodForDate(day).TotalMinutes), lines[0]);

@@ -286,7 +286,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                         writer.WriteStartElement("timeAccountedFor");
                         if (!row.IsCalcTimePeriodNull()) writer.WriteString(FormatTime(row.CalcTimePeriod));
                         writer.WriteEndElement();
-                        if (ViewType == CalcViewType.DaysAttendanceSum)
+                        if (ViewType == CalcViewType.DaysAttendanceSum || ViewType == CalcViewType.PeriodAgreeOfFact)
                         {
                             writer.WriteStartElement("sunAndHolidays");
                             if (!row.IsSunAndHolidayPeriod_ToWorkTimeNull()) writer.WriteString(FormatTime(row.SunAndHolidayPeriod_ToWorkTime));

@@ -200,15 +200,20 @@ namespace Dratara.TimeAndAttendance.DataSets
                         return;
 
                     _calendarId = calendarID;
-                    // The "without undefined registrations" view is the details view with a hiding
-                    // flag set. After this point only DaysDetails is passed on. Any other view
-                    // leaves _hideUndefReg as it was from the previous call.
+                    // The "without undefined registrations" views are the details views with a
+                    // hiding flag set. After this point only DaysDetails and PeriodTotal are passed
+                    // on. Any other view leaves _hideUndefReg as it was from the previous call.
                     if (viewType == CalcViewType.DaysDetailsWithoutUndefReg)
                     {
                         _hideUndefReg = true;
                         viewType = CalcViewType.DaysDetails;
                     }
-                    else if (viewType == CalcViewType.DaysDetails)
+                    else if (viewType == CalcViewType.CommonWithoutUnreg)
+                    {
+                        _hideUndefReg = true;
+                        viewType = CalcViewType.PeriodTotal;
+                    }
+                    else if (viewType == CalcViewType.DaysDetails || viewType == CalcViewType.PeriodTotal)
                     {
                         _hideUndefReg = false;
                     }
@@ -231,6 +236,9 @@ namespace Dratara.TimeAndAttendance.DataSets
                         fromDateTime = employee.EmploymentDate;
                     if (employee.DismissDate > DateTime.MinValue && toDateTime > employee.DismissDate)
                         toDateTime = employee.DismissDate;
+                    _fromDateTimeCalc = fromDateTime;
+                    _toDateTimeCalc = toDateTime;
+                    _year = fromDateTime.Year;
 
                     var calendarDataLayer = new CalendarDataLayer { DbCon = dbcon };
                     TaCalendar cal = calendarDataLayer.GetCalendarData(calendarID, employeeID, fromDateTime, toDateTime);
@@ -322,6 +330,8 @@ namespace Dratara.TimeAndAttendance.DataSets
                 {
                     // The attendance-type table is filled before the rows that refer to it by id.
                     GetAttendanceTypesTableAdapter(_dbcon).Fill(AttendanceTypes);
+                    // The day rows written to XML give their day definition's code.
+                    GetDayDefinitionsTableAdapter(_dbcon).FillAll(DayDefinitions);
 
                     FillAttendancePeriodsDataSetFromResultsList(viewType);
                     FillSumResultDataSetfromResultsList();
@@ -494,6 +504,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                         break;
                     }
                 case CalcViewType.DaysDetails:
+                case CalcViewType.PeriodTotal:
                     {
                         foreach (var singleDay in _resultslist)
                         {
@@ -519,6 +530,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                         break;
                     }
                 case CalcViewType.DaysAttendanceSum:
+                case CalcViewType.PeriodAgreeOfFact:
                     {
                         foreach (var singleDay in _resultslist)
                         {
@@ -538,6 +550,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                     }
 
                 case CalcViewType.Disagreements:
+                case CalcViewType.PeriodDisagree:
                     {
                         foreach (var singleDay in _resultslist)
                         {
@@ -553,6 +566,19 @@ namespace Dratara.TimeAndAttendance.DataSets
                                 GenerateDaySumRow(singleDay, ref dtoList, true);
                                 GenerateWarningRows(singleDay, ref dtoList);
                                 GenerateEntryExitWarnings(singleDay, ref dtoList);
+                            }
+                        }
+                        break;
+                    }
+                case CalcViewType.GlobalViewWithAllDays:
+                    {
+                        // Every day of the period, working days without registrations too.
+                        foreach (var singleDay in _resultslist)
+                        {
+                            if (singleDay.Value != null || singleDay.Key.Absence != null)
+                            {
+                                GenerateDaySumRow(singleDay, ref dtoList, false);
+                                GenerateErrorRows(singleDay, ref dtoList);
                             }
                         }
                         break;
