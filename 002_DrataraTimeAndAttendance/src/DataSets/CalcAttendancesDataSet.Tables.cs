@@ -462,7 +462,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             public bool IsCommentNull() => IsNull("Comment");
             public bool IsOvt { get => G<bool>(); set => S(value); }
             public bool IsIsOvtNull() => IsNull("IsOvt");
-            public object Tag { get => G<object>(); set => S(value); }
+            public object Tag { get => IsTagNull() ? null : G<object>(); set => S(value); }
             public bool IsTagNull() => IsNull("Tag");
             public byte AttendancePeriodType { get => G<byte>(); set => S(value); }
             public bool IsAttendancePeriodTypeNull() => IsNull("AttendancePeriodType");

@@ -1,0 +1,232 @@
+extern alias dratara;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using Dratara.TimeAndAttendance.DataSets;
+using NUnit.Framework;
+using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
+
+namespace Dratara.Tests.Reports
+{
+    /// <summary>
+    /// The report documents of MainForm's report menu and the report wizard, on the demo file,
+    /// opened through MainForm's own handlers behind the licence check.
+    /// </summary>
+    [TestFixture, Apartment(ApartmentState.STA)]
+    public class ReportsFromMainFormTests
+    {
+        static readonly Assembly App = typeof(dratara::Dratara.TimeAndAttendance.Forms.DialogHostForm).Assembly;
+        static readonly Type MainFormType = App.GetType("Dratara.TimeAndAttendance.Forms.MainForm", true);
+        Form _main;
+        string _dir, _file;
+
+        [SetUp]
+        public void OpenTheDemoFile()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "dratararep-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            _file = Path.Combine(_dir, "Demo.rt2");
+            File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, "pl", "Demo.rt2"), _file);
+            using (var con = Open())
+            using (var cmd = con.CreateCommand())
+            {
+                // Colours are KnownColor numbers, which the attendance type data layer reads as Int16.
+                cmd.CommandText = "UPDATE AttendanceTypes SET Color = 79";
+                cmd.ExecuteNonQuery();
+            }
+            Type program = App.GetType("Dratara.TimeAndAttendance.Program", true);
+            SetStatic(program, "ProgramLicense", Activator.CreateInstance(App.GetType("Dratara.Licensing.LicensingData", true),
+                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { (byte)1 }, null));
+            SetStatic(program, "CurrentCultureInfo", CultureInfo.CurrentCulture);
+            SetStatic(program, "ApplicationStarted", true);
+            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            foreach (var s in new Dictionary<string, object> { { "FirstStart", false }, { "AutoImportRCPEvents", false }, { "RecentFiles", "" }, { "LastLogin", "" } })
+                settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
+            _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new string[0] });
+            _main.Show();
+            Answering(() => Invoke("toolStripMenuItem_1_Click", new ToolStripMenuItem(_file), EventArgs.Empty),
+                "OperatorLoginForm", f => { f.Controls.Find("loginTextBox", true)[0].Text = "ADMIN"; ((Button)f.Controls.Find("button1", true)[0]).PerformClick(); });
+        }
+
+        [TearDown]
+        public void CloseMainForm()
+        {
+            _main.Close();
+            _main.Dispose();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        [Test]
+        public void DocumentsOfTheReportMenuShowTheFilesRows()
+        {
+            // Menu item, the report's table, the rows of the file it shows.
+            var documents = new[] {
+                new[] { "toolStripMenuItem14", "EmployeeGroups", "SELECT COUNT(*) FROM EmployeeGroups" },
+                new[] { "toolStripMenuItem15", "Employees", "SELECT COUNT(*) FROM Employees" },
+                new[] { "toolStripMenuItem16", "Calendars", "SELECT COUNT(*) FROM Calendars" },
+                new[] { "toolStripMenuItem17", "ControlPoints", "SELECT COUNT(*) FROM ControlPoints" },
+                new[] { "toolStripMenuItem18", "Events", "SELECT COUNT(*) FROM Events WHERE Deleted = 0" } };
+            foreach (string[] d in documents)
+            {
+                Invoke(d[0] + "_Click", _main, EventArgs.Empty);
+                var tabs = Controls((Control)Field("documentsContainer1")).OfType<TabControl>().First();
+                var viewer = Controls(tabs.SelectedTab).OfType<CrystalReportViewer>().Single();
+                // The documents build their report on a timer after they load.
+                for (DateTime end = DateTime.Now.AddSeconds(20); viewer.ReportSource == null && DateTime.Now < end; Thread.Sleep(50))
+                    Application.DoEvents();
+                DataTable shown = ((ReportDocument)viewer.ReportSource).Tables.Single(t => t.TableName == d[1]);
+                using (var con = Open())
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = d[2];
+                    Assert.AreEqual(Convert.ToInt32(cmd.ExecuteScalar()), shown.Rows.Count, d[1]);
+                }
+            }
+        }
+
+        [Test]
+        public void WizardsWorkHistoryReportsHoldTheEnginesTimesOfTheMonth()
+        {
+            DateTime from = new DateTime(2026, 11, 1), to = new DateTime(2026, 11, 30, 23, 59, 0);
+            Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
+            {
+                Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
+                Click(f, "buttonNext");
+                // The day period sums and all sums.
+                Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(2, true);
+                Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(4, true);
+                Click(f, "buttonNext");
+                // November, within the period of the file's events, which the wizard allows.
+                var picker = Find<DateTimePicker>(f, "dateTimePickerFrom");
+                picker.Value = from = from < picker.MinDate ? picker.MinDate : from;
+                picker = Find<DateTimePicker>(f, "dateTimePickerTo");
+                picker.Value = to = to > picker.MaxDate ? picker.MaxDate : to;
+                Click(f, "buttonNext");
+                Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
+                Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
+                Find<RadioButton>(f, "radioButton1").Checked = true;
+                Click(f, "buttonNext");
+                var groups = Find<CheckedListBox>(f, "checkedListBox2");
+                for (int i = 0; i < groups.Items.Count; i++)
+                    groups.SetItemChecked(i, true);
+                Click(f, "buttonNext");
+                Click(f, "buttonGenerate");
+                Click(f, "buttonEnd");
+            });
+
+            // Anna Nowak (2, 1002) as the engine calculates her month.
+            var calc = new CalcAttendancesDataSet();
+            bool filled = false;
+            using (var con = Open())
+                calc.FillDataSet(ref filled, 1, from, to, 2, 0, CalcViewType.PeriodTotal, con);
+            Func<TimeSpan, string> time = t => string.Format("{0}:{1:00}", (int)t.TotalHours, t.Minutes);
+
+            // The day rows of the period sums: each day's time accounted for.
+            var days = ShownRows("WorkHistoryDaysSumPeriodsReport").Where(r => r["InDateTime"].Length == 10).ToList();
+            Assert.That(days.Count, Is.GreaterThan(20));
+            foreach (var day in days)
+                Assert.AreEqual(time(calc.CalculationEngine.WorkHistory().GetCalcTimePeriodForDate(DateTime.Parse(day["InDateTime"]))), day["CalcTimePeriod"], day["InDateTime"]);
+            // All sums: the month's sum of each attendance type.
+            Assert.That(ShownRows("WorkHistoryAllSumsReport").ToDictionary(r => r["AttendanceCode"], r => r["CalcTimePeriod"]),
+                Is.EquivalentTo(calc.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().ToDictionary(r => r.AttendanceCode, r => time(r.CalcSum))));
+        }
+
+        /// <summary>Anna Nowak's rows of the WorkHistory table, as the renderer wrote the report to disk.</summary>
+        List<Dictionary<string, string>> ShownRows(string report)
+        {
+            List<string> lines = Directory.GetFiles(_dir, "*.pdf").Select(File.ReadAllLines).Single(l => l[0].Trim('\uFEFF') == report).ToList();
+            int table = lines.IndexOf("WorkHistory");
+            string[] columns = lines[table + 1].Split('\t');
+            return lines.Skip(table + 2).TakeWhile(l => l != "")
+                .Select(l => columns.Zip(l.Split('\t'), (c, v) => new { c, v }).ToDictionary(x => x.c, x => x.v))
+                .Where(r => r["EmployeeTAID"] == "1002").ToList();
+        }
+
+        static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Form f, string name)
+        {
+            Find<Button>(f, name).PerformClick();
+        }
+
+        JetConnection Open()
+        {
+            var con = new JetConnection(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"{0}\";Jet OLEDB:Database Password=dratara;", _file));
+            con.Open();
+            return con;
+        }
+
+        /// <summary>Runs the handler while each modal form of the given type is answered as it opens.</summary>
+        static void Answering(Action handler, string formType, Action<Form> answer)
+        {
+            var answered = new HashSet<Form>();
+            Exception error = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == formType && f.Visible && answered.Add(f)).ToList())
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                answer(f);
+                            }
+                            catch (Exception e)
+                            {
+                                error = e;
+                                f.Close();
+                            }
+                        }));
+                };
+                timer.Start();
+                handler();
+            }
+            if (error != null)
+                throw error;
+        }
+
+        object Field(string name)
+        {
+            return MainFormType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_main);
+        }
+
+        object Invoke(string method, params object[] args)
+        {
+            try
+            {
+                return MainFormType.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+        }
+
+        static IEnumerable<Control> Controls(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in Controls(c))
+                    yield return d;
+            }
+        }
+    }
+}
