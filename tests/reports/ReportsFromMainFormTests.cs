@@ -59,6 +59,7 @@ namespace Dratara.Tests.Reports
         [TearDown]
         public void CloseMainForm()
         {
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
             _main.Close();
             _main.Dispose();
             try { Directory.Delete(_dir, true); } catch (IOException) { }
@@ -96,11 +97,14 @@ namespace Dratara.Tests.Reports
         public void WizardsWorkHistoryReportsHoldTheEnginesTimesOfTheMonth()
         {
             DateTime from = new DateTime(2026, 11, 1), to = new DateTime(2026, 11, 30, 23, 59, 0);
+            // The days details fill also writes its rows to the desktop.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _dir);
             Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
             {
                 Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
                 Click(f, "buttonNext");
-                // The day period sums and all sums.
+                // The days details, the day period sums and all sums.
+                Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(1, true);
                 Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(2, true);
                 Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(4, true);
                 Click(f, "buttonNext");
@@ -129,11 +133,15 @@ namespace Dratara.Tests.Reports
                 calc.FillDataSet(ref filled, 1, from, to, 2, 0, CalcViewType.PeriodTotal, con);
             Func<TimeSpan, string> time = t => string.Format("{0}:{1:00}", (int)t.TotalHours, t.Minutes);
 
-            // The day rows of the period sums: each day's time accounted for.
-            var days = ShownRows("WorkHistoryDaysSumPeriodsReport").Where(r => r["InDateTime"].Length == 10).ToList();
-            Assert.That(days.Count, Is.GreaterThan(20));
-            foreach (var day in days)
-                Assert.AreEqual(time(calc.CalculationEngine.WorkHistory().GetCalcTimePeriodForDate(DateTime.Parse(day["InDateTime"]))), day["CalcTimePeriod"], day["InDateTime"]);
+            // The day rows of the days details and the period sums: each day's time accounted for.
+            foreach (string report in new[] { "WorkHistoryDaysDetailsReport", "WorkHistoryDaysSumPeriodsReport" })
+            {
+                var days = ShownRows(report).Where(r => r["InDateTime"].Length == 10).ToList();
+                Assert.That(days.Count, Is.GreaterThan(20), report);
+                foreach (var day in days)
+                    Assert.AreEqual(time(calc.CalculationEngine.WorkHistory().GetCalcTimePeriodForDate(DateTime.Parse(day["InDateTime"]))), day["CalcTimePeriod"], report + " " + day["InDateTime"]);
+            }
+            Assert.That(ShownRows("WorkHistoryDaysDetailsReport").Select(r => r["EventTypeName"]), Contains.Item("Wejście"));
             // All sums: the month's sum of each attendance type.
             Assert.That(ShownRows("WorkHistoryAllSumsReport").ToDictionary(r => r["AttendanceCode"], r => r["CalcTimePeriod"]),
                 Is.EquivalentTo(calc.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().ToDictionary(r => r.AttendanceCode, r => time(r.CalcSum))));
