@@ -1,16 +1,8 @@
-extern alias dratara;
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Text;
-using System.Xml;
-using Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines;
-using Dratara.TimeAndAttendance.DataSets;
 using NUnit.Framework;
 using RCPDataExporter.Export;
 using RCPDataExporter.Export.Impl;
-using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
 
 namespace Dratara.Tests.Reports
 {
@@ -55,55 +47,6 @@ namespace Dratara.Tests.Reports
             finally
             {
                 File.Delete(file);
-            }
-        }
-        [Test, Timeout(120000)]
-        public void WorkHistoryCardOfTheDemoMonthHoldsTheEnginesMinutes()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dratarapl-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "Demo.rt2");
-            File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, "pl", "Demo.rt2"), file);
-            try
-            {
-                string connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"{0}\";Jet OLEDB:Database Password=dratara;", file);
-                Dratara.TimeAndAttendance.Data.Connection.ConnectionString = connectionString;
-                using (var con = new JetConnection(connectionString))
-                {
-                    con.Open();
-                    // Colours are KnownColor numbers, which the attendance type data layer reads as Int16.
-                    using (var cmd = con.CreateCommand())
-                    {
-                        cmd.CommandText = "UPDATE AttendanceTypes SET Color = 79";
-                        cmd.ExecuteNonQuery();
-                    }
-                    // As the report wizard fills the period sums of Anna Nowak (2) for November and writes them for Płatnik.
-                    var calc = new CalcAttendancesDataSet();
-                    bool filled = false;
-                    calc.FillDataSet(ref filled, 1, new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), 2, 1, CalcViewType.PeriodAgreeOfFact, con);
-                    var sb = new StringBuilder();
-                    using (XmlWriter writer = XmlWriter.Create(sb))
-                    {
-                        writer.WriteStartElement("rcpMasterReport");
-                        calc.EmployeeAttendanceReportToXml(writer, true, true, true, true);
-                        writer.WriteEndElement();
-                    }
-                    TaWorkHistory history = calc.CalculationEngine.WorkHistory();
-                    string card = Path.Combine(dir, "card.txt");
-                    using (var reader = new StringReader(sb.ToString().Replace("utf-16", "utf-8")))
-                        new ExportContext(new ExportPlatnikWorkHistoryImpl { WorkHistoryList = new List<TaWorkHistory> { history } }, reader, card).Export();
-
-                    string[] lines = File.ReadAllLines(card);
-                    // The days of November, less the holidays on the 1st and 11th and her leave on the 20th.
-                    Assert.AreEqual(27, lines.Length);
-                    Assert.IsFalse(lines.Any(l => l.Contains(";20-11-2026;")));
-                    var day = new DateTime(2026, 11, 2);
-                    Assert.AreEqual(string.Format("1002;Nowak;Anna;02-11-2026;2;480;{0};0;0;0;0;0;0;", history.GetCalcTimePeriodForDate(day).TotalMinutes), lines[0]);
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
             }
         }
     }

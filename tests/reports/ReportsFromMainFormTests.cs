@@ -96,10 +96,10 @@ namespace Dratara.Tests.Reports
         [Test]
         public void WizardsWorkHistoryReportsHoldTheEnginesTimesOfTheMonth()
         {
-            DateTime from = new DateTime(2026, 11, 1), to = new DateTime(2026, 11, 30, 23, 59, 0);
             // The days details fill also writes its rows to the desktop.
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _dir);
-            Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
+            DateTime from, to;
+            RunWizard(f =>
             {
                 Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
                 Click(f, "buttonNext");
@@ -107,24 +107,7 @@ namespace Dratara.Tests.Reports
                 Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(1, true);
                 Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(2, true);
                 Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(4, true);
-                Click(f, "buttonNext");
-                // November, within the period of the file's events, which the wizard allows.
-                var picker = Find<DateTimePicker>(f, "dateTimePickerFrom");
-                picker.Value = from = from < picker.MinDate ? picker.MinDate : from;
-                picker = Find<DateTimePicker>(f, "dateTimePickerTo");
-                picker.Value = to = to > picker.MaxDate ? picker.MaxDate : to;
-                Click(f, "buttonNext");
-                Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
-                Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
-                Find<RadioButton>(f, "radioButton1").Checked = true;
-                Click(f, "buttonNext");
-                var groups = Find<CheckedListBox>(f, "checkedListBox2");
-                for (int i = 0; i < groups.Items.Count; i++)
-                    groups.SetItemChecked(i, true);
-                Click(f, "buttonNext");
-                Click(f, "buttonGenerate");
-                Click(f, "buttonEnd");
-            });
+            }, out from, out to);
 
             // Anna Nowak (2, 1002) as the engine calculates her month.
             var calc = new CalcAttendancesDataSet();
@@ -145,6 +128,58 @@ namespace Dratara.Tests.Reports
             // All sums: the month's sum of each attendance type.
             Assert.That(ShownRows("WorkHistoryAllSumsReport").ToDictionary(r => r["AttendanceCode"], r => r["CalcTimePeriod"]),
                 Is.EquivalentTo(calc.SumResult.Cast<CalcAttendancesDataSet.SumResultRow>().ToDictionary(r => r.AttendanceCode, r => time(r.CalcSum))));
+        }
+
+        [Test]
+        public void WizardsPlatnikWorkCardHoldsTheEnginesMinutes()
+        {
+            DateTime from, to;
+            RunWizard(f =>
+            {
+                Find<RadioButton>(f, "radioButtonR2platnik").Checked = true;
+                Click(f, "buttonNext");
+                Find<CheckedListBox>(f, "checkedListBox3").SetItemChecked(0, true);
+            }, out from, out to);
+
+            var calc = new CalcAttendancesDataSet();
+            bool filled = false;
+            using (var con = Open())
+                calc.FillDataSet(ref filled, 1, from, to, 2, 0, CalcViewType.PeriodAgreeOfFact, con);
+            string[] card = File.ReadAllLines(Directory.GetFiles(_dir).Single(f => !f.EndsWith(".rt2") && !f.EndsWith(".xml")));
+            Assert.AreEqual(string.Format("1002;Nowak;Anna;02-11-2026;2;480;{0};0;0;0;0;0;0;",
+                calc.CalculationEngine.WorkHistory().GetCalcTimePeriodForDate(new DateTime(2026, 11, 2)).TotalMinutes), card.Single(l => l.StartsWith("1002;Nowak;Anna;02-11-2026;")));
+            Assert.IsFalse(card.Any(l => l.StartsWith("1002;Nowak;Anna;20-11-2026;")), "her leave");
+        }
+
+        /// <summary>
+        /// The wizard as MainForm opens it: the reports chosen, November within the file's events
+        /// (the period the wizard allows), the test's folder, all groups; then generate and close.
+        /// </summary>
+        void RunWizard(Action<Form> chooseReports, out DateTime from, out DateTime to)
+        {
+            DateTime start = new DateTime(2026, 11, 1), end = new DateTime(2026, 11, 30, 23, 59, 0);
+            Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
+            {
+                chooseReports(f);
+                Click(f, "buttonNext");
+                var picker = Find<DateTimePicker>(f, "dateTimePickerFrom");
+                picker.Value = start = start < picker.MinDate ? picker.MinDate : start;
+                picker = Find<DateTimePicker>(f, "dateTimePickerTo");
+                picker.Value = end = end > picker.MaxDate ? picker.MaxDate : end;
+                Click(f, "buttonNext");
+                Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
+                Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
+                Find<RadioButton>(f, "radioButton1").Checked = true;
+                Click(f, "buttonNext");
+                var groups = Find<CheckedListBox>(f, "checkedListBox2");
+                for (int i = 0; i < groups.Items.Count; i++)
+                    groups.SetItemChecked(i, true);
+                Click(f, "buttonNext");
+                Click(f, "buttonGenerate");
+                Click(f, "buttonEnd");
+            });
+            from = start;
+            to = end;
         }
 
         /// <summary>Anna Nowak's rows of the WorkHistory table, as the renderer wrote the report to disk.</summary>
