@@ -356,8 +356,8 @@ namespace Dratara.TimeAndAttendance.Forms
             this.toolStripContainer1.ContentPanel.Controls.Add(this.splitContainer2);
             this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolStripContainer1.Name = "toolStripContainer1";
-            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
             this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.menuStrip1);
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
             // 
             // menuStrip1
             // 
@@ -1036,8 +1036,9 @@ namespace Dratara.TimeAndAttendance.Forms
             this.toolStripSeparator8,
             this.toolStripButton8,
             this.monitoringStateButton});
-            this.toolStrip1.Location = new System.Drawing.Point(3, 24);
+            this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Stretch = true;
             this.toolStrip1.Text = "toolStrip1";
             this.toolStripButton1.Enabled = false;
             this.toolStripButton2.Enabled = false;
