@@ -190,6 +190,16 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         [Test]
+        public void ClosingAllWindowsClosesTheDocumentBeingWorkedIn()
+        {
+            Invoke(_main, "toolStripMenuItem25_Click", _main, EventArgs.Empty);
+            ((ContainerControl)Field("documentsContainer1")).ActiveControl = Controls(SelectedDocument()).Last(c => c.CanSelect);
+
+            Invoke(_main, "toolStripMenuItem21_Click", _main, EventArgs.Empty);
+            Assert.That(Controls((Control)Field("documentsContainer1")).OfType<TabControl>().Single().TabCount, Is.Zero);
+        }
+
+        [Test]
         public void AboutAndTheGuideOpen()
         {
             new Dialogs().Then("AboutForm", f => Click(f, "button1"))

@@ -125,6 +125,11 @@ namespace Dratara.Windows.Forms
                 return;
             if (TabbedDocsItemClosing != null)
                 TabbedDocsItemClosing(new TabbedDocsItemClosingEventArgs(item));
+            // The active control leaves the closing page first: mono moves it on while the page
+            // is removed, and then reads a selected tab that is no longer there.
+            for (Control c = Parent; c != null; c = c.Parent)
+                if (c is ContainerControl && item.Contains(((ContainerControl)c).ActiveControl))
+                    ((ContainerControl)c).ActiveControl = this;
             TabPages.Remove(item);
             item.Dispose();
         }
