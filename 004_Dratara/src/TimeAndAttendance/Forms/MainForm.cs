@@ -904,7 +904,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 this.CloseDatabase();
                 string demoPath = GetDemoPath();
                 string newName = Environment.GetFolderPath(Environment.SpecialFolder.Desktop)
-                    + Path.DirectorySeparatorChar + "demo.rt2";
+                    + Path.DirectorySeparatorChar + "demo";
                 if (File.Exists(newName + ".rt2"))
                 {
                     int i = 1;
@@ -912,6 +912,8 @@ namespace Dratara.TimeAndAttendance.Forms
                         i++;
                     newName += string.Format("{0}.rt2", i);
                 }
+                else
+                    newName += ".rt2";
                 try
                 {
                     File.Copy(demoPath, newName, true);
