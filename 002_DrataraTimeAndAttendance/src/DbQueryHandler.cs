@@ -998,7 +998,8 @@ namespace Dratara.TimeAndAttendance
                                                                 " EmployeeID=? AND " +
                                                                 "ControlPointID=? AND " +
                                                                 "EventTypeID=?";
-            cmd = new OleDbCommand(HMANY);
+            cmd = new OleDbCommand(HMANY, _dbcon);
+            TryOpenConnection();
             cmd.Parameters.Add("@EVTDT", OleDbType.Date);
             cmd.Parameters.Add("@EMPLID", OleDbType.Integer);
             cmd.Parameters.Add("@CPID", OleDbType.Integer);
