@@ -112,7 +112,7 @@ namespace Dratara.Tests.Comm
 
         // NotYet: passes alone (namespace Dratara.Tests.Comm), but in the whole run the handler
         // stays in its loop waiting for the worker's flag (_backgroundWorkerBusy) to drop.
-        [Test, Category("NotYet")]
+        [Test, Timeout(120000), Category("NotYet")]
         public void ArchivedEventsAreRecoveredOnce()
         {
             string archive = DataFileWithChannel();

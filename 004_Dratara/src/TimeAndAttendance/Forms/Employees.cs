@@ -161,7 +161,9 @@ namespace Dratara.TimeAndAttendance.Forms
                         userID = rd.IsDBNull(1) ? -1 : Convert.ToInt32(rd[1]);
                     }
             }
-            EmplGroups.ShowEdit(new EmployeeTranspondersDetailsEditControl(_dbcon, transponderID, userID, taid, null));
+            var edit = new EmployeeTranspondersDetailsEditControl(_dbcon, transponderID, userID, taid, null);
+            if (EmplGroups.ShowEdit(edit))
+                QuickUserUpdateHandler.HandleQuickUserUpdate(Cell("LastName") + " " + Cell("FirstName"), edit.UserId, edit.TransponderNo);
         }
 
         protected override void DeleteRow(int id)

@@ -385,7 +385,10 @@ namespace Dratara.TimeAndAttendance.Forms
                         // before any of them reach the database.
                         DumpToText(_listEvents);
                         if (!backgroundWorker1.IsBusy)
+                        {
+                            _backgroundWorkerBusy = true; // set before the wait loop below looks at it
                             backgroundWorker1.RunWorkerAsync();
+                        }
                         // The UI thread keeps pumping messages while waiting, so progress updates
                         // invoked from the worker can be processed.
                         while (_backgroundWorkerBusy)
