@@ -218,9 +218,9 @@ namespace Dratara.TimeAndAttendance.Forms
             this.checkedListBox1.Location = new Point(6, 28);
             this.checkedListBox1.Size = new Size(416, 280);
             this.checkedListBox1.Items.AddRange(new object[] {
-                "Work history: days", "Work history: day details", "Work history: period sums", "Work history: disagreement",
-                "Work history: all sums", "Holidays left", "Absences in the period", "Holidays", "Calendars", "List of attendance",
-                "Leave allowance" });
+                "checkedListBox1.Items", "checkedListBox1.Items1", "checkedListBox1.Items2", "checkedListBox1.Items3",
+                "checkedListBox1.Items4", "checkedListBox1.Items5", "checkedListBox1.Items6", "checkedListBox1.Items7", "checkedListBox1.Items8", "checkedListBox1.Items9",
+                "checkedListBox1.Items10" });
             this.checkedListBox1.ItemCheck += new ItemCheckEventHandler(this.checkedListBox1_ItemCheck);
             this.panelRCPMasterReportType.Controls.Add(this.label3);
             this.panelRCPMasterReportType.Controls.Add(this.checkedListBox1);
@@ -235,7 +235,7 @@ namespace Dratara.TimeAndAttendance.Forms
             this.checkedListBox3.CheckOnClick = true;
             this.checkedListBox3.Location = new Point(6, 28);
             this.checkedListBox3.Size = new Size(416, 280);
-            this.checkedListBox3.Items.AddRange(new object[] { "Płatnik: work card" });
+            this.checkedListBox3.Items.AddRange(new object[] { "checkedListBox3.Items" });
             this.checkedListBox3.ItemCheck += new ItemCheckEventHandler(this.checkedListBox1_ItemCheck);
             this.panelR2platnikReportType.Controls.Add(this.label8);
             this.panelR2platnikReportType.Controls.Add(this.checkedListBox3);

@@ -15,10 +15,10 @@ namespace Dratara.TimeAndAttendance.Forms
         public AttendanceTerminalStatus()
         {
             Size = new Size(520, 260);
-            _grid.Columns.Add("Name", "Terminal");
+            _grid.Columns.Add("Name", "Name");
             _grid.Columns.Add("IP", "IP");
-            _grid.Columns.Add("State", "Status");
-            _grid.Columns.Add("Since", "Od");
+            _grid.Columns.Add("State", "State");
+            _grid.Columns.Add("Since", "Since");
             Controls.Add(_grid);
         }
 

@@ -86,7 +86,7 @@ namespace Dratara.TimeAndAttendance.Forms
             NumericUpDown address = new NumericUpDown { Minimum = 0, Maximum = 255 };
             TextBox name = new TextBox(), ip = new TextBox();
             NumericUpDown port = new NumericUpDown { Minimum = 0, Maximum = 65535 };
-            if (!AskFields(Text, new string[] { "Kanał", "Typ", "Adres", "Nazwa", "IP", "Port" }, new Control[] { channel, type, address, name, ip, port })
+            if (!AskFields(Text, new string[] { "channel", "type", "address", "name", "ip", "port" }, new Control[] { channel, type, address, name, ip, port })
                 || channel.SelectedValue == null || type.SelectedValue == null) return;
 
             RACSController ctrl = new RACSController(name.Text, (RACSControllerType)(int)type.SelectedValue, (int)address.Value, ip.Text, (int)port.Value);

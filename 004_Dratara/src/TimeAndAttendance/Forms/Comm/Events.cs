@@ -71,7 +71,7 @@ namespace Dratara.TimeAndAttendance.Forms
             ComboBox empl = LookupCombo("SELECT EmployeeID, LastName & ' ' & FirstName AS FullName FROM Employees ORDER BY LastName", row == null ? null : row.Cells["EmployeeID"].Value);
             ComboBox cp = LookupCombo("SELECT ControlPointID, Name FROM ControlPoints ORDER BY Name", row == null ? null : row.Cells["ControlPointID"].Value);
             ComboBox evt = LookupCombo("SELECT EventTypeID, Name FROM EventTypes ORDER BY Name", row == null ? null : row.Cells["EventTypeID"].Value);
-            if (!AskFields(Text, new string[] { "Data", "Pracownik", "Punkt kontroli", "Typ" }, new Control[] { when, empl, cp, evt })
+            if (!AskFields(Text, new string[] { "DateTime", "EmployeeID", "ControlPointID", "EventTypeID" }, new Control[] { when, empl, cp, evt })
                 || empl.SelectedValue == null || cp.SelectedValue == null || evt.SelectedValue == null) return;
 
             if (row == null)

@@ -25,10 +25,10 @@ namespace Dratara.TimeAndAttendance.Forms
         public MonitoringOnline(object[] parameters)
         {
             _events = (List<RACSEvent>)parameters[1];
-            _grid.Columns.Add("Date", "Data");
-            _grid.Columns.Add("Employee", "Pracownik");
-            _grid.Columns.Add("ControlPoint", "Punkt kontroli");
-            _grid.Columns.Add("TACode", "Tryb");
+            _grid.Columns.Add("Date", "Date");
+            _grid.Columns.Add("Employee", "Employee");
+            _grid.Columns.Add("ControlPoint", "ControlPoint");
+            _grid.Columns.Add("TACode", "TACode");
             _grid.SelectionChanged += delegate { ShowPicture(); };
             Controls.Add(_grid);
             Controls.Add(_picture);
