@@ -174,9 +174,7 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "Name", "Lunch break");
         }
 
-        // NotYet: mono reads the permission tree's nodes from Operators.resx without their Name, so
-        // Operators.LocalizeTreeView finds no node "File".
-        [Test, Category("NotYet")]
+        [Test]
         public void OperatorIsAddedWithAFreeLoginAndDeleted()
         {
             Invoke("toolStripMenuItem8_Click", new ToolStripMenuItem("Operators"), EventArgs.Empty);

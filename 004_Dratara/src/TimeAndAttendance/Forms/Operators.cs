@@ -427,7 +427,9 @@ namespace Dratara.TimeAndAttendance.Forms
 		public static void LocalizeTreeView(TreeView treeView)
 		{
 			// Nodes are looked up by Name, so each name must exist in the tree's resources or the
-			// indexer returns null and this throws.
+			// indexer returns null and this throws. Mono restores a node from the resources without
+			// its Name; the layout's text of each node is its name.
+			NameNodesByText(treeView.Nodes);
 			treeView.Nodes["File"].Text = Misc.m459;
 			treeView.Nodes["File"].Nodes["ImportExport"].Text = Misc.m462;
 			treeView.Nodes["File"].Nodes["ImportExport"].Nodes["ImportPassEvents"].Text = Misc.m475;
@@ -499,6 +501,15 @@ namespace Dratara.TimeAndAttendance.Forms
             treeView.Nodes["Tools"].Nodes["Options"].Text = Misc.m474;
             treeView.Nodes["Tools"].Nodes["Options"].Nodes["Browse"].Text = Misc.m455;
             treeView.Nodes["Tools"].Nodes["Options"].Nodes["Edit"].Text = Misc.m457;
+		}
+
+		static void NameNodesByText(TreeNodeCollection nodes)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				if (String.IsNullOrEmpty(node.Name)) node.Name = node.Text;
+				NameNodesByText(node.Nodes);
+			}
 		}
 
 		public void RefreshCurrentRow()
