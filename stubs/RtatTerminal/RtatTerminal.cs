@@ -3,7 +3,8 @@
 // the SDK's AsyncClient (MessageFraming, key = the UTF-8 communication password), and answers
 // what EGTPProxy sends: event counts and downloads with their acknowledgements, configuration
 // updates (kept), online monitoring with pushed events and ping. It holds the events its caller
-// gives it. Run: RtatTerminal PORT PASSWORD [EVENTFILE] (event lines as RACSEvent writes them).
+// gives it. Told its address, it answers the SDK's "whois" search (UDP broadcast, port 54487).
+// Run: RtatTerminal PORT PASSWORD [EVENTFILE [ADDRESS]] (event lines as RACSEvent writes them).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,7 @@ namespace RtatTerminal
         }
 
         readonly TcpListener _listener;
+        UdpClient _search;
         readonly EncryptionConfiguration _encryption;
         readonly object _lock = new object();
         readonly List<StoredEvent> _events = new List<StoredEvent>();
@@ -86,9 +88,40 @@ namespace RtatTerminal
                 Send(link, message);
         }
 
+        /// <summary>
+        /// Answers each "whois" as terminal number <paramref name="address"/> at this TCP endpoint,
+        /// naming the sender's address as its host (hip), as EGTPProxy.FindAllControllers reads it.
+        /// </summary>
+        public void AnswerSearches(int address)
+        {
+            _search = new UdpClient();
+            _search.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            _search.Client.Bind(new IPEndPoint(IPAddress.Any, 54487));
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        IPEndPoint from = null;
+                        if (Encoding.UTF8.GetString(_search.Receive(ref from)) != "whois" || Silent)
+                            continue;
+                        byte[] answer = Encoding.UTF8.GetBytes(string.Format("I am RcpPoint at 127.0.0.1:{0} prot 1;hip={1};id={2}", Port, from.Address, address));
+                        _search.Send(answer, answer.Length, from);
+                    }
+                }
+                catch (Exception)
+                {
+                    // Dispose closed the socket.
+                }
+            }) { IsBackground = true }.Start();
+        }
+
         public void Dispose()
         {
             _listener.Stop();
+            if (_search != null)
+                _search.Close();
             lock (_lock)
                 foreach (Link link in _links)
                     link.Client.Close();
@@ -231,7 +264,7 @@ namespace RtatTerminal
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: RtatTerminal PORT PASSWORD [EVENTFILE]");
+                Console.Error.WriteLine("usage: RtatTerminal PORT PASSWORD [EVENTFILE [ADDRESS]]");
                 return 2;
             }
             using (var terminal = new Terminal(int.Parse(args[0]), args[1]))
@@ -239,6 +272,8 @@ namespace RtatTerminal
                 if (args.Length > 2)
                     foreach (RACSEvent evt in RACS4Subsystem.GetRACSEventsFromFilename(args[2]))
                         terminal.AddEvent(evt, evt.Picture == null ? null : evt.Picture.Picture);
+                if (args.Length > 3)
+                    terminal.AnswerSearches(int.Parse(args[3]));
                 Console.WriteLine("RTAT terminal on 127.0.0.1:{0}, {1} events; Enter stops it.", terminal.Port, terminal.StoredEvents);
                 Console.ReadLine();
                 foreach (string configuration in terminal.Configurations)

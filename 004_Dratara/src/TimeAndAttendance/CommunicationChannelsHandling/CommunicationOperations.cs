@@ -48,6 +48,9 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
                     MainForm.DisableTimers();
 
                     MainForm.CommunicationChannels.FillRACSSubsystemsFromCurrentDB(connection, MainForm.GetDBGuid());
+                    // The worker matches the events against the data layer's lists of cards,
+                    // control points and event types, which opening the file leaves unfilled.
+                    MainForm.GetDBQHandler().RefreshDataLayer();
 
                     // With no controllers there is nothing to read. This early return skips
                     // EnableTimers, so timers stay disabled.

@@ -94,7 +94,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 }
                 // The data layer is refreshed before the handler opens its own connection, so both
                 // work against the same database.
-                _dbq.RefreshDataLayer();
+                GetDBQHandler().RefreshDataLayer();
 
                 conn = new OleDbConnection(GetDatabaseConnectionString());
                 SQLiteConnection sqlconn;

@@ -5,7 +5,7 @@ namespace Dratara.TimeAndAttendance.Helpers
     public static class RCPValidationUtils
     {
         /// <summary>
-        /// True when any Allow rule on the folder grants WriteData. Any exception, such as a
+        /// True when any Allow rule on the folder grants WriteData. Any other exception, such as a
         /// missing folder or an unreadable ACL, gives false.
         /// </summary>
         public static bool IsFolderWritable(string afolder)
@@ -33,6 +33,11 @@ namespace Dratara.TimeAndAttendance.Helpers
             catch (UnauthorizedAccessException)
             {
                 isWriteAccess = false;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // No ACLs here (mono): the folder's read-only attribute decides, as in SQLiteUtils.
+                isWriteAccess = System.IO.Directory.Exists(folder) && (new System.IO.DirectoryInfo(folder).Attributes & System.IO.FileAttributes.ReadOnly) == 0;
             }
             catch (Exception)
             {
