@@ -110,9 +110,7 @@ namespace Dratara.Tests.Comm
             Assert.AreEqual(new[] { "1/5/1" }, points.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["ControlPointTAID"].Value)));
         }
 
-        // NotYet: passes alone (namespace Dratara.Tests.Comm), but in the whole run the handler
-        // stays in its loop waiting for the worker's flag (_backgroundWorkerBusy) to drop.
-        [Test, Timeout(120000), Category("NotYet")]
+        [Test, Timeout(120000)]
         public void ArchivedEventsAreRecoveredOnce()
         {
             string archive = DataFileWithChannel();
@@ -148,8 +146,9 @@ namespace Dratara.Tests.Comm
 
         /// <summary>
         /// Runs the handler while a timer answers the dialogs named, in order. The handler's
-        /// background worker reports back through MainForm, as WinForms does on its thread (mono's
-        /// own context posts to the thread that first used it, which may be another test's).
+        /// background worker reports back through MainForm, as WinForms does on its thread. Mono's
+        /// own context, which each new control (the handler's dialogs) installs, posts to the thread
+        /// that made the first control, which may be another test's: it is not installed meanwhile.
         /// </summary>
         void Answer(Action handler, params object[] steps)
         {
@@ -175,6 +174,8 @@ namespace Dratara.Tests.Comm
                 };
                 timer.Start();
                 SynchronizationContext previous = SynchronizationContext.Current;
+                bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 SynchronizationContext.SetSynchronizationContext(new OnMainForm((Control)Main));
                 try
                 {
@@ -182,6 +183,7 @@ namespace Dratara.Tests.Comm
                 }
                 finally
                 {
+                    WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                     SynchronizationContext.SetSynchronizationContext(previous);
                 }
             }
