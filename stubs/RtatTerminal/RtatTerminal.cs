@@ -47,7 +47,7 @@ namespace RtatTerminal
         /// <summary>The "type/id" acknowledgements of pushed online events.</summary>
         public List<string> OnlineAcks { get; private set; }
 
-        /// <summary>When set, the terminal reads but answers nothing.</summary>
+        /// <summary>When set, the terminal reads its commands but answers none (searches still are).</summary>
         public bool Silent { get; set; }
 
         public Terminal(int port, string password)
@@ -104,7 +104,7 @@ namespace RtatTerminal
                     while (true)
                     {
                         IPEndPoint from = null;
-                        if (Encoding.UTF8.GetString(_search.Receive(ref from)) != "whois" || Silent)
+                        if (Encoding.UTF8.GetString(_search.Receive(ref from)) != "whois")
                             continue;
                         byte[] answer = Encoding.UTF8.GetBytes(string.Format("I am RcpPoint at 127.0.0.1:{0} prot 1;hip={1};id={2}", Port, from.Address, address));
                         _search.Send(answer, answer.Length, from);

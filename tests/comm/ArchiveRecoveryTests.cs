@@ -66,14 +66,25 @@ namespace Dratara.Tests.Comm
         object Main { get { return typeof(MainFormTests).GetField("_main", Any).GetValue(_mainForm); } }
 
         /// <summary>
+        /// The archive folder of every data file of the run, emptied: RCPMasterArchiver reads the
+        /// folder from the data file open when it is first used, once per process.
+        /// </summary>
+        internal static string EmptyArchiveFolder()
+        {
+            string archive = Path.Combine(TestContext.CurrentContext.WorkDirectory, "archive");
+            if (Directory.Exists(archive))
+                Directory.Delete(archive, true);
+            return Directory.CreateDirectory(archive).FullName;
+        }
+
+        /// <summary>
         /// A new data file open in MainForm with a PR602 LCD controller, address 5, on the serial
         /// channel 1, and an employee's card (user 17); returns its archive folder.
         /// </summary>
         string DataFileWithChannel()
         {
             string file = (string)typeof(MainFormTests).GetMethod("NewDataFile", Any).Invoke(_mainForm, new object[] { "archive.rt2" });
-            string archive = Path.Combine(Path.GetDirectoryName(file), "archive");
-            Directory.CreateDirectory(archive);
+            string archive = EmptyArchiveFolder();
             using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
             {
                 new DatabaseInfoDataLayer { DbCon = con }.SetKeyValuePair("ArchiveFolderPath", archive);
@@ -190,7 +201,7 @@ namespace Dratara.Tests.Comm
             Assert.AreEqual(steps.Length, next, "dialogs answered");
         }
 
-        sealed class OnMainForm : SynchronizationContext
+        internal sealed class OnMainForm : SynchronizationContext
         {
             readonly Control _form;
             public OnMainForm(Control form) { _form = form; }

@@ -1,7 +1,6 @@
 extern alias dratara;
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -46,10 +45,10 @@ namespace Dratara.Tests.Comm
             _terminal = new Terminal(0, Password);
             _terminal.AnswerSearches(Address);
             _mainForm.OpenMainForm();
-            string file = (string)typeof(MainFormTests).GetMethod("NewDataFile", Any).Invoke(_mainForm, new object[] { "controllers.rt2" });
+            typeof(MainFormTests).GetMethod("NewDataFile", Any).Invoke(_mainForm, new object[] { "controllers.rt2" });
             using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
             {
-                string archive = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(file), "archive")).FullName;
+                string archive = ArchiveRecoveryTests.EmptyArchiveFolder();
                 // The archive and the pictures' folder, as Options set them.
                 var info = new DatabaseInfoDataLayer { DbCon = con };
                 info.SetKeyValuePair("ArchiveFolderPath", archive);
@@ -61,11 +60,23 @@ namespace Dratara.Tests.Comm
                 Dratara.TimeAndAttendance.Security.Permissions.UpdateAdminPrivilegesToAllGroups(con);
             }
             MainForm.RefreshNavigationTree();
+            // The background workers report back through MainForm, as WinForms does on its thread;
+            // mono's own context, which each new control installs, posts to the thread that made
+            // the run's first control, which may be another test's.
+            _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            _context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new ArchiveRecoveryTests.OnMainForm((Control)Main));
         }
+
+        bool _autoInstall;
+        SynchronizationContext _context;
 
         [TearDown]
         public void CloseMainForm()
         {
+            SynchronizationContext.SetSynchronizationContext(_context);
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
             _mainForm.CloseMainForm();
             _terminal.Dispose();
         }
@@ -88,19 +99,19 @@ namespace Dratara.Tests.Comm
         object Main { get { return typeof(MainFormTests).GetField("_main", Any).GetValue(_mainForm); } }
 
         /// <summary>The document that a node of the navigation tree opens.</summary>
-        Control OpenFromTree(string node)
+        Control OpenFromTree(string node, string document)
         {
             object tree = typeof(MainForm).GetField("navigationTree1", Any).GetValue(Main);
             TreeNode found = ((TreeView)tree.GetType().GetProperty("Tree").GetValue(tree)).Nodes.Find(node, true).First();
             typeof(MainForm).GetMethod("navigationTree1_NodeEditAction", Any).Invoke(Main, new object[] { null, new EditActionEventArgs(found) });
             Control documents = (Control)typeof(MainForm).GetField("documentsContainer1", Any).GetValue(Main);
-            return All(All(documents).OfType<TabControl>().Single().SelectedTab).First(c => c.GetType().Name == node.Substring(4));
+            return All(All(documents).OfType<TabControl>().Single().SelectedTab).First(c => c.GetType().Name == document);
         }
 
         /// <summary>The control points document with the stand-in found by its search tool.</summary>
         Control ControlPointsWithTheTerminalFound()
         {
-            Control doc = OpenFromTree("NodeControlPoints");
+            Control doc = OpenFromTree("NodeControlPoints", "ControlPoints");
             Tools(doc)[4].PerformClick();
             return doc;
         }
@@ -225,6 +236,24 @@ namespace Dratara.Tests.Comm
                 Run(() => onOff.Invoke(Main, new object[] { null, EventArgs.Empty }), f => f.DialogResult = DialogResult.No);
             }
             Assert.IsFalse(MainForm.MonitoringOnlineMode);
+        }
+
+        [Test]
+        public void PassEventIsAddedEditedAndDeletedInTheEventsDocument()
+        {
+            ControlPointsWithTheTerminalFound();
+            Control events = OpenFromTree("NodePass", "Events");
+            DataGridView grid = All(events).OfType<DataGridView>().Single();
+            DateTime when = new DateTime(2026, 3, 7, 9, 5, 0);
+            Action<Form> enter = f => { All(f).OfType<DateTimePicker>().Single().Value = when; ((Button)f.Controls["button1"]).PerformClick(); };
+
+            Run(() => Tools(events)[0].PerformClick(), enter);
+            Assert.AreEqual(1, Count("SELECT COUNT(*) FROM Events WHERE EmployeeID = 1 AND Edited <> 0"));
+            when = when.AddHours(1);
+            Run(() => Tools(events)[1].PerformClick(), enter);
+            Assert.AreEqual(new[] { when }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DateTime"].Value));
+            Tools(events)[2].PerformClick();
+            Assert.AreEqual(0, grid.Rows.Count);
         }
 
         [Test]
