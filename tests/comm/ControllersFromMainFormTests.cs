@@ -223,9 +223,22 @@ namespace Dratara.Tests.Comm
             {
                 Assert.IsTrue(MainForm.MonitoringOnlineMode);
                 PumpUntil(() => _terminal.MonitoringLinks > 0);
+                typeof(MainForm).GetMethod("onlineEventsToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty });
                 byte[] picture = { 0x42, 0x4D, 7, 8, 9 };
                 _terminal.PushOnlineEvent(Event(0, 3), picture);
                 PumpUntil(() => Count("SELECT COUNT(*) FROM Events WHERE EmployeeID = 1") == 1);
+
+                // The online events' document lists it under the employee's name; the terminals'
+                // state shows the terminal online.
+                DataGridView monitored = All(MainForm.MonitorOnlineBrowserWindow).OfType<DataGridView>().Single();
+                PumpUntil(() => monitored.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Employee"].Value, "Nowak Jan")));
+                string state = null;
+                Run(() => typeof(MainForm).GetMethod("terminalCommStatToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }), f =>
+                {
+                    state = Convert.ToString(All(f).OfType<DataGridView>().Single().Rows[0].Cells["State"].Value);
+                    f.DialogResult = DialogResult.OK;
+                });
+                Assert.AreEqual("Online", state);
 
                 // The first online event is the link's state, without a picture.
                 DbQueryHandler data = MainForm.GetDBQHandler();
