@@ -217,8 +217,8 @@ namespace Dratara.Tests.Comm
         public void OnlineMonitoringStoresAPushedEventWithItsPicture()
         {
             ControlPointsWithTheTerminalFound();
-            MethodInfo onOff = typeof(MainForm).GetMethod("toolStripButton4_Click", Any);
-            Run(() => onOff.Invoke(Main, new object[] { null, EventArgs.Empty }), f => f.DialogResult = DialogResult.No);
+            // Switched on from the menu, off from the toolbar.
+            Run(() => typeof(MainForm).GetMethod("turnOnOffOnlineModeToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }), f => f.DialogResult = DialogResult.No);
             try
             {
                 Assert.IsTrue(MainForm.MonitoringOnlineMode);
@@ -246,7 +246,7 @@ namespace Dratara.Tests.Comm
             }
             finally
             {
-                Run(() => onOff.Invoke(Main, new object[] { null, EventArgs.Empty }), f => f.DialogResult = DialogResult.No);
+                Run(() => typeof(MainForm).GetMethod("toolStripButton4_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }), f => f.DialogResult = DialogResult.No);
             }
             Assert.IsFalse(MainForm.MonitoringOnlineMode);
         }

@@ -432,6 +432,8 @@ namespace Dratara.TimeAndAttendance.Forms
                 bool switchWithRefresh = MessageBox.Show(string.Format(Misc.m986)
                         , Misc.m783
                         , MessageBoxButtons.YesNo) == DialogResult.Yes;
+                // As the toolbar's switch does: the events are matched against the data layer.
+                GetDBQHandler().RefreshDataLayer();
                 SQLiteConnection sqlconn;
                 if (_onlinemodeHandler is NetworkedCommunicationServerOnlineModeHandler)
                 {
