@@ -170,6 +170,24 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
+        public void AControlPointsExtraTaModeIsAddedInItsEdit()
+        {
+            Control points = ControlPointsWithTheTerminalFound();
+            Run(() => Tools(points)[1].PerformClick(), f =>
+            {
+                var modes = All(f).OfType<DataGridView>().Select(g => (System.Data.DataTable)g.DataSource).Single(t => t.Columns.Contains("FunctionKeyId"));
+                System.Data.DataRow mode = modes.NewRow();
+                mode["FunctionKeyId"] = 2;
+                mode["FunctionId"] = 1;
+                mode["EventTypeId"] = 16;
+                modes.Rows.Add(mode);
+                ((Button)f.Controls["button1"]).PerformClick();
+            });
+
+            Assert.AreEqual(1, Count("SELECT COUNT(*) FROM ControlPointsExtraTaModes WHERE FunctionKeyId = 2 AND EventTypeId = 16"));
+        }
+
+        [Test]
         public void EventsDownloadedFromTheToolbarAreStoredOnce()
         {
             ControlPointsWithTheTerminalFound();
