@@ -200,6 +200,8 @@ namespace Dratara.Tests.Comm
             }
 
             Assert.AreEqual(2, Count("SELECT COUNT(*) FROM Events WHERE EmployeeID = 1"));
+            // Each download's file is kept in the archive folder.
+            Assert.AreEqual(2, System.IO.Directory.GetFiles(RCPMasterArchiver.GetArchiveDirectory, "*_events.arch").Length);
         }
 
         [Test]
