@@ -36,8 +36,8 @@ namespace Dratara.Tests.Comm
         public void PlaceCultureFiles() { _mainForm.PlaceCultureFiles(); }
 
         /// <summary>
-        /// MainForm on a new data file with channel 1 (RTAT, the stand-in's port) and an
-        /// employee with card user 17; the stand-in answers the search as terminal 5.
+        /// MainForm on a new data file with an employee with card user 17; the stand-in answers
+        /// the search as terminal 5.
         /// </summary>
         [SetUp]
         public void OpenMainForm()
@@ -53,7 +53,6 @@ namespace Dratara.Tests.Comm
                 var info = new DatabaseInfoDataLayer { DbCon = con };
                 info.SetKeyValuePair("ArchiveFolderPath", archive);
                 info.SetPictureDatabasePath(archive);
-                CommChannelDetailsEditDataSet.GetCommChannelTableAdapter(con).InsertNewCommChannelWithParam(1, 3, 0, "", 0, true, Password + ";" + _terminal.Port);
                 Sql(con, "INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
                 Sql(con, "INSERT INTO Employees (EmployeeID, FirstName, LastName, EmployeeTAID, CalendarID, EmployeeGroupID) VALUES (1, 'Jan', 'Nowak', '1001', 0, 1)");
                 Sql(con, "INSERT INTO EmployeeTransponders (UserID, EmployeeTAID, TransponderNo) VALUES (17, '1001', '255')");
@@ -108,9 +107,15 @@ namespace Dratara.Tests.Comm
             return All(All(documents).OfType<TabControl>().Single().SelectedTab).First(c => c.GetType().Name == document);
         }
 
-        /// <summary>The control points document with the stand-in found by its search tool.</summary>
+        /// <summary>
+        /// The control points document with the stand-in found by its search tool, on channel 1
+        /// (RTAT, the stand-in's port).
+        /// </summary>
         Control ControlPointsWithTheTerminalFound()
         {
+            using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
+                CommChannelDetailsEditDataSet.GetCommChannelTableAdapter(con).InsertNewCommChannelWithParam(1, 3, 0, "", 0, true, Password + ";" + _terminal.Port);
+            MainForm.RefreshNavigationTree();
             Control doc = OpenFromTree("NodeControlPoints", "ControlPoints");
             Tools(doc)[4].PerformClick();
             return doc;
@@ -160,9 +165,28 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
-        public void TheChannelsSearchRegistersTheTerminalAsAControlPoint()
+        public void AnRtatChannelAddedInItsDialogFindsTheTerminal()
         {
-            Control doc = ControlPointsWithTheTerminalFound();
+            Control channels = OpenFromTree("NodeCommChannels", "CommunicationChannels");
+            int answers = 0;
+            Run(() => Tools(channels)[0].PerformClick(), f =>
+            {
+                // A dialog that stays open after OK is cancelled, not answered again.
+                if (answers++ > 0)
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                Control edit = All(f).OfType<CommChannelDetailsEdit>().Single();
+                ((ComboBox)edit.Controls["CommIFaceTypeComboBox"]).SelectedValue = 3;
+                edit.Controls["RtatPortTxtBox"].Text = _terminal.Port.ToString();
+                ((CheckBox)edit.Controls["ActiveCheckBox"]).Checked = true;
+                ((Button)f.Controls["button1"]).PerformClick();
+            });
+            Assert.AreEqual(1, answers);
+
+            Control doc = OpenFromTree("NodeControlPoints", "ControlPoints");
+            Tools(doc)[4].PerformClick();
 
             Assert.AreEqual(1, Count("SELECT COUNT(*) FROM ControlPoints WHERE ControlPointTAID = '1/5/1' AND IPAddress = '127.0.0.1'"));
             DataGridView grid = All(doc).OfType<DataGridView>().Single();

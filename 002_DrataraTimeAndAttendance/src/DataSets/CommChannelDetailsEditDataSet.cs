@@ -1,4 +1,4 @@
-// Typed DataSet CommChannelDetailsEditDataSet: one communication channel to edit.
+// Typed DataSet CommChannelDetailsEditDataSet: one communication channel to edit, with the interface types to choose from.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,24 +12,20 @@ namespace Dratara.TimeAndAttendance.DataSets
         {
             DataSetName = "CommChannelDetailsEditDataSet";
             Tables.Add(new CommunicationChannelDataTable());
+            Tables.Add(new CommInterfaceTypesDataTable());
         }
 
         public CommunicationChannelDataTable CommunicationChannel => (CommunicationChannelDataTable)Tables["CommunicationChannel"];
+        public CommInterfaceTypesDataTable CommInterfaceTypes => (CommInterfaceTypesDataTable)Tables["CommInterfaceTypes"];
         public static CommChannelDetailsEditDataSetTableAdapters.CommunicationChannelTableAdapter GetCommChannelTableAdapter(OleDbConnection dbcon) => new CommChannelDetailsEditDataSetTableAdapters.CommunicationChannelTableAdapter { Connection = dbcon };
 
-        /// <summary>The channel of the number, or a new active one when commChannelNo is -1.</summary>
+        /// <summary>The interface types and the channel of the number; none when commChannelNo is -1 (the edit adds the new row).</summary>
         public void FillEditDataSet(int commChannelNo, OleDbConnection dbcon)
         {
+            var ta = GetCommChannelTableAdapter(dbcon);
+            ta.FillCommInterfaceTypes(CommInterfaceTypes);
             if (commChannelNo != -1)
-                GetCommChannelTableAdapter(dbcon).FillByCommChannelNo(CommunicationChannel, commChannelNo);
-            else
-            {
-                var r = CommunicationChannel.NewCommunicationChannelRow();
-                r._CommChannel_ = -1;
-                r.CommChannelType = 0;
-                r.IsActive = true;
-                CommunicationChannel.AddCommunicationChannelRow(r);
-            }
+                ta.FillByCommChannelNo(CommunicationChannel, commChannelNo);
         }
 
         /// <summary>Saves the channel; a new channel gets the next free channel number when newNumber is set.</summary>
@@ -43,10 +39,11 @@ namespace Dratara.TimeAndAttendance.DataSets
         }
 
 
+        /// <summary>A new row's IpPort is 2101, the port that the edit gives a channel without one.</summary>
         public partial class CommunicationChannelDataTable : DsTable<CommunicationChannelRow>
         {
             public CommunicationChannelDataTable() : base("CommunicationChannel", "CommChannelId",
-                "+CommChannelId:int _CommChannel_:int CommChannelType:int ParamStr:string SerialPortNo:int IPAddr:string IpPort:int IsActive:bool") { }
+                "+CommChannelId:int _CommChannel_:int CommChannelType:int ParamStr:string SerialPortNo:int IPAddr:string IpPort:int IsActive:bool") { Columns["IpPort"].DefaultValue = 2101; }
             public CommunicationChannelRow NewCommunicationChannelRow() => NewTypedRow();
             public void AddCommunicationChannelRow(CommunicationChannelRow row) => Rows.Add(row);
         }
@@ -59,9 +56,19 @@ namespace Dratara.TimeAndAttendance.DataSets
             public int CommChannelType { get => G<int>(); set => S(value); }
             public string ParamStr { get => G<string>(); set => S(value); }
             public int SerialPortNo { get => G<int>(); set => S(value); }
-            public string IPAddr { get => G<string>(); set => S(value); }
+            public string IPAddr { get => IsNull("IPAddr") ? string.Empty : G<string>(); set => S(value); }
             public int IpPort { get => G<int>(); set => S(value); }
             public bool IsActive { get => G<bool>(); set => S(value); }
+        }
+
+        public partial class CommInterfaceTypesDataTable : DsTable<CommInterfaceTypesRow>
+        {
+            public CommInterfaceTypesDataTable() : base("CommInterfaceTypes", "CommPortTypeID", "CommPortTypeID:int ComPortName:string") { }
+        }
+
+        public partial class CommInterfaceTypesRow : DsRow
+        {
+            internal CommInterfaceTypesRow(DataRowBuilder rb) : base(rb) { }
         }
 
     }
@@ -77,6 +84,7 @@ namespace Dratara.TimeAndAttendance.DataSets.CommChannelDetailsEditDataSetTableA
         private const string Select = "SELECT CommChannelId, `CommChannel#` AS _CommChannel_, CommChannelType, ParamStr, SerialPortNo, IPAddr, IpPort, IsActive FROM CommunicationChannel";
 
         public int Fill(DS.CommunicationChannelDataTable dataTable) => FillBy(dataTable, Select + " ORDER BY `CommChannel#`");
+        public int FillCommInterfaceTypes(DS.CommInterfaceTypesDataTable dataTable) => FillBy(dataTable, "SELECT CommPortTypeID, ComPortName FROM CommInterfaceTypes ORDER BY CommPortTypeID");
         public int FillByCommChannelNo(DS.CommunicationChannelDataTable dataTable, int commChannelNo) => FillBy(dataTable, Select + " WHERE `CommChannel#` = ?", commChannelNo);
         /// <summary>The other TCP channels on the address and port (all when exceptNo is -1).</summary>
         public int FillIPChannelsByIPAndPort(DataTable dataTable, int exceptNo, string ipAddr, int ipPort) =>

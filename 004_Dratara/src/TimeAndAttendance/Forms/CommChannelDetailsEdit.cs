@@ -773,6 +773,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void CommIFaceTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (editedRow == null) return;
             _commChannelType = (int)CommIFaceTypeComboBox.SelectedValue;
 
             editedRow.CommChannelType = _commChannelType;
@@ -1288,13 +1289,13 @@ namespace Dratara.TimeAndAttendance.Forms
             // 
             this.CommIFaceTypeComboBox.BackColor = System.Drawing.SystemColors.Info;
             this.CommIFaceTypeComboBox.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.commChannelsBindingSource, "CommChannelType", true));
-            this.CommIFaceTypeComboBox.DataSource = this.commChannelDetailsEdit1;
-            this.CommIFaceTypeComboBox.DisplayMember = "CommInterfaceTypes.ComPortName";
+            this.CommIFaceTypeComboBox.DataSource = this.commChannelDetailsEdit1.CommInterfaceTypes;
+            this.CommIFaceTypeComboBox.DisplayMember = "ComPortName";
             this.CommIFaceTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CommIFaceTypeComboBox.FormattingEnabled = true;
             resources.ApplyResources(this.CommIFaceTypeComboBox, "CommIFaceTypeComboBox");
             this.CommIFaceTypeComboBox.Name = "CommIFaceTypeComboBox";
-            this.CommIFaceTypeComboBox.ValueMember = "CommInterfaceTypes.CommPortTypeID";
+            this.CommIFaceTypeComboBox.ValueMember = "CommPortTypeID";
             this.CommIFaceTypeComboBox.SelectedIndexChanged += new System.EventHandler(this.CommIFaceTypeComboBox_SelectedIndexChanged);
             this.CommIFaceTypeComboBox.SelectedValueChanged += new System.EventHandler(this.employeeGroupIDComboBox_SelectedValueChanged);
             this.CommIFaceTypeComboBox.TextChanged += new System.EventHandler(this.CommIFaceTypeComboBox_TextChanged);
@@ -1334,7 +1335,7 @@ namespace Dratara.TimeAndAttendance.Forms
             resources.ApplyResources(this.ActiveCheckBox, "ActiveCheckBox");
             this.ActiveCheckBox.Checked = true;
             this.ActiveCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.ActiveCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.commChannelsBindingSource, "IsActive", true));
+            this.ActiveCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.commChannelsBindingSource, "IsActive", true));
             this.ActiveCheckBox.Name = "ActiveCheckBox";
             this.ActiveCheckBox.UseVisualStyleBackColor = true;
             this.ActiveCheckBox.CheckedChanged += new System.EventHandler(this.ActiveCheckBox_CheckedChanged);
