@@ -118,6 +118,60 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "EmployeeTAID", "1001");
         }
 
+        /// <summary>
+        /// The Employees document on the employee Jan Kowal (ID 1) of the group Office, on the
+        /// calendar of 2015: the month calendars of the first commit's CalendarControl take dates
+        /// up to their MaxDate, 14 November 2016.
+        /// </summary>
+        Control EmployeesWithJan()
+        {
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
+            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, 2015, 'Plan 2015')");
+            Execute("INSERT INTO Employees (EmployeeID, EmployeeTAID, LastName, FirstName, CalendarID, EmployeeGroupID) VALUES (1, '1001', 'Kowal', 'Jan', 1, 1)");
+            return Open("ViewEmloyees", "Employees");
+        }
+
+        [Test]
+        public void LeaveEntitlementIsAddedForTheEmployee()
+        {
+            Control doc = EmployeesWithJan();
+            Dialog(doc, 6, f => { ((ComboBox)f.Controls.Find("nameComboBox", true).Single()).SelectedValue = 12; Text(f, "numDaysTextBox", "26"); Click(f, "button1"); });
+            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = 2015"), Is.EqualTo(26));
+        }
+
+        [Test]
+        public void AbsenceIsAddedForTheEmployee()
+        {
+            Control doc = EmployeesWithJan();
+            var day = new DateTime(2015, 3, 2);
+            Dialog(doc, 5, f =>
+            {
+                var calendar = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                calendar.CalendarControl.YearCalendar[2].SelectDate(day);
+                var types = (BindingSource)Field(calendar, "attendanceTypesBindingSource");
+                types.Position = types.Find("AttendanceTypeID", 12);
+                // The absence's own dialog (AttendanceControl) opens over the host.
+                new Dialogs().Then("DialogHostForm", a => Click(a, "button1")).Run(() => ((ToolStripButton)Field(calendar, "toolStripButton4")).PerformClick());
+                Click(f, "button1");
+            });
+            Assert.That(Scalar("SELECT AbsenceDate FROM EmployeeAbsences WHERE EmployeeID = 1 AND AttendanceTypeID = 12"), Is.EqualTo(day));
+        }
+
+        [Test]
+        public void VacationLeaveTypesAreChosenAndStored()
+        {
+            Control doc = Open("ViewEmloyees", "Employees");
+            Dialog(doc, 7, f =>
+            {
+                var onRequest = (ComboBox)f.Controls.Find("comboBox1", true).Single();
+                Assert.That(onRequest.Text, Does.StartWith("[UŻ]"), "the stored type is shown");
+                onRequest.SelectedIndex = onRequest.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith("[DY]"));
+                Click(f, "button1");
+            });
+            Assert.That(Scalar("SELECT AttendanceTypeId FROM VacationLeave"), Is.EqualTo(12));
+            Assert.That(Scalar("SELECT LeaveOnRequestAttTypeID FROM VacationLeave"), Is.EqualTo(10));
+        }
+
         [Test]
         public void CalendarIsAddedAndDeleted()
         {
@@ -329,8 +383,8 @@ namespace Dratara.Tests.MasterData
         }
 
         /// <summary>
-        /// Answers the modal dialogs a handler opens, in order: each step acts on the first open,
-        /// visible form of its type that is not closing. A step left over fails the test.
+        /// Answers the modal dialogs a handler opens, in order: each step acts on the last open
+        /// (topmost), visible form of its type that is not closing. A step left over fails the test.
         /// </summary>
         sealed class Dialogs
         {
@@ -351,7 +405,7 @@ namespace Dratara.Tests.MasterData
                     {
                         if (_steps.Count == 0)
                             return;
-                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f =>
+                        Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f =>
                             f.GetType().Name == _steps.Peek().Key && f.Visible && f.DialogResult == DialogResult.None);
                         if (form == null)
                             return;

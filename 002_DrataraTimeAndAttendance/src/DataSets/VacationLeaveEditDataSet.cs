@@ -58,13 +58,14 @@ namespace Dratara.TimeAndAttendance.DataSets
             public void AddAttendanceTypesRow(AttendanceTypesRow row) => Rows.Add(row);
         }
 
+        /// <summary>A type without Custom1 reads it as empty, as the edit's lists show it.</summary>
         public partial class AttendanceTypesRow : DsRow
         {
             internal AttendanceTypesRow(DataRowBuilder rb) : base(rb) { }
             public int AttendanceTypeID { get => G<int>(); set => S(value); }
             public string Name { get => G<string>(); set => S(value); }
             public string Code { get => G<string>(); set => S(value); }
-            public string Custom1 { get => G<string>(); set => S(value); }
+            public string Custom1 { get => IsNull("Custom1") ? string.Empty : G<string>(); set => S(value); }
             public bool IsCustom1Null() => IsNull("Custom1");
             public int Color { get => G<int>(); set => S(value); }
         }
@@ -79,6 +80,12 @@ namespace Dratara.TimeAndAttendance.DataSets.VacationLeaveEditDataSetTableAdapte
     public class VacationLeaveTableAdapter : DsAdapter
     {
         public int Fill(DS.VacationLeaveDataTable dataTable) => FillBy(dataTable, "SELECT * FROM VacationLeave");
+        /// <summary>Replaces the vacation setting, the table's one row.</summary>
+        public int Update(int attendanceTypeId, int leaveOnRequestAttTypeID)
+        {
+            Exec("DELETE FROM VacationLeave");
+            return Exec("INSERT INTO VacationLeave (AttendanceTypeId, LeaveOnRequestAttTypeID) VALUES (?, ?)", attendanceTypeId, leaveOnRequestAttTypeID);
+        }
         public int FillAttendanceTypes(DS.AttendanceTypesDataTable dataTable) =>
             FillBy(dataTable, "SELECT AttendanceTypeID, Name, Code, Custom1, Color FROM AttendanceTypes WHERE ToLeaveAllowance = ? ORDER BY Name", true);
     }

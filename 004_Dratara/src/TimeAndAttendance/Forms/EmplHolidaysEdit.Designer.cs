@@ -126,13 +126,13 @@ namespace Dratara.TimeAndAttendance.Forms
             // nameComboBox
             // 
             this.nameComboBox.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.employeeHolidaysBindingSource, "AttendanceTypeID", true));
-            this.nameComboBox.DataSource = this.employeeHolidaysDataSet;
-            this.nameComboBox.DisplayMember = "AttendanceTypes.AttendanceTypeName";
+            this.nameComboBox.DataSource = this.employeeHolidaysDataSet.AttendanceTypes;
+            this.nameComboBox.DisplayMember = "AttendanceTypeName";
             this.nameComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.nameComboBox.FormattingEnabled = true;
             resources.ApplyResources(this.nameComboBox, "nameComboBox");
             this.nameComboBox.Name = "nameComboBox";
-            this.nameComboBox.ValueMember = "AttendanceTypes.AttendanceTypeID";
+            this.nameComboBox.ValueMember = "AttendanceTypeID";
             this.nameComboBox.Validating += new System.ComponentModel.CancelEventHandler(this.name_TextBox_Validating);
             this.nameComboBox.Validated += new System.EventHandler(this.name_TextBox_Validated);
             this.nameComboBox.TextChanged += new System.EventHandler(Control_TextChanged);

@@ -29,7 +29,7 @@ namespace Dratara.TimeAndAttendance.Forms
             Tools.Items.Add("EmployeeTranspondersDetailsEditControl", null, delegate { if (CurrentId >= 0) EditTransponder(); });
             Tools.Items.Add("EmplAttendancesEdit", null, delegate { if (CurrentId >= 0) EmplGroups.ShowEdit(new EmplAttendancesEdit(CurrentId, CurrentYear, CurrentCalendarID, null, null, _dbcon)); });
             Tools.Items.Add("EmplHolidaysEdit", null, delegate { if (CurrentId >= 0) EmplGroups.ShowEdit(new EmplHolidaysEdit(CurrentId, CurrentYear, -1, _dbcon)); });
-            Tools.Items.Add("VacationLeaveEdit", null, delegate { EmplGroups.ShowEdit(new VacationLeaveEdit(_dbcon)); });
+            Tools.Items.Add("VacationLeaveEdit", null, delegate { EditVacationLeave(); });
             Tools.Items.Add("CalendarEdit", null, delegate { if (CurrentId >= 0 && CurrentCalendarID >= 0) EmplGroups.ShowEdit(new CalendarEdit(CurrentCalendarID, CurrentYear, CurrentId, _dbcon)); });
         }
 
@@ -164,6 +164,16 @@ namespace Dratara.TimeAndAttendance.Forms
             var edit = new EmployeeTranspondersDetailsEditControl(_dbcon, transponderID, userID, taid, null);
             if (EmplGroups.ShowEdit(edit))
                 QuickUserUpdateHandler.HandleQuickUserUpdate(Cell("LastName") + " " + Cell("FirstName"), edit.UserId, edit.TransponderNo);
+        }
+
+        /// <summary>
+        /// Stores the attendance types of vacation and of leave on request chosen in the edit.
+        /// </summary>
+        private void EditVacationLeave()
+        {
+            var edit = new VacationLeaveEdit(_dbcon);
+            if (EmplGroups.ShowEdit(edit))
+                VacationLeaveEditDataSet.GetVacationLeaveTableAdapter(_dbcon).Update(edit.HolidayLeaveAttendanceTypeID, edit.LeaveOnRequestAttendanceTypeID);
         }
 
         protected override void DeleteRow(int id)
