@@ -63,7 +63,7 @@ namespace Dratara.Tests.Comm
             }
         }
 
-        object Main { get { return typeof(MainFormTests).GetField("_main", Any).GetValue(_mainForm); } }
+        object Main { get { return _mainForm.Main; } }
 
         /// <summary>
         /// The archive folder of every data file of the run, emptied: RCPMasterArchiver reads the
@@ -83,7 +83,7 @@ namespace Dratara.Tests.Comm
         /// </summary>
         string DataFileWithChannel()
         {
-            string file = (string)typeof(MainFormTests).GetMethod("NewDataFile", Any).Invoke(_mainForm, new object[] { "archive.rt2" });
+            string file = _mainForm.NewDataFile("archive.rt2");
             string archive = EmptyArchiveFolder();
             using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
             {
@@ -138,7 +138,7 @@ namespace Dratara.Tests.Comm
             // window, as it has after the wait forms of opening a file; before, from its own thread.
             GC.KeepAlive(((Form)typeof(MainForm).GetField("_wf", Any).GetValue(Main)).Handle);
             for (int round = 0; round < 2; round++)
-                Answer(() => typeof(MainForm).GetMethod("odzyskajZdarzeniaZArchiwumToolStripMenuItem_Click", Any).Invoke(typeof(MainFormTests).GetField("_main", Any).GetValue(_mainForm), new object[] { null, EventArgs.Empty }),
+                Answer(() => typeof(MainForm).GetMethod("odzyskajZdarzeniaZArchiwumToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }),
                     "DialogForm", (Action<Form>)(f =>
                     {
                         All(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = archived;

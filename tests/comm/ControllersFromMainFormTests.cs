@@ -45,7 +45,7 @@ namespace Dratara.Tests.Comm
             _terminal = new Terminal(0, Password);
             _terminal.AnswerSearches(Address);
             _mainForm.OpenMainForm();
-            typeof(MainFormTests).GetMethod("NewDataFile", Any).Invoke(_mainForm, new object[] { "controllers.rt2" });
+            _mainForm.NewDataFile("controllers.rt2");
             using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
             {
                 string archive = ArchiveRecoveryTests.EmptyArchiveFolder();
@@ -95,7 +95,7 @@ namespace Dratara.Tests.Comm
                 return Sql(con, sql);
         }
 
-        object Main { get { return typeof(MainFormTests).GetField("_main", Any).GetValue(_mainForm); } }
+        object Main { get { return _mainForm.Main; } }
 
         /// <summary>The document that a node of the navigation tree opens.</summary>
         Control OpenFromTree(string node, string document)

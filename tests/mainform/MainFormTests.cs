@@ -27,6 +27,9 @@ namespace Dratara.Tests.MainFormJobs
         Form _main;
         string _dir;
 
+        /// <summary>The MainForm that OpenMainForm opened.</summary>
+        internal Form Main { get { return _main; } }
+
         [OneTimeSetUp]
         public void PlaceCultureFiles()
         {
@@ -210,7 +213,7 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         /// <summary>File, New: the save dialog names the file, the administrator logs in.</summary>
-        string NewDataFile(string name)
+        internal string NewDataFile(string name)
         {
             string file = Path.Combine(_dir, name);
             ((SaveFileDialog)Field("saveFileDialog1")).FileName = file;

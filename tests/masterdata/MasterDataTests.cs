@@ -1,8 +1,6 @@
 extern alias dratara;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -25,52 +23,24 @@ namespace Dratara.Tests.MasterData
         static Type MainFormType { get { return App.GetType("Dratara.TimeAndAttendance.Forms.MainForm", true); } }
         static Type GridDocumentType { get { return App.GetType("Dratara.TimeAndAttendance.Forms.GridDocument", true); } }
 
+        readonly MainFormJobs.MainFormTests _mainForm = new MainFormJobs.MainFormTests();
         Form _main;
-        string _dir;
 
         [OneTimeSetUp]
-        public void PlaceCultureFiles()
-        {
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en");
-            string to = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "en");
-            Directory.CreateDirectory(to);
-            foreach (string f in Directory.GetFiles(from))
-                File.Copy(f, Path.Combine(to, Path.GetFileName(f)), true);
-        }
+        public void PlaceCultureFiles() { _mainForm.PlaceCultureFiles(); }
 
         [SetUp]
         public void OpenNewDataFile()
         {
-            _dir = Path.Combine(Path.GetTempPath(), "masterdata-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(_dir);
-            Type program = App.GetType("Dratara.TimeAndAttendance.Program", true);
-            object licence = Activator.CreateInstance(App.GetType("Dratara.Licensing.LicensingData", true),
-                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { (byte)1 }, null);
-            SetStatic(program, "ProgramLicense", licence);
-            SetStatic(program, "CurrentCultureInfo", CultureInfo.CurrentCulture);
-            SetStatic(program, "ApplicationStarted", true);
-            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
-            foreach (var s in new Dictionary<string, object> { { "FirstStart", false }, { "DirectPR602LCDSupport", true },
-                { "AutoImportRCPEvents", false }, { "RecentFiles", "" }, { "LastLogin", "" } })
-                settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
-            _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new string[0] });
-            _main.Show();
-            Application.DoEvents();
-
-            string file = Path.Combine(_dir, "masterdata.rt2");
-            ((SaveFileDialog)MainFormType.GetField("saveFileDialog1", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_main)).FileName = file;
-            new Dialogs()
-                .Then("DialogForm", f => ((Button)All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save")).PerformClick())
-                .Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
-                .Run(() => Invoke("FileNew", _main, EventArgs.Empty));
+            _mainForm.OpenMainForm();
+            _mainForm.NewDataFile("masterdata.rt2");
+            _main = _mainForm.Main;
         }
 
         [TearDown]
         public void CloseMainForm()
         {
-            _main.Close();
-            _main.Dispose();
-            try { Directory.Delete(_dir, true); } catch (IOException) { }
+            _mainForm.CloseMainForm();
         }
 
         [Test]
@@ -349,11 +319,6 @@ namespace Dratara.Tests.MasterData
             {
                 throw e.InnerException;
             }
-        }
-
-        static void SetStatic(Type type, string field, object value)
-        {
-            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
         }
 
         static IEnumerable<Control> All(Control root)
