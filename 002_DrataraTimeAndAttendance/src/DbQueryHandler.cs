@@ -1436,17 +1436,17 @@ namespace Dratara.TimeAndAttendance
 
             // The culture is set first so that the localized display names read from Strings.Misc
             // match the user's language.
-            Properties.Strings.Misc.Culture = _culture;
+            Strings.Misc.Culture = _culture;
 
             using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(1,'EyesRecogn', @EYESRECOGNNAME)", _dbcon))
             {
-                cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Properties.Strings.Misc.m789;
+                cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Strings.Misc.m789;
                 cmd.ExecuteNonQuery();
             }
 
             using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(2,'SavePictures', @SAVEPICTURESNAME)", _dbcon))
             {
-                cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Properties.Strings.Misc.m800;
+                cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Strings.Misc.m800;
                 cmd.ExecuteNonQuery();
             }
 
@@ -1520,7 +1520,7 @@ namespace Dratara.TimeAndAttendance
             cmd.ExecuteNonQuery();
         }
         
-        Properties.Strings.Misc.Culture = _culture;
+        Strings.Misc.Culture = _culture;
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO SystemEventTypes(SystemEventCode, SystemEventName, Predefined, PredefinedCode) VALUES(?, ?, ?, ?)", _dbcon))
         {
@@ -1532,63 +1532,63 @@ namespace Dratara.TimeAndAttendance
             cmd.Prepare();
 
             cmd.Parameters[0].Value = 1;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m790;
+            cmd.Parameters[1].Value = Strings.Misc.m790;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "STP";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 2;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m791;
+            cmd.Parameters[1].Value = Strings.Misc.m791;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "END";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 3;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m792;
+            cmd.Parameters[1].Value = Strings.Misc.m792;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCR";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 4;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m793;
+            cmd.Parameters[1].Value = Strings.Misc.m793;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCS";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 5;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m794;
+            cmd.Parameters[1].Value = Strings.Misc.m794;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "PWA";
             cmd.ExecuteNonQuery();
 
 
             cmd.Parameters[0].Value = 6;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m795;
+            cmd.Parameters[1].Value = Strings.Misc.m795;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "PWZ";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 7;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m796;
+            cmd.Parameters[1].Value = Strings.Misc.m796;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "BTA";
             cmd.ExecuteNonQuery();
 
 
             cmd.Parameters[0].Value = 8;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m797;
+            cmd.Parameters[1].Value = Strings.Misc.m797;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "BTZ";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 9;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m798;
+            cmd.Parameters[1].Value = Strings.Misc.m798;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCF";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 10;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m799;
+            cmd.Parameters[1].Value = Strings.Misc.m799;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCO";
             cmd.ExecuteNonQuery();
@@ -1914,13 +1914,13 @@ namespace Dratara.TimeAndAttendance
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(1,'EyesRecogn', ?)", _dbcon))
         {
-            cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Properties.Strings.Misc.m789;
+            cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Strings.Misc.m789;
             cmd.ExecuteNonQuery();
         }
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(2,'SavePictures', ?)", _dbcon))
         {
-            cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Properties.Strings.Misc.m800;
+            cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Strings.Misc.m800;
             cmd.ExecuteNonQuery();
         }
     }

@@ -79,6 +79,9 @@ namespace Dratara.Tests.MainFormJobs
             StringAssert.Contains("[ADMIN]", _main.Text);
             Assert.That(TreeNodeNames(), Is.SupersetOf(new[] { "NodeEmployeeGroups", "NodeAllEmployees", "NodeCalendars", "NodePass" }));
             Assert.That(Guid.TryParse(Query("SELECT Val FROM DatabaseInfo WHERE [Key] = 'DBGUID'"), out Guid guid), "a new file gets its own GUID");
+            // The upgrade names the system event types and the terminal options from Strings.Misc.
+            Assert.That(Query("SELECT SystemEventName FROM SystemEventTypes WHERE SystemEventCode = 1"), Is.EqualTo("m790"));
+            Assert.That(Query("SELECT CustOptionDisplayName FROM AttTerminalCustomOptions WHERE CustOptionNumber = 2"), Is.EqualTo("m800"));
         }
 
         [Test]
