@@ -499,7 +499,7 @@ namespace Dratara.TimeAndAttendance
     // pobiera konfigurację sterownika dla podanego ControllerId
     public RACSControllersSDK.RacsConfigRecord GetConfigRecordForControlPointId(int ctrlId)
     {
-        RACSControllersSDK.RacsConfigRecord rec = new RACSControllersSDK.RacsConfigRecord();
+        RACSControllersSDK.RacsConfigRecord rec = null;
         // The SELECT list order is the contract for the ordinal reads below. CustOption1..4 sit at
         // columns 3 to 6, DefaultTaType at 7, the F-key pairs at 10 to 17, the input triples at 21
         // to 29 and Rel1..3 at 34 to 36. Inserting or moving a column shifts every index after it.
@@ -516,10 +516,10 @@ namespace Dratara.TimeAndAttendance
             {
               // If several configuration rows share the ControlPointID, later rows overwrite the
               // scalar fields but keep appending options, keys, inputs and outputs to the same
-              // record. If no row matches, the record is returned with its default values, never
-              // null.
+              // record. If no row matches, null is returned.
               while (rdr.Read())
               {
+                if (rec == null) rec = new RACSControllersSDK.RacsConfigRecord();
 
                 rec.AndModeId0 = rdr.GetInt32(0);
                 rec.AndNormalMode = rdr.GetInt32(1);
@@ -591,8 +591,24 @@ namespace Dratara.TimeAndAttendance
         return rec;
     }
 
+    // The plainest configuration row of the controller: the defaults of the SDK's record for its
+    // address, function keys, inputs and outputs without a function, no custom option.
     private void InsertDefaultControllerConfiguration(ref RACSControllersSDK.RACSController ctr,bool isextrn)
     {
+        RACSControllersSDK.RacsConfigRecord d = new RACSControllersSDK.RacsConfigRecord(ctr.Address);
+        string cmdstring = "INSERT INTO ControlPointsConfiguration (ControlPointID, ControlPointAddress, DefaultTaType, `External`, F1Function, F1PassType, F2Function, F2PassType, F3Function, F3PassType, F4Function, F4PassType, In1Function, In1Type, SelIn1DT, In2Function, In2Type, SelIn2DT, In3Function, In3Type, SelIn3DT, Rel1FunID, Rel2FunID, Rel3FunID, FDTestRTC, WinterSummerTime, TermExitType, AndNormalMode, WiegTermType, AndModeID0, EnbOpenTmMin, OpenTime, OpenDoorDelay, TimeToClose, FdRel1Cancel, LockAfterClosing, NoEntryOnclosed, TimeLock, ForbidDuress, CustOption1, CustOption2, CustOption3, CustOption4) " +
+            "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+        object[] values = { ctr.ControlPointId, ctr.Address, d.Type, isextrn, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, 0, 0, false, 0, 0, false, 0, 0, 0, 0,
+            d.FdTestRtc, d.WinterSummerTime, d.TermExitType, d.AndNormalMode, d.WiegTermType, d.AndModeId0, d.EnbOpenTmMin, d.OpenTime, d.OpenDoorDelay, d.TimeToClose,
+            d.FdRel1Cancel, d.LockAfterClosing, d.NoEntryOnClosed, d.TimeLock, d.ForbidDuress, false, false, false, false };
+        using (OleDbCommand cmd = new OleDbCommand(cmdstring))
+        {
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("@P" + cmd.Parameters.Count, v);
+            cmd.Connection = _dbcon;
+            TryOpenConnection();
+            cmd.ExecuteNonQuery();
+        }
     }
 
     // Pobierz dane wszystkich sterowników
@@ -728,8 +744,8 @@ namespace Dratara.TimeAndAttendance
             }
 
             // For an existing controller the id is whatever the caller set on ctr; for a new one
-            // it is the identity read after the insert. GetConfigRecordForControlPointId never
-            // returns null, so the default-configuration branch below is not reached.
+            // it is the identity read after the insert. A control point without a configuration
+            // row gets its default one.
             RACSControllersSDK.RacsConfigRecord cc = GetConfigRecordForControlPointId(ctr.ControlPointId);
          
 

@@ -194,21 +194,29 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
-        public void AControlPointsExtraTaModeIsAddedInItsEdit()
+        public void AControlPointsFunctionKeyAndExtraTaModeSavedInItsEditReachTheTerminal()
         {
             Control points = ControlPointsWithTheTerminalFound();
             Run(() => Tools(points)[1].PerformClick(), f =>
             {
-                var modes = All(f).OfType<DataGridView>().Select(g => (System.Data.DataTable)g.DataSource).Single(t => t.Columns.Contains("FunctionKeyId"));
+                var tables = All(f).OfType<DataGridView>().Select(g => (System.Data.DataTable)g.DataSource).ToArray();
+                // The found control point's default configuration row: F1 gets function 3.
+                foreach (System.Data.DataRow row in tables.Single(t => t.Columns.Contains("F1Function")).Rows)
+                    row["F1Function"] = 3;
+                var modes = tables.Single(t => t.Columns.Contains("FunctionKeyId"));
                 System.Data.DataRow mode = modes.NewRow();
-                mode["FunctionKeyId"] = 2;
+                mode["FunctionKeyId"] = 5;
                 mode["FunctionId"] = 1;
                 mode["EventTypeId"] = 16;
                 modes.Rows.Add(mode);
                 ((Button)f.Controls["button1"]).PerformClick();
             });
 
-            Assert.AreEqual(1, Count("SELECT COUNT(*) FROM ControlPointsExtraTaModes WHERE FunctionKeyId = 2 AND EventTypeId = 16"));
+            Assert.AreEqual(1, Count("SELECT COUNT(*) FROM ControlPointsExtraTaModes WHERE FunctionKeyId = 5 AND EventTypeId = 16"));
+            // Sent to the selected reader, with the saved key and the extra mode.
+            Run(() => Tools(points)[5].PerformClick(), f => OkWhenDone(f, _terminal.Configurations.Count > 0));
+            StringAssert.Contains("F1Term1Fun=3\r\n", _terminal.Configurations.Single());
+            StringAssert.Contains("F5Term1Fun=1\r\nF5Term1DT=16\r\n", _terminal.Configurations.Single());
         }
 
         [Test]

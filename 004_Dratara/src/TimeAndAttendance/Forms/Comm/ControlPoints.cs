@@ -12,8 +12,8 @@ namespace Dratara.TimeAndAttendance.Forms
     /// <summary>
     /// Document of the control points: parameters[0] the filter, parameters[1] the connection,
     /// parameters[2] the id for OneControlPoint. A control point, entered or found by
-    /// the channels' search, is added through DbQueryHandler.AddControllerToBD (which writes no
-    /// configuration row: the terminal then gets the defaults) and to its channel's subsystem; from here the
+    /// the channels' search, is added through DbQueryHandler.AddControllerToBD, which also writes
+    /// its default terminal configuration, and to its channel's subsystem; from here the
     /// configuration is sent to the selected reader or to all readers;
     /// editing shows that configuration (function keys, inputs, outputs, custom options) and the
     /// extra T&amp;A modes of its function keys.
