@@ -220,6 +220,23 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
+        public void SystemNeedingConfigurationAnsweredYesSendsItToTheTerminal()
+        {
+            ControlPointsWithTheTerminalFound();
+            MainForm.SystemNeedsConfiguration = true;
+            Run(() => typeof(MainForm).GetMethod("systNeedsConfigurationTimer_Tick", Any).Invoke(Main, new object[] { null, EventArgs.Empty }), f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                    f.DialogResult = DialogResult.Yes;
+                else
+                    OkWhenDone(f, _terminal.Configurations.Count > 0);
+            });
+
+            StringAssert.Contains("USER17=00000000FF", _terminal.Configurations.Single());
+            Assert.IsFalse(MainForm.SystemNeedsConfiguration);
+        }
+
+        [Test]
         public void EventsDownloadedFromTheToolbarAreStoredOnce()
         {
             ControlPointsWithTheTerminalFound();

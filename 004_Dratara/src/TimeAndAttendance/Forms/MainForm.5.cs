@@ -219,7 +219,14 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private static bool SendConfigToAllControllers()
         {
-            return true;
+            // As the control points' document sends to all readers; true once the send's dialog
+            // closes with OK, which the panel enables when the send has finished.
+            using (OleDbConnection con = new OleDbConnection(GetDatabaseConnectionString()))
+            {
+                CommunicationChannels.FillRACSSubsystemsFromCurrentDB(con, GetDBGuid());
+                using (DialogHostForm dhf = new DialogHostForm(new SendConfigurationToReader(con, CommunicationChannels, true)))
+                    return dhf.ShowDialog() == DialogResult.OK;
+            }
         }
 
         public static void ReadUsersFromDB(OleDbConnection con, ref RacsConfigRecord cfgr)
