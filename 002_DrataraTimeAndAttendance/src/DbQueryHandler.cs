@@ -499,7 +499,7 @@ namespace Dratara.TimeAndAttendance
     // pobiera konfigurację sterownika dla podanego ControllerId
     public RACSControllersSDK.RacsConfigRecord GetConfigRecordForControlPointId(int ctrlId)
     {
-        RACSControllersSDK.RacsConfigRecord rec = new RACSControllersSDK.RacsConfigRecord();
+        RACSControllersSDK.RacsConfigRecord rec = null;
         // The SELECT list order is the contract for the ordinal reads below. CustOption1..4 sit at
         // columns 3 to 6, DefaultTaType at 7, the F-key pairs at 10 to 17, the input triples at 21
         // to 29 and Rel1..3 at 34 to 36. Inserting or moving a column shifts every index after it.
@@ -516,10 +516,10 @@ namespace Dratara.TimeAndAttendance
             {
               // If several configuration rows share the ControlPointID, later rows overwrite the
               // scalar fields but keep appending options, keys, inputs and outputs to the same
-              // record. If no row matches, the record is returned with its default values, never
-              // null.
+              // record. If no row matches, null is returned.
               while (rdr.Read())
               {
+                if (rec == null) rec = new RACSControllersSDK.RacsConfigRecord();
 
                 rec.AndModeId0 = rdr.GetInt32(0);
                 rec.AndNormalMode = rdr.GetInt32(1);
@@ -591,8 +591,24 @@ namespace Dratara.TimeAndAttendance
         return rec;
     }
 
+    // The plainest configuration row of the controller: the defaults of the SDK's record for its
+    // address, function keys, inputs and outputs without a function, no custom option.
     private void InsertDefaultControllerConfiguration(ref RACSControllersSDK.RACSController ctr,bool isextrn)
     {
+        RACSControllersSDK.RacsConfigRecord d = new RACSControllersSDK.RacsConfigRecord(ctr.Address);
+        string cmdstring = "INSERT INTO ControlPointsConfiguration (ControlPointID, ControlPointAddress, DefaultTaType, `External`, F1Function, F1PassType, F2Function, F2PassType, F3Function, F3PassType, F4Function, F4PassType, In1Function, In1Type, SelIn1DT, In2Function, In2Type, SelIn2DT, In3Function, In3Type, SelIn3DT, Rel1FunID, Rel2FunID, Rel3FunID, FDTestRTC, WinterSummerTime, TermExitType, AndNormalMode, WiegTermType, AndModeID0, EnbOpenTmMin, OpenTime, OpenDoorDelay, TimeToClose, FdRel1Cancel, LockAfterClosing, NoEntryOnclosed, TimeLock, ForbidDuress, CustOption1, CustOption2, CustOption3, CustOption4) " +
+            "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+        object[] values = { ctr.ControlPointId, ctr.Address, d.Type, isextrn, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, 0, 0, false, 0, 0, false, 0, 0, 0, 0,
+            d.FdTestRtc, d.WinterSummerTime, d.TermExitType, d.AndNormalMode, d.WiegTermType, d.AndModeId0, d.EnbOpenTmMin, d.OpenTime, d.OpenDoorDelay, d.TimeToClose,
+            d.FdRel1Cancel, d.LockAfterClosing, d.NoEntryOnClosed, d.TimeLock, d.ForbidDuress, false, false, false, false };
+        using (OleDbCommand cmd = new OleDbCommand(cmdstring))
+        {
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("@P" + cmd.Parameters.Count, v);
+            cmd.Connection = _dbcon;
+            TryOpenConnection();
+            cmd.ExecuteNonQuery();
+        }
     }
 
     // Pobierz dane wszystkich sterowników
@@ -728,8 +744,8 @@ namespace Dratara.TimeAndAttendance
             }
 
             // For an existing controller the id is whatever the caller set on ctr; for a new one
-            // it is the identity read after the insert. GetConfigRecordForControlPointId never
-            // returns null, so the default-configuration branch below is not reached.
+            // it is the identity read after the insert. A control point without a configuration
+            // row gets its default one.
             RACSControllersSDK.RacsConfigRecord cc = GetConfigRecordForControlPointId(ctr.ControlPointId);
          
 
@@ -1436,17 +1452,17 @@ namespace Dratara.TimeAndAttendance
 
             // The culture is set first so that the localized display names read from Strings.Misc
             // match the user's language.
-            Properties.Strings.Misc.Culture = _culture;
+            Strings.Misc.Culture = _culture;
 
             using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(1,'EyesRecogn', @EYESRECOGNNAME)", _dbcon))
             {
-                cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Properties.Strings.Misc.m789;
+                cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Strings.Misc.m789;
                 cmd.ExecuteNonQuery();
             }
 
             using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(2,'SavePictures', @SAVEPICTURESNAME)", _dbcon))
             {
-                cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Properties.Strings.Misc.m800;
+                cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Strings.Misc.m800;
                 cmd.ExecuteNonQuery();
             }
 
@@ -1520,7 +1536,7 @@ namespace Dratara.TimeAndAttendance
             cmd.ExecuteNonQuery();
         }
         
-        Properties.Strings.Misc.Culture = _culture;
+        Strings.Misc.Culture = _culture;
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO SystemEventTypes(SystemEventCode, SystemEventName, Predefined, PredefinedCode) VALUES(?, ?, ?, ?)", _dbcon))
         {
@@ -1532,63 +1548,63 @@ namespace Dratara.TimeAndAttendance
             cmd.Prepare();
 
             cmd.Parameters[0].Value = 1;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m790;
+            cmd.Parameters[1].Value = Strings.Misc.m790;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "STP";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 2;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m791;
+            cmd.Parameters[1].Value = Strings.Misc.m791;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "END";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 3;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m792;
+            cmd.Parameters[1].Value = Strings.Misc.m792;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCR";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 4;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m793;
+            cmd.Parameters[1].Value = Strings.Misc.m793;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCS";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 5;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m794;
+            cmd.Parameters[1].Value = Strings.Misc.m794;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "PWA";
             cmd.ExecuteNonQuery();
 
 
             cmd.Parameters[0].Value = 6;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m795;
+            cmd.Parameters[1].Value = Strings.Misc.m795;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "PWZ";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 7;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m796;
+            cmd.Parameters[1].Value = Strings.Misc.m796;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "BTA";
             cmd.ExecuteNonQuery();
 
 
             cmd.Parameters[0].Value = 8;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m797;
+            cmd.Parameters[1].Value = Strings.Misc.m797;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "BTZ";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 9;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m798;
+            cmd.Parameters[1].Value = Strings.Misc.m798;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCF";
             cmd.ExecuteNonQuery();
 
             cmd.Parameters[0].Value = 10;
-            cmd.Parameters[1].Value = Properties.Strings.Misc.m799;
+            cmd.Parameters[1].Value = Strings.Misc.m799;
             cmd.Parameters[2].Value = true;
             cmd.Parameters[3].Value = "TCO";
             cmd.ExecuteNonQuery();
@@ -1914,13 +1930,13 @@ namespace Dratara.TimeAndAttendance
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(1,'EyesRecogn', ?)", _dbcon))
         {
-            cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Properties.Strings.Misc.m789;
+            cmd.Parameters.Add("@EYESRECOGNNAME", OleDbType.Char).Value = Strings.Misc.m789;
             cmd.ExecuteNonQuery();
         }
 
         using (OleDbCommand cmd = new OleDbCommand("INSERT INTO AttTerminalCustomOptions(CustOptionNumber, CustOptionConfName, CustOptionDisplayName) VALUES(2,'SavePictures', ?)", _dbcon))
         {
-            cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Properties.Strings.Misc.m800;
+            cmd.Parameters.Add("@SAVEPICTURESNAME", OleDbType.Char).Value = Strings.Misc.m800;
             cmd.ExecuteNonQuery();
         }
     }
