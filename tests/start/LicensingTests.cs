@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Dratara.Licensing;
 using Dratara.LicensingServer;
 using Dratara.TimeAndAttendance;
@@ -83,6 +86,30 @@ namespace Dratara.Tests.Start
             LicensingData loaded = null;
             LicensingWorkstation workstation = null;
             Assert.IsFalse(Validator().CheckProductKey(ref loaded, ref workstation, true, false));
+        }
+
+        [Test, Apartment(ApartmentState.STA)]
+        public void AnEmptyProductKeyKeepsTheKeyDialogOpen()
+        {
+            LicenseOperationHandler handler = new LicenseOperationHandler("www.vendor.example", _file);
+            int keyDialogTicks = 0;
+            LicensingData licence;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // The single workstation key; OK with no key typed, then Cancel (an evaluation).
+                timer.Tick += delegate
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                    if (f is LicenseTypeChoiceForm)
+                        f.AcceptButton.PerformClick();
+                    else if (f is EnterProductKeyForm)
+                        (keyDialogTicks++ == 0 ? f.AcceptButton : f.CancelButton).PerformClick();
+                };
+                timer.Start();
+                licence = handler.EnterLicense();
+            }
+            Assert.AreEqual(2, keyDialogTicks, "the key dialog stays open after OK");
+            Assert.IsFalse(licence.LicensedOrEvaluationPossible);
         }
 
         LicenseValidator Validator()

@@ -33,6 +33,15 @@ namespace Dratara.Licensing
             get { return textBox2.Text.Trim(); }
         }
 
+        /// <summary>
+        /// OK with no key keeps the dialog open: ProductKey.ValidateKey takes no empty key.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            e.Cancel = DialogResult == DialogResult.OK && string.IsNullOrEmpty(ProductKey);
+            base.OnFormClosing(e);
+        }
+
         private void InitializeComponent()
         {
             this.label1 = new Label();
