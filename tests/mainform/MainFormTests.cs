@@ -155,25 +155,23 @@ namespace Dratara.Tests.MainFormJobs
             Assert.That(grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Code"].Value)), Contains.Item("111"));
         }
 
-        // NotYet: the file dialog's filter is a Strings.Misc text (m651), whose value is its key
-        // name, and the dialog refuses a filter without '|'.
-        [Test, Category("NotYet")]
+        [Test]
         public void ProgramSettingsSavedToAnIniFileAreRestoredFromIt()
         {
             string ini = Path.Combine(_dir, "settings.ini");
-            Setting("ServerSMTP", "smtp.before");
+            Setting("PortSMTP", "25");
             new Dialogs()
                 .Then("DialogForm", f => { Text(f, FileNameBox(f), ini); Click(f, DialogButton(f, "Save")); })
                 .Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
                 .Run(() => Invoke(_main, "zapiszUstawieniaProgramuDoPlikuToolStripMenuItem_Click", _main, EventArgs.Empty));
-            Setting("ServerSMTP", "smtp.after");
+            Setting("PortSMTP", "2525");
 
             new Dialogs()
                 .Then("DialogForm", f => { Text(f, FileNameBox(f), ini); Click(f, DialogButton(f, "Open")); })
                 .Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
                 .Run(() => Invoke(_main, "przywróćUstawieniaProgramuZPlikuToolStripMenuItem_Click", _main, EventArgs.Empty));
 
-            Assert.That(Setting("ServerSMTP"), Is.EqualTo("smtp.before"));
+            Assert.That(Setting("PortSMTP"), Is.EqualTo("25"));
         }
 
         [Test]
