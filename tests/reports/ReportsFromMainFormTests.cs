@@ -151,11 +151,29 @@ namespace Dratara.Tests.Reports
             Assert.IsFalse(card.Any(l => l.StartsWith("1002;Nowak;Anna;20-11-2026;")), "her leave");
         }
 
+        [Test]
+        public void WizardsReportsPerEmployeeAreAFileForEachEmployee()
+        {
+            RunWizard(f =>
+            {
+                Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
+                Click(f, "buttonNext");
+                Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(0, true);
+            }, out _, out _, "radioButton2");
+
+            // The days report of each of the file's three employees, in a file of its own (its
+            // WorkHistory rows: the employee's TA ID in the second column).
+            var employees = Directory.GetFiles(_dir, "*.pdf").Select(p => File.ReadAllLines(p).SkipWhile(l => l != "WorkHistory").Skip(2)
+                .TakeWhile(l => l != "").Select(l => l.Split('\t')[1]).Distinct().Single());
+            Assert.That(employees, Is.EquivalentTo(new[] { "1001", "1002", "1003" }));
+        }
+
         /// <summary>
         /// The wizard as MainForm opens it: the reports chosen, November within the file's events
-        /// (the period the wizard allows), the test's folder, all groups; then generate and close.
+        /// (the period the wizard allows), the test's folder, all groups (in one report, or one
+        /// report per employee); then generate and close.
         /// </summary>
-        void RunWizard(Action<Form> chooseReports, out DateTime from, out DateTime to)
+        void RunWizard(Action<Form> chooseReports, out DateTime from, out DateTime to, string reportsFor = "radioButton1")
         {
             DateTime start = new DateTime(2026, 11, 1), end = new DateTime(2026, 11, 30, 23, 59, 0);
             Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
@@ -169,7 +187,7 @@ namespace Dratara.Tests.Reports
                 Click(f, "buttonNext");
                 Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
                 Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
-                Find<RadioButton>(f, "radioButton1").Checked = true;
+                Find<RadioButton>(f, reportsFor).Checked = true;
                 Click(f, "buttonNext");
                 var groups = Find<CheckedListBox>(f, "checkedListBox2");
                 for (int i = 0; i < groups.Items.Count; i++)
