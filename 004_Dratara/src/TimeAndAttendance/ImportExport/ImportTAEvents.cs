@@ -432,17 +432,17 @@ namespace Dratara.TimeAndAttendance.ImportExport {
                                     // establishing EventType
                                     var predefCode = "?";
                                     switch (values[2]) {
-                                        case "WE": { predefCode = "IN";
+                                        case "WE": { predefCode = "WE";
                                                 break;
                                             }
-                                        case "WY": { predefCode = "OUT";
+                                        case "WY": { predefCode = "WY";
                                                 break;
                                             }
                                     }
 
                                     // A '1' in the fourth field overrides the direction and maps
-                                    // the event to 'DTY'.
-                                    if (values[3] == "1") predefCode = "DTY";
+                                    // the event to the duty code 'DY\u017B'.
+                                    if (values[3] == "1") predefCode = "DY\u017B";
 
                                     // Only codes other than WE or WY are tried as numeric event
                                     // codes. If that fails, or no row matches, the code falls back
