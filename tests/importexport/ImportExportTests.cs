@@ -160,7 +160,9 @@ namespace Dratara.Tests.ImportExport
             File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>  <?xml:stylesheet type=\"text/xsl\" href=\"XMLtoHTMLTransform.xsl\"?>  <database>" +
                 "<table name='Groups'><rows><row><c>3</c><c>Magazyn</c><c>null</c><c>null</c></row></rows></table>" +
                 "<table name='Transponder Codes'><rows><row><c>1A</c><c>g</c><c>7</c><c/><c/></row></rows></table>" +
-                "<table name='Users'><rows>" + user + "</rows></table></database>");
+                "<table name='Users'><rows>" + user + "</rows></table>" +
+                "<table name='Readers'><fields><field name='ID'/><field name='Name'/><field name='Custom1'/><field name='Custom2'/><field name='SectionID'/></fields><rows><row><c>7</c><c>Brama</c><c>null</c><c>null</c><c>3</c></row></rows></table>" +
+                "<table name='Reader Types'><rows><row><c>16</c><c>Wyjście</c><c/><c/><c/><c/><c/></row><row><c>40</c><c>Prywatne</c><c/><c/><c/><c/><c/></row></rows></table></database>");
             string zip = System.IO.Path.Combine(_dir, "prmaster.zip");
             new FastZip().CreateZip(zip, _dir, false, @"Config\.xml$");
 
@@ -171,6 +173,10 @@ namespace Dratara.Tests.ImportExport
             mainForm.GetField("_dataFileName", Field).SetValue(main, file);
             mainForm.GetField("_databasePassword", Field).SetValue(main, "dratara");
             mainForm.GetField("_mainFormRef", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, main);
+            object settings = mainForm.Assembly.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            PropertyInfo direct = settings.GetType().GetProperty("DirectPR602LCDSupport");
+            object directBefore = direct.GetValue(settings);
+            direct.SetValue(settings, false);
             try
             {
                 using (var wizard = new ImportForm(new JetConnection(ConnectionString(file))))
@@ -183,18 +189,30 @@ namespace Dratara.Tests.ImportExport
                     dialog.FilterIndex = 1;
                     ((CheckedListBox)control("checkedListBox2")).SetItemChecked(0, true);
                     ((CheckedListBox)control("checkedListBox2")).SetItemChecked(1, true);
+                    ((CheckedListBox)control("checkedListBox2")).SetItemChecked(2, true);
+                    ((CheckedListBox)control("checkedListBox2")).SetItemChecked(3, true);
+                    ((RadioButton)control("radioButton1")).Checked = true;
                     ((TextBox)control("textBox1")).Text = zip;
                     typeof(ImportForm).GetMethod("button1_Click", Field).Invoke(wizard, new object[] { null, EventArgs.Empty });
                     StringAssert.DoesNotContain("m534", ((RichTextBox)control("richTextBox1")).Text);
+                    // The file's reader type 16 is the template's exit, so it is skipped; imported
+                    // again, the reader and both types are skipped as duplicates.
+                    StringAssert.Contains("m089\nm149 2\nm150 1\nPrywatne\nm152 1\nWyjście\n", ((RichTextBox)control("richTextBox1")).Text);
+                    typeof(ImportForm).GetMethod("button1_Click", Field).Invoke(wizard, new object[] { null, EventArgs.Empty });
+                    StringAssert.Contains("m088\nm149 1\nm152 1\nBrama\n", ((RichTextBox)control("richTextBox1")).Text);
+                    StringAssert.Contains("m089\nm149 2\nm152 2\nWyjście\nPrywatne\n", ((RichTextBox)control("richTextBox1")).Text);
                 }
             }
             finally
             {
+                direct.SetValue(settings, directBefore);
                 mainForm.GetField("_mainFormRef", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
             var con = new JetConnection(ConnectionString(file));
             CollectionAssert.AreEqual(new[] { "2001|Ewa|Lis|Magazyn|" }, Rows(con, EmployeesSql));
             CollectionAssert.AreEqual(new[] { "26|2001" }, Rows(con, "SELECT TransponderNo, EmployeeTAID FROM EmployeeTransponders"));
+            CollectionAssert.AreEqual(new[] { "3/7/1|Brama" }, Rows(con, "SELECT ControlPointTAID, Name FROM ControlPoints"));
+            CollectionAssert.AreEqual(new[] { "16|Wyjście", "40|Prywatne" }, Rows(con, "SELECT EventCode, Name FROM EventTypes WHERE EventCode IN (16, 40) ORDER BY EventCode"));
         }
 
         [Test]
