@@ -223,9 +223,19 @@ namespace System.Data.OleDb
             return sb.Append(")").Append(Emit(t, close + 1, t.Count)).ToString();
         }
 
-        // ALTER TABLE name ADD [COLUMN] col TYPE; other forms pass through.
+        // ALTER TABLE name ADD [COLUMN] col TYPE; ALTER TABLE name ALTER [COLUMN] col TYPE changes a
+        // width or type that SQLite's columns do not hold, so it only reads the column and the data
+        // stays; other forms pass through.
         private static string AlterTable(List<Tok> t)
         {
+            int table = t.FindIndex(x => x.Kind == K.Word && x.Text.Equals("TABLE", StringComparison.OrdinalIgnoreCase));
+            int alter = t.FindIndex(table, x => x.Kind == K.Word && x.Text.Equals("ALTER", StringComparison.OrdinalIgnoreCase));
+            if (alter > 0)
+            {
+                int col = Skip(t, alter + 1, t.Count);
+                if (t[col].Kind == K.Word && t[col].Text.Equals("COLUMN", StringComparison.OrdinalIgnoreCase)) col = Skip(t, col + 1, t.Count);
+                return "SELECT " + (t[col].Kind == K.Name ? t[col].Text : "\"" + t[col].Text + "\"") + " FROM" + Emit(t, table + 1, alter) + "LIMIT 0";
+            }
             int add = t.FindIndex(x => x.Kind == K.Word && x.Text.Equals("ADD", StringComparison.OrdinalIgnoreCase));
             if (add < 0) return Emit(t, 0, t.Count);
             int c = Skip(t, add + 1, t.Count);
