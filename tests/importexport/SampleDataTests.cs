@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using NUnit.Framework;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
+using JetCommand = dratara::System.Data.OleDb.OleDbCommand;
 
 namespace Dratara.Tests.ImportExport
 {
@@ -20,6 +21,17 @@ namespace Dratara.Tests.ImportExport
             string file = System.IO.Path.Combine(dir, "Demo.rt2");
             File.Copy(System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "pl", "Demo.rt2"), file);
             var con = new JetConnection(string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"{0}\";Jet OLEDB:Database Password=dratara;", file));
+            // Jan Kowalski (card 10597059) has a photo.
+            var photo = new MemoryStream();
+            using (var bitmap = new System.Drawing.Bitmap(2, 2))
+                bitmap.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
+            con.Open();
+            using (var cmd = new JetCommand("UPDATE Employees SET Photo = ? WHERE EmployeeTAID = '1001'", con))
+            {
+                cmd.Parameters.AddWithValue("Photo", photo.ToArray());
+                cmd.ExecuteNonQuery();
+            }
+            con.Close();
             var generator = new Dratara.TimeAndAttendance.ApplicationFunctionalities.Tools.GenerateEmployeesData.EmployeesDataGenerator
             {
                 Groups = new Dratara.TimeAndAttendance.DataLayerClasses.GroupDataLayer { DbCon = con }.GetGroups(),
@@ -28,7 +40,10 @@ namespace Dratara.Tests.ImportExport
             generator.GenerateEmployeeData(new Dratara.TimeAndAttendance.DataLayerClasses.EmployeeDataLayer { DbCon = con }.GetEmployees());
             using (var zip = System.IO.Compression.ZipFile.OpenRead(System.IO.Path.Combine(dir, "employees.red")))
             using (var reader = new StreamReader(zip.GetEntry("employees.txt").Open()))
+            {
                 StringAssert.StartsWith("10597059;1001;Jan;Kowalski;Biuro;Kalendarz 2026", reader.ReadToEnd());
+                Assert.IsNotNull(zip.GetEntry("10597059.jpg"));
+            }
             Assert.IsFalse(File.Exists(System.IO.Path.Combine(dir, "employees.txt")));
             Directory.Delete(dir, true);
         }

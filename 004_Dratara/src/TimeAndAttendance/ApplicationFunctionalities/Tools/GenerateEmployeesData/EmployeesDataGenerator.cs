@@ -72,7 +72,7 @@ namespace Dratara.TimeAndAttendance.ApplicationFunctionalities.Tools.GenerateEmp
                             Image img = Image.FromStream(new MemoryStream(empl.Photo));
                             try
                             {
-                                string photoFileNameForZipping = string.Format("{0}\\{1}.jpg", employeeFileFolderPath, rcpuser.CardCode);
+                                string photoFileNameForZipping = Path.Combine(employeeFileFolderPath, rcpuser.CardCode + ".jpg");
                                 img.Save(photoFileNameForZipping, System.Drawing.Imaging.ImageFormat.Jpeg);
                                 // An empty directory name puts the file at the archive root.
                                 zf.AddFile(photoFileNameForZipping, "");
