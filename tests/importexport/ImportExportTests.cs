@@ -1,4 +1,5 @@
 extern alias dratara;
+extern alias makedatafiles;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -215,14 +216,18 @@ namespace Dratara.Tests.ImportExport
             CollectionAssert.AreEqual(new[] { "16|Wyjście", "40|Prywatne" }, Rows(con, "SELECT EventCode, Name FROM EventTypes WHERE EventCode IN (16, 40) ORDER BY EventCode"));
         }
 
-        [Test]
+        [Test, Timeout(120000)] // a failed conversion waits in its message box
         public void OldDataFileIsConvertedWithItsEmployeesUnderNumericIds()
         {
-            var old = new JetConnection(ConnectionString(CopyOf("Template.rt2", "Old.rt2")));
-            Exec(old, "DROP TABLE EmployeeTransponders");
-            Exec(old, "UPDATE DatabaseInfo SET Val = '1.5.0.0' WHERE [Key] = 'appVersion'");
-            Exec(old, "INSERT INTO EmployeeGroups(EmployeeGroupID, Name) VALUES (4, 'Stary')");
-            Exec(old, "INSERT INTO Employees(EmployeeID, FirstName, LastName, EmployeeTAID, EmployeeGroupID) VALUES (9, 'Jan', 'Stary', 'JS-1', 4)");
+            // An RCP Master 1 file, made by MakeDataFiles from the schema with the older, narrower EmployeeTAID.
+            string oldFile = System.IO.Path.Combine(_dir, "Old.rt2"), schema = oldFile + ".sql", rows = oldFile + ".rows.sql";
+            File.WriteAllText(schema, File.ReadAllText(System.IO.Path.Combine(TestContext.CurrentContext.TestDirectory, "Data", "Schema.sql")).Replace("EmployeeTAID TEXT(30)", "EmployeeTAID TEXT(25)"));
+            File.WriteAllText(rows, "DROP TABLE EmployeeTransponders;\nUPDATE DatabaseInfo SET Val = '1.5.0.0' WHERE [Key] = 'appVersion';\n" +
+                "INSERT INTO EmployeeGroups(EmployeeGroupID, Name) VALUES (4, 'Stary');\n" +
+                "INSERT INTO Employees(EmployeeID, FirstName, LastName, EmployeeTAID, EmployeeGroupID) VALUES (9, 'Jan', 'Stary', 'JS-1', 4);\n");
+            typeof(makedatafiles::System.Data.OleDb.OleDbConnection).Assembly.GetType("Dratara.DataFiles.Program", true)
+                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { oldFile, "dratara", schema, rows } });
+            var old = new JetConnection(ConnectionString(oldFile));
             string newFile = CopyOf("Template.rt2", "New.rt2");
             string msg = "not run";
             Assert.IsTrue(DBFormatConverter.ConvertRCP1DataBaseToRCP2DataBase(old.ConnectionString, ConnectionString(newFile), null, ref msg));
