@@ -90,13 +90,12 @@ namespace Dratara.Tests.MasterData
 
         /// <summary>
         /// The Employees document on the employee Jan Kowal (ID 1) of the group Office, on the
-        /// calendar of 2015: the month calendars of the first commit's CalendarControl take dates
-        /// up to their MaxDate, 14 November 2016.
+        /// calendar of the current year.
         /// </summary>
         Control EmployeesWithJan()
         {
             Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
-            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, 2015, 'Plan 2015')");
+            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, " + DateTime.Today.Year + ", 'Plan')");
             Execute("INSERT INTO Employees (EmployeeID, EmployeeTAID, LastName, FirstName, CalendarID, EmployeeGroupID) VALUES (1, '1001', 'Kowal', 'Jan', 1, 1)");
             return Open("ViewEmloyees", "Employees");
         }
@@ -106,14 +105,14 @@ namespace Dratara.Tests.MasterData
         {
             Control doc = EmployeesWithJan();
             Dialog(doc, 6, f => { ((ComboBox)f.Controls.Find("nameComboBox", true).Single()).SelectedValue = 12; Text(f, "numDaysTextBox", "26"); Click(f, "button1"); });
-            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = 2015"), Is.EqualTo(26));
+            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + DateTime.Today.Year), Is.EqualTo(26));
         }
 
         [Test]
         public void AbsenceIsAddedForTheEmployee()
         {
             Control doc = EmployeesWithJan();
-            var day = new DateTime(2015, 3, 2);
+            var day = new DateTime(DateTime.Today.Year, 3, 2);
             Dialog(doc, 5, f =>
             {
                 var calendar = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
@@ -142,18 +141,39 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT LeaveOnRequestAttTypeID FROM VacationLeave"), Is.EqualTo(10));
         }
 
+        /// <summary>
+        /// A calendar of the current year, its weekdays given the working day (P8, ID 1) and its
+        /// weekends the free day (W, ID 2) in its days' dialog.
+        /// </summary>
         [Test]
-        public void CalendarIsAddedAndDeleted()
+        public void CalendarIsAddedWithItsDaysAndDeleted()
         {
+            int year = DateTime.Today.Year;
             Control doc = Open("ViewCalendars", "Calendars");
             new Dialogs()
-                .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan 2027"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = 2027; Click(f, "button1"); })
-                .Then("DialogHostForm", f => Click(f, "button2"))
+                .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = year; Click(f, "button1"); })
+                .Then("DialogHostForm", f =>
+                {
+                    var days = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                    var defs = (BindingSource)Field(days, "dayDefsBindingSource");
+                    foreach (var selection in new[] { "workDaysToolStripMenuItem", "weekendsToolStripMenuItem" })
+                    {
+                        ((ToolStripMenuItem)Field(days, selection)).PerformClick();
+                        defs.Position = defs.Find("DayDefinitionID", selection == "workDaysToolStripMenuItem" ? 1 : 2);
+                        ((ToolStripButton)Field(days, "toolStripButton2")).PerformClick();
+                    }
+                    Assert.That(f.Controls["button1"].Enabled, "days were given");
+                    Click(f, "button1");
+                })
                 .Run(() => Tools(doc).Items[0].PerformClick());
-            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Plan 2027" }));
-            Assert.That(Column(doc, "Year"), Is.EqualTo(new[] { "2027" }));
+            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Plan" }));
+            Assert.That(Column(doc, "Year"), Is.EqualTo(new[] { year.ToString() }));
+            var all = Enumerable.Range(0, new DateTime(year, 12, 31).DayOfYear).Select(d => new DateTime(year, 1, 1).AddDays(d).DayOfWeek).ToList();
+            int weekends = all.Count(d => d == DayOfWeek.Saturday || d == DayOfWeek.Sunday);
+            Assert.That(Scalar("SELECT COUNT(*) FROM CalendarDays WHERE DayDefinitionID = 1"), Is.EqualTo(all.Count - weekends));
+            Assert.That(Scalar("SELECT COUNT(*) FROM CalendarDays WHERE DayDefinitionID = 2"), Is.EqualTo(weekends));
 
-            Delete(doc, "Name", "Plan 2027");
+            Delete(doc, "Name", "Plan");
         }
 
         [Test]

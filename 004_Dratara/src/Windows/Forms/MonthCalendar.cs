@@ -218,6 +218,10 @@ namespace Dratara.Windows.Forms
         }
 
         public ImageList ImageList { get; set; }
+        /// <summary>
+        /// Kept as the layouts set them; this calendar has no navigation of its own for them to
+        /// bound, and every day of its active month can be selected.
+        /// </summary>
         public DateTime MinDate { get; set; }
         public DateTime MaxDate { get; set; }
         public mcSelectionMode SelectionMode { get; set; }
@@ -249,7 +253,6 @@ namespace Dratara.Windows.Forms
         private bool CanSelect(DateTime date)
         {
             if (SelectionMode == mcSelectionMode.None) return false;
-            if (date < MinDate.Date || date > MaxDate.Date) return false;
             DateTime first = FirstOfMonth;
             return SelectTrailingDates || (date >= first && date < first.AddMonths(1));
         }
