@@ -204,6 +204,32 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "Name", "Course");
         }
 
+        /// <summary>
+        /// Two pairs of four entry/exit types: the second dialog lists only the two types the first
+        /// pair, stored, leaves, and both pairs are stored.
+        /// </summary>
+        [Test]
+        public void AttendanceTypePairsAreStoredAndListedAgain()
+        {
+            foreach (string code in new[] { "A1", "A2", "B1", "B2" })
+                Execute("INSERT INTO AttendanceTypes (Name, Code, Color, PeriodType, Predefined) VALUES ('" + code + "', '" + code + "', 150, 0, False)");
+            Func<string, int> id = code => (int)Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = '" + code + "'");
+            Control doc = Open("ToolsDefAbsenceTypes", "AttendanceTypes");
+            Func<string, string, string[], Action<Form>> pair = (entry, exit, listed) => f =>
+            {
+                var entries = (ComboBox)f.Controls.Find("EntryAttendanceTypeCbBox", true).Single();
+                var exits = (ComboBox)f.Controls.Find("ExitAttendanceTypeCbBox", true).Single();
+                Assert.That(exits.Items.Cast<object>().Select(i => exits.GetItemText(i)), Is.EquivalentTo(listed), "the types no stored pair holds");
+                entries.SelectedValue = id(entry);
+                exits.SelectedValue = id(exit);
+                Click(f, "button1");
+            };
+            Dialog(doc, 4, pair("A1", "A2", new[] { "A1", "A2", "B1", "B2" }));
+            Dialog(doc, 4, pair("B1", "B2", new[] { "B1", "B2" }));
+            Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypesPairs WHERE BeginAttTypeId = " + id("A1") + " AND EndAttTypeId = " + id("A2")), Is.EqualTo(1));
+            Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypesPairs WHERE BeginAttTypeId = " + id("B1") + " AND EndAttTypeId = " + id("B2")), Is.EqualTo(1));
+        }
+
         [Test]
         public void EventTypeIsAddedEditedAndDeleted()
         {

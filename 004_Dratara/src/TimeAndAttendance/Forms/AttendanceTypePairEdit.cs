@@ -133,7 +133,12 @@ namespace Dratara.TimeAndAttendance.Forms
 
         bool UpdateDatabase(OleDbConnection _dbcon)
         {
-            return true;
+            // The data layer stores the whole list again: the stored pairs, this one in place of
+            // its stored self (a new pair's Identifier 0 matches none).
+            var pairs = _attendanceTypePairDataLayer.GeTaAttendanceTypesPairs();
+            pairs.RemoveAll(p => p.Identifier == TaPair.Identifier);
+            pairs.Add(TaPair);
+            return _attendanceTypePairDataLayer.UpdateAttendanceTypePairList(pairs);
         }
 
         private void EntryAttendanceTypeCbBox_SelectedIndexChanged(object sender, EventArgs e)
