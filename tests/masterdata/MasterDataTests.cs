@@ -108,8 +108,12 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + DateTime.Today.Year), Is.EqualTo(26));
         }
 
+        /// <summary>
+        /// An absence of the vacation leave type in the current year, then the employee's
+        /// entitlement of that type, which storing the absence gave 0 days, changed.
+        /// </summary>
         [Test]
-        public void AbsenceIsAddedForTheEmployee()
+        public void AbsenceIsAddedAndTheEntitlementOfItsTypeChanged()
         {
             Control doc = EmployeesWithJan();
             var day = new DateTime(DateTime.Today.Year, 3, 2);
@@ -124,6 +128,14 @@ namespace Dratara.Tests.MasterData
                 Click(f, "button1");
             });
             Assert.That(Scalar("SELECT AbsenceDate FROM EmployeeAbsences WHERE EmployeeID = 1 AND AttendanceTypeID = 12"), Is.EqualTo(day));
+
+            Dialog(doc, 6, f =>
+            {
+                Assert.That(((ComboBox)f.Controls.Find("nameComboBox", true).Single()).SelectedValue, Is.EqualTo(12));
+                Text(f, "numDaysTextBox", "26");
+                Click(f, "button1");
+            });
+            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + day.Year), Is.EqualTo(26));
         }
 
         [Test]

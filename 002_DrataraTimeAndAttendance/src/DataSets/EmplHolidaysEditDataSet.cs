@@ -39,7 +39,12 @@ namespace Dratara.TimeAndAttendance.DataSets
             }
         }
 
-        public void UpdateDatabase(OleDbConnection dbcon) => GetEmployeeHolidaysTableAdapter(dbcon).Update(EmployeeHolidays);
+        /// <summary>Stores the entitlement; the data file's refusal (one of that type and year stored already) is a DatabaseErrorException.</summary>
+        public void UpdateDatabase(OleDbConnection dbcon)
+        {
+            try { GetEmployeeHolidaysTableAdapter(dbcon).Update(EmployeeHolidays); }
+            catch (OleDbException e) { throw new DatabaseErrorException(e.Message, e); }
+        }
 
 
         public partial class EmployeeHolidaysDataTable : DsTable<EmployeeHolidaysRow>

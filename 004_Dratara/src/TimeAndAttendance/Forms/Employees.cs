@@ -28,7 +28,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 _param = (int)parameters[2];
             Tools.Items.Add("EmployeeTranspondersDetailsEditControl", null, delegate { if (CurrentId >= 0) EditTransponder(); });
             Tools.Items.Add("EmplAttendancesEdit", null, delegate { if (CurrentId >= 0) EmplGroups.ShowEdit(new EmplAttendancesEdit(CurrentId, CurrentYear, CurrentCalendarID, null, null, _dbcon)); });
-            Tools.Items.Add("EmplHolidaysEdit", null, delegate { if (CurrentId >= 0) EmplGroups.ShowEdit(new EmplHolidaysEdit(CurrentId, CurrentYear, -1, _dbcon)); });
+            Tools.Items.Add("EmplHolidaysEdit", null, delegate { if (CurrentId >= 0) EmplGroups.ShowEdit(new EmplHolidaysEdit(CurrentId, CurrentYear, CurrentEntitlementType(), _dbcon)); });
             Tools.Items.Add("VacationLeaveEdit", null, delegate { EditVacationLeave(); });
             Tools.Items.Add("CalendarEdit", null, delegate { if (CurrentId >= 0 && CurrentCalendarID >= 0) EmplGroups.ShowEdit(new CalendarEdit(CurrentCalendarID, CurrentYear, CurrentId, _dbcon)); });
         }
@@ -49,6 +49,21 @@ namespace Dratara.TimeAndAttendance.Forms
         private int CurrentYear
         {
             get { return Cell("Year") is DBNull ? DateTime.Today.Year : Convert.ToInt32(Cell("Year")); }
+        }
+
+        /// <summary>
+        /// The vacation leave type (chosen in VacationLeaveEdit) where the employee has an
+        /// entitlement of it in the year, which is then changed; otherwise -1, a new entitlement.
+        /// </summary>
+        private int CurrentEntitlementType()
+        {
+            using (OleDbCommand cmd = new OleDbCommand("SELECT h.AttendanceTypeID FROM EmployeeHolidays AS h INNER JOIN VacationLeave AS v ON h.AttendanceTypeID = v.AttendanceTypeId WHERE h.EmployeeID = ? AND h.[Year] = ?", _dbcon))
+            {
+                cmd.Parameters.Add("@ID", OleDbType.Integer).Value = CurrentId;
+                cmd.Parameters.Add("@Year", OleDbType.Integer).Value = CurrentYear;
+                object type = cmd.ExecuteScalar();
+                return type == null ? -1 : Convert.ToInt32(type);
+            }
         }
 
         protected override OleDbCommand SelectCommand()
