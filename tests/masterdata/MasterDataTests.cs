@@ -74,6 +74,7 @@ namespace Dratara.Tests.MasterData
         {
             Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
             Control doc = Open("ViewEmloyees", "Employees");
+            Assert.That(Tools(doc).Items[0].Enabled, "the administrator may add");
             Func<string, Action<Form>> employee = taid => f => { Text(f, "taidTextBox", taid); Text(f, "lastNameTextBox", "Kowal"); Text(f, "firstNameTextBox", "Jan"); f.DialogResult = DialogResult.OK; };
             Dialog(doc, 0, employee("1001"));
             Assert.That(Column(doc, "EmployeeTAID"), Is.EqualTo(new[] { "1001" }));
@@ -286,6 +287,24 @@ namespace Dratara.Tests.MasterData
             new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK)
                 .Run(() => ((ToolStripButton)Field(doc, "toolStripButton3")).PerformClick());
             Assert.That(Scalar("SELECT COUNT(*) FROM Operators WHERE Login = 'JAN'"), Is.EqualTo(0));
+        }
+
+        /// <summary>
+        /// JAN, given Browse on the employees and the group Office, logs in as the program asks on
+        /// opening the file again; the Employees document gives him no add, edit or delete.
+        /// </summary>
+        [Test]
+        public void OperatorWithBrowseOnlyCannotAddAnEmployee()
+        {
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
+            Execute("INSERT INTO Operators (Login, [Password], Permissions, Predefined) VALUES ('JAN', '', 'View.Employees.Browse', False)");
+            Execute("INSERT INTO OperatorsGroupsPrivileges (OperatorID, GroupID) SELECT OperatorID, 1 FROM Operators WHERE Login = 'JAN'");
+            Invoke("FileClose", _main, EventArgs.Empty);
+            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "JAN"); Text(f, "passwordTextBox", ""); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
+                .Run(() => Invoke("toolStripMenuItem_1_Click", Field(_main, "toolStripMenuItem_1"), EventArgs.Empty));
+
+            Control doc = Open("ViewEmloyees", "Employees");
+            Assert.That(Tools(doc).Items.Cast<ToolStripItem>().Take(3).Select(i => i.Enabled), Is.All.False);
         }
 
         /// <summary>Opens a document through MainForm's handler and finds it in the window.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Data.OleDb;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -10,7 +11,7 @@ namespace Dratara.TimeAndAttendance.Forms
     /// </summary>
     public class AttendanceTypes : GridDocument
     {
-        public AttendanceTypes(object[] parameters) : base((OleDbConnection)parameters[0])
+        public AttendanceTypes(object[] parameters) : base((OleDbConnection)parameters[0], PermisionsConsts.Tools_AttendanceTypes_Add, PermisionsConsts.Tools_AttendanceTypes_Edit, PermisionsConsts.Tools_AttendanceTypes_Delete)
         {
             Tools.Items.Add("AttendanceTypePairEdit", null, delegate { EmplGroups.ShowEdit(new AttendanceTypePairEdit(-1, _dbcon)); });
         }

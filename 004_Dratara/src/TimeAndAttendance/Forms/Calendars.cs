@@ -1,6 +1,7 @@
 using System;
 using System.Data.OleDb;
 using Dratara.TimeAndAttendance.Reports;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -14,7 +15,7 @@ namespace Dratara.TimeAndAttendance.Forms
         private readonly CalendarsReportFilter _filter;
         private readonly int _param = -1;
 
-        public Calendars(object[] parameters) : base((OleDbConnection)parameters[1])
+        public Calendars(object[] parameters) : base((OleDbConnection)parameters[1], PermisionsConsts.View_Calendars_Add, PermisionsConsts.View_Calendars_Edit, PermisionsConsts.View_Calendars_Delete)
         {
             _filter = (CalendarsReportFilter)parameters[0];
             if (parameters.Length > 2)

@@ -1,5 +1,6 @@
 using System;
 using System.Data.OleDb;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -9,7 +10,7 @@ namespace Dratara.TimeAndAttendance.Forms
     /// </summary>
     public class DayDefs : GridDocument
     {
-        public DayDefs(object[] parameters) : base((OleDbConnection)parameters[0])
+        public DayDefs(object[] parameters) : base((OleDbConnection)parameters[0], PermisionsConsts.Tools_DayDefTypes_Add, PermisionsConsts.Tools_DayDefTypes_Edit, PermisionsConsts.Tools_DayDefTypes_Delete)
         {
         }
 

@@ -3,6 +3,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using Dratara.Rcl;
 using Dratara.TimeAndAttendance.Strings;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -13,7 +14,7 @@ namespace Dratara.TimeAndAttendance.Forms
     /// </summary>
     public class EmplGroups : GridDocument
     {
-        public EmplGroups(object[] parameters) : base((OleDbConnection)parameters[0])
+        public EmplGroups(object[] parameters) : base((OleDbConnection)parameters[0], PermisionsConsts.View_EmployeeGroups_Add, PermisionsConsts.View_EmployeeGroups_Edit, PermisionsConsts.View_EmployeeGroups_Delete)
         {
         }
 

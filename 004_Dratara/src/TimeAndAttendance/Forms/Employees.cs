@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.Reports;
 using Dratara.TimeAndAttendance.Strings;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -21,7 +22,7 @@ namespace Dratara.TimeAndAttendance.Forms
         private readonly EmployeesReportFilter _filter;
         private readonly int _param = -1;
 
-        public Employees(object[] parameters) : base((OleDbConnection)parameters[1])
+        public Employees(object[] parameters) : base((OleDbConnection)parameters[1], PermisionsConsts.View_Employees_Add, PermisionsConsts.View_Employees_Edit, PermisionsConsts.View_Employees_Delete)
         {
             _filter = (EmployeesReportFilter)Convert.ToInt32(parameters[0]);
             if (parameters.Length > 2)

@@ -1,5 +1,6 @@
 using System;
 using System.Data.OleDb;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -9,7 +10,7 @@ namespace Dratara.TimeAndAttendance.Forms
     /// </summary>
     public class EventTypes : GridDocument
     {
-        public EventTypes(object[] parameters) : base((OleDbConnection)parameters[0])
+        public EventTypes(object[] parameters) : base((OleDbConnection)parameters[0], PermisionsConsts.Tools_PassTypes_Add, PermisionsConsts.Tools_PassTypes_Edit, PermisionsConsts.Tools_PassTypes_Delete)
         {
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using Dratara.TimeAndAttendance.DataLayerClasses;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -11,7 +12,7 @@ namespace Dratara.TimeAndAttendance.Forms
     /// </summary>
     public class CommunicationChannels : GridDocument
     {
-        public CommunicationChannels(object[] parameters) : base((OleDbConnection)parameters[1])
+        public CommunicationChannels(object[] parameters) : base((OleDbConnection)parameters[1], PermisionsConsts.View_CommChannels_Add, PermisionsConsts.View_CommChannels_Edit, PermisionsConsts.View_CommChannels_Delete)
         {
         }
 

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using RACSControllersSDK;
 using Dratara.TimeAndAttendance.Reports;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -22,7 +23,7 @@ namespace Dratara.TimeAndAttendance.Forms
     {
         private readonly int _controlPointId = -1;
 
-        public ControlPoints(object[] parameters) : base((OleDbConnection)parameters[1])
+        public ControlPoints(object[] parameters) : base((OleDbConnection)parameters[1], PermisionsConsts.View_ControlPoints_Add, PermisionsConsts.View_ControlPoints_Edit, PermisionsConsts.View_ControlPoints_Delete)
         {
             if ((ControlPointsReportFilter)parameters[0] == ControlPointsReportFilter.OneControlPoint)
                 _controlPointId = (int)parameters[2];

@@ -4,6 +4,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using Dratara.TimeAndAttendance.DataLayerClasses;
 using Dratara.TimeAndAttendance.Reports;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -19,7 +20,7 @@ namespace Dratara.TimeAndAttendance.Forms
         private readonly DateTime _to = new DateTime(9999, 12, 31);
         private readonly int _controlPointId = -1;
 
-        public Events(object[] parameters) : base((OleDbConnection)parameters[1])
+        public Events(object[] parameters) : base((OleDbConnection)parameters[1], PermisionsConsts.View_PassEvents_Add, PermisionsConsts.View_PassEvents_Edit, PermisionsConsts.View_PassEvents_Delete)
         {
             switch ((EventsReportFilter)parameters[0])
             {

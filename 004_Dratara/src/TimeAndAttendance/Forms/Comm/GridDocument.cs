@@ -3,12 +3,14 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using Dratara.TimeAndAttendance.Security;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
     /// <summary>
     /// What the documents of control points, communication channels and pass events share: a
-    /// tool strip (add, edit, delete, refresh) over a read-only grid of one query's rows.
+    /// tool strip (add, edit, delete, refresh) over a read-only grid of one query's rows. The
+    /// operator's commands given (add, edit, delete, of PermisionsConsts) enable the first three.
     /// </summary>
     public abstract class GridDocument : UserControl, IDocument
     {
@@ -16,7 +18,7 @@ namespace Dratara.TimeAndAttendance.Forms
         protected readonly ToolStrip Tools = new ToolStrip();
         protected OleDbConnection _dbcon;
 
-        protected GridDocument(OleDbConnection dbcon)
+        protected GridDocument(OleDbConnection dbcon, params string[] commands)
         {
             _dbcon = dbcon;
             Grid.Dock = DockStyle.Fill;
@@ -26,14 +28,21 @@ namespace Dratara.TimeAndAttendance.Forms
             Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             Grid.MultiSelect = false;
             Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-            Grid.CellDoubleClick += delegate { if (CurrentId >= 0) EditRow(CurrentId); };
+            Grid.CellDoubleClick += delegate { if (CurrentId >= 0 && Tools.Items[1].Enabled) EditRow(CurrentId); };
             Tools.Items.Add("+", Properties.Resources.EditTableHS, delegate { AddRow(); });
             Tools.Items.Add("...", Properties.Resources.EditTableHS, delegate { if (CurrentId >= 0) EditRow(CurrentId); });
             Tools.Items.Add("\u2212", Properties.Resources.DeleteHS, delegate { if (CurrentId >= 0) { DeleteRow(CurrentId); RefreshView(); } });
             Tools.Items.Add(string.Empty, Properties.Resources.RefreshDocViewHS, delegate { RefreshView(); });
             Controls.Add(Grid);
             Controls.Add(Tools);
-            Load += delegate { if (!DesignMode) RefreshView(); };
+            Load += delegate
+            {
+                if (DesignMode) return;
+                RefreshView();
+                var permissions = new Permissions(_dbcon, MainForm.OperatorID, MainForm.IsOperatorAdmin);
+                for (int i = 0; i < commands.Length; i++)
+                    Tools.Items[i].Enabled = permissions.ContainsCommand(commands[i]);
+            };
         }
 
         /// <summary>
