@@ -80,13 +80,14 @@ namespace Dratara.TimeAndAttendance.Forms
         /// </summary>
         internal static bool AskFields(string title, string[] labels, Control[] fields)
         {
-            TableLayoutPanel panel = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Size = new Size(380, 30 * labels.Length + 10) };
+            TableLayoutPanel panel = new TableLayoutPanel { ColumnCount = 2, AutoSize = true };
             for (int i = 0; i < labels.Length; i++)
             {
                 panel.Controls.Add(new Label { Text = labels[i], AutoSize = true, Anchor = AnchorStyles.Left }, 0, i);
                 fields[i].Width = 220;
                 panel.Controls.Add(fields[i], 1, i);
             }
+            panel.Size = panel.PreferredSize;
             using (DialogHostForm dhf = new DialogHostForm(panel))
             {
                 dhf.Text = title;
