@@ -74,6 +74,7 @@ namespace Dratara.Tests.MasterData
         {
             Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
             Control doc = Open("ViewEmloyees", "Employees");
+            Assert.That(Tools(doc).Items[0].Enabled, "the administrator may add");
             Func<string, Action<Form>> employee = taid => f => { Text(f, "taidTextBox", taid); Text(f, "lastNameTextBox", "Kowal"); Text(f, "firstNameTextBox", "Jan"); f.DialogResult = DialogResult.OK; };
             Dialog(doc, 0, employee("1001"));
             Assert.That(Column(doc, "EmployeeTAID"), Is.EqualTo(new[] { "1001" }));
@@ -90,13 +91,12 @@ namespace Dratara.Tests.MasterData
 
         /// <summary>
         /// The Employees document on the employee Jan Kowal (ID 1) of the group Office, on the
-        /// calendar of 2015: the month calendars of the first commit's CalendarControl take dates
-        /// up to their MaxDate, 14 November 2016.
+        /// calendar of the current year.
         /// </summary>
         Control EmployeesWithJan()
         {
             Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
-            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, 2015, 'Plan 2015')");
+            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, " + DateTime.Today.Year + ", 'Plan')");
             Execute("INSERT INTO Employees (EmployeeID, EmployeeTAID, LastName, FirstName, CalendarID, EmployeeGroupID) VALUES (1, '1001', 'Kowal', 'Jan', 1, 1)");
             return Open("ViewEmloyees", "Employees");
         }
@@ -106,14 +106,18 @@ namespace Dratara.Tests.MasterData
         {
             Control doc = EmployeesWithJan();
             Dialog(doc, 6, f => { ((ComboBox)f.Controls.Find("nameComboBox", true).Single()).SelectedValue = 12; Text(f, "numDaysTextBox", "26"); Click(f, "button1"); });
-            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = 2015"), Is.EqualTo(26));
+            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + DateTime.Today.Year), Is.EqualTo(26));
         }
 
+        /// <summary>
+        /// An absence of the vacation leave type in the current year, then the employee's
+        /// entitlement of that type, which storing the absence gave 0 days, changed.
+        /// </summary>
         [Test]
-        public void AbsenceIsAddedForTheEmployee()
+        public void AbsenceIsAddedAndTheEntitlementOfItsTypeChanged()
         {
             Control doc = EmployeesWithJan();
-            var day = new DateTime(2015, 3, 2);
+            var day = new DateTime(DateTime.Today.Year, 3, 2);
             Dialog(doc, 5, f =>
             {
                 var calendar = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
@@ -125,6 +129,14 @@ namespace Dratara.Tests.MasterData
                 Click(f, "button1");
             });
             Assert.That(Scalar("SELECT AbsenceDate FROM EmployeeAbsences WHERE EmployeeID = 1 AND AttendanceTypeID = 12"), Is.EqualTo(day));
+
+            Dialog(doc, 6, f =>
+            {
+                Assert.That(((ComboBox)f.Controls.Find("nameComboBox", true).Single()).SelectedValue, Is.EqualTo(12));
+                Text(f, "numDaysTextBox", "26");
+                Click(f, "button1");
+            });
+            Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + day.Year), Is.EqualTo(26));
         }
 
         [Test]
@@ -142,18 +154,39 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT LeaveOnRequestAttTypeID FROM VacationLeave"), Is.EqualTo(10));
         }
 
+        /// <summary>
+        /// A calendar of the current year, its weekdays given the working day (P8, ID 1) and its
+        /// weekends the free day (W, ID 2) in its days' dialog.
+        /// </summary>
         [Test]
-        public void CalendarIsAddedAndDeleted()
+        public void CalendarIsAddedWithItsDaysAndDeleted()
         {
+            int year = DateTime.Today.Year;
             Control doc = Open("ViewCalendars", "Calendars");
             new Dialogs()
-                .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan 2027"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = 2027; Click(f, "button1"); })
-                .Then("DialogHostForm", f => Click(f, "button2"))
+                .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = year; Click(f, "button1"); })
+                .Then("DialogHostForm", f =>
+                {
+                    var days = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                    var defs = (BindingSource)Field(days, "dayDefsBindingSource");
+                    foreach (var selection in new[] { "workDaysToolStripMenuItem", "weekendsToolStripMenuItem" })
+                    {
+                        ((ToolStripMenuItem)Field(days, selection)).PerformClick();
+                        defs.Position = defs.Find("DayDefinitionID", selection == "workDaysToolStripMenuItem" ? 1 : 2);
+                        ((ToolStripButton)Field(days, "toolStripButton2")).PerformClick();
+                    }
+                    Assert.That(f.Controls["button1"].Enabled, "days were given");
+                    Click(f, "button1");
+                })
                 .Run(() => Tools(doc).Items[0].PerformClick());
-            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Plan 2027" }));
-            Assert.That(Column(doc, "Year"), Is.EqualTo(new[] { "2027" }));
+            Assert.That(Column(doc, "Name"), Is.EqualTo(new[] { "Plan" }));
+            Assert.That(Column(doc, "Year"), Is.EqualTo(new[] { year.ToString() }));
+            var all = Enumerable.Range(0, new DateTime(year, 12, 31).DayOfYear).Select(d => new DateTime(year, 1, 1).AddDays(d).DayOfWeek).ToList();
+            int weekends = all.Count(d => d == DayOfWeek.Saturday || d == DayOfWeek.Sunday);
+            Assert.That(Scalar("SELECT COUNT(*) FROM CalendarDays WHERE DayDefinitionID = 1"), Is.EqualTo(all.Count - weekends));
+            Assert.That(Scalar("SELECT COUNT(*) FROM CalendarDays WHERE DayDefinitionID = 2"), Is.EqualTo(weekends));
 
-            Delete(doc, "Name", "Plan 2027");
+            Delete(doc, "Name", "Plan");
         }
 
         [Test]
@@ -182,6 +215,32 @@ namespace Dratara.Tests.MasterData
             Assert.That(Column(doc, "Name"), Contains.Item("Course"));
 
             Delete(doc, "Name", "Course");
+        }
+
+        /// <summary>
+        /// Two pairs of four entry/exit types: the second dialog lists only the two types the first
+        /// pair, stored, leaves, and both pairs are stored.
+        /// </summary>
+        [Test]
+        public void AttendanceTypePairsAreStoredAndListedAgain()
+        {
+            foreach (string code in new[] { "A1", "A2", "B1", "B2" })
+                Execute("INSERT INTO AttendanceTypes (Name, Code, Color, PeriodType, Predefined) VALUES ('" + code + "', '" + code + "', 150, 0, False)");
+            Func<string, int> id = code => (int)Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = '" + code + "'");
+            Control doc = Open("ToolsDefAbsenceTypes", "AttendanceTypes");
+            Func<string, string, string[], Action<Form>> pair = (entry, exit, listed) => f =>
+            {
+                var entries = (ComboBox)f.Controls.Find("EntryAttendanceTypeCbBox", true).Single();
+                var exits = (ComboBox)f.Controls.Find("ExitAttendanceTypeCbBox", true).Single();
+                Assert.That(exits.Items.Cast<object>().Select(i => exits.GetItemText(i)), Is.EquivalentTo(listed), "the types no stored pair holds");
+                entries.SelectedValue = id(entry);
+                exits.SelectedValue = id(exit);
+                Click(f, "button1");
+            };
+            Dialog(doc, 4, pair("A1", "A2", new[] { "A1", "A2", "B1", "B2" }));
+            Dialog(doc, 4, pair("B1", "B2", new[] { "B1", "B2" }));
+            Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypesPairs WHERE BeginAttTypeId = " + id("A1") + " AND EndAttTypeId = " + id("A2")), Is.EqualTo(1));
+            Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypesPairs WHERE BeginAttTypeId = " + id("B1") + " AND EndAttTypeId = " + id("B2")), Is.EqualTo(1));
         }
 
         [Test]
@@ -228,6 +287,24 @@ namespace Dratara.Tests.MasterData
             new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK)
                 .Run(() => ((ToolStripButton)Field(doc, "toolStripButton3")).PerformClick());
             Assert.That(Scalar("SELECT COUNT(*) FROM Operators WHERE Login = 'JAN'"), Is.EqualTo(0));
+        }
+
+        /// <summary>
+        /// JAN, given Browse on the employees and the group Office, logs in as the program asks on
+        /// opening the file again; the Employees document gives him no add, edit or delete.
+        /// </summary>
+        [Test]
+        public void OperatorWithBrowseOnlyCannotAddAnEmployee()
+        {
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
+            Execute("INSERT INTO Operators (Login, [Password], Permissions, Predefined) VALUES ('JAN', '', 'View.Employees.Browse', False)");
+            Execute("INSERT INTO OperatorsGroupsPrivileges (OperatorID, GroupID) SELECT OperatorID, 1 FROM Operators WHERE Login = 'JAN'");
+            Invoke("FileClose", _main, EventArgs.Empty);
+            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "JAN"); Text(f, "passwordTextBox", ""); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
+                .Run(() => Invoke("toolStripMenuItem_1_Click", Field(_main, "toolStripMenuItem_1"), EventArgs.Empty));
+
+            Control doc = Open("ViewEmloyees", "Employees");
+            Assert.That(Tools(doc).Items.Cast<ToolStripItem>().Take(3).Select(i => i.Enabled), Is.All.False);
         }
 
         /// <summary>Opens a document through MainForm's handler and finds it in the window.</summary>
