@@ -1143,7 +1143,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// <summary>
         /// No day for the date gives the holiday name or an empty string; Holidays must not be
         /// null. A day with items is "Present". Only exactly three standard errors give the
-        /// type-specific text; any other count gives "No Registration".
+        /// type-specific text; any other count, or no list (a day off gets none), gives "No Registration".
         /// </summary>
         private string GetPresenceOrRegistrationStatus(DateTime date)
         {
@@ -1162,7 +1162,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             }
             if (dayd.Value.Count > 0)
                 return "Present";
-            if (dayd.Key.ListStandardErrors.Count == 3)
+            if (dayd.Key.ListStandardErrors != null && dayd.Key.ListStandardErrors.Count == 3)
             {
                 if (dayd.Key.WorkDayDef.WorkDayType == TaWorkDayType.AdditionalWorkDay) return "AdditionalNoRegistration";
                 return "NoRegistration";
