@@ -80,7 +80,7 @@ namespace Dratara.TimeAndAttendance.EmplViewDataSetTableAdapters
     public class EmployeesTableAdapter : DsAdapter
     {
         private const string Select = "SELECT e.EmployeeID, e.EmployeeTAID, e.FirstName, e.LastName, e.EmployeeGroupID, g.Name AS GroupName, e.CalendarID, " +
-            "c.Name AS CalendarName, c.[Year] AS CalendarYear, e.EmploymentDate, e.DismissedDate FROM (Employees e LEFT JOIN EmployeeGroups g " +
+            "c.Name AS CalendarName, c.[Year] AS CalendarYear, e.EmploymentDate, e.DismissedDate, e.Email FROM (Employees e LEFT JOIN EmployeeGroups g " +
             "ON e.EmployeeGroupID = g.EmployeeGroupID) LEFT JOIN Calendars c ON e.CalendarID = c.CalendarID ";
         private const string Order = " ORDER BY e.LastName, e.FirstName";
 
