@@ -92,6 +92,10 @@ namespace Dratara.Tests.Reports
                     cmd.CommandText = d[2];
                     Assert.AreEqual(Convert.ToInt32(cmd.ExecuteScalar()), shown.Rows.Count, d[1]);
                 }
+                // Each calendar's twelve month pictures.
+                if (d[1] == "Calendars")
+                    Assert.That(((ReportDocument)viewer.ReportSource).Subreports["CalendarDaysReport.rpt"].Tables.Single(t => t.TableName == "CalendarMonths").Rows
+                        .Cast<DataRow>().SelectMany(r => Enumerable.Range(1, 12).Select(m => r["Month" + m])), Has.Exactly(12).InstanceOf<byte[]>());
             }
         }
 
@@ -154,7 +158,7 @@ namespace Dratara.Tests.Reports
         }
 
         [Test]
-        public void WizardsListOfAttendanceOfEachEmployeeIsMailedToThem()
+        public void WizardsCalendarAndListOfAttendanceOfEachEmployeeAreMailedToThem()
         {
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _dir);
             using (var con = Open())
@@ -169,12 +173,13 @@ namespace Dratara.Tests.Reports
                 foreach (var s in new Dictionary<string, object> { { "ServerSMTP", "127.0.0.1" }, { "PortSMTP", sink.Port.ToString() },
                     { "EmailSMTP", "rcp@example.com" }, { "AuthSMTP", true }, { "LoginSMTP", "reports" }, { "PasswordSMTP", "secret" } })
                     settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
-                // The list of attendance, from the file's first day to the end of November, one
-                // report for each employee, mailed to them.
+                // The calendars and the list of attendance, from the file's first day to the end of
+                // November, one report of each for each employee, mailed to them.
                 Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
                 {
                     Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
                     Click(f, "buttonNext");
+                    Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(8, true);
                     Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(9, true);
                     Click(f, "buttonNext");
                     var from = Find<DateTimePicker>(f, "dateTimePickerFrom");
@@ -192,14 +197,14 @@ namespace Dratara.Tests.Reports
                     Click(f, "buttonEnd");
                 });
 
-                // Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) each get their list: the days
-                // from 2 to 30 November, a Saturday under its name.
+                // Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) each get their calendar's month
+                // pictures and their list: the days from 2 to 30 November, a Saturday under its name.
                 Assert.That(sink.Messages.Select(m => string.Join(";", m.To)), Is.EqualTo(new[] { "1001@example.com", "1002@example.com" }));
                 for (int i = 0; i < 2; i++)
                 {
-                    string attached = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Match(sink.Messages[i].Data,
-                        @"filename=.*\r\n\r\n([\w+/=\r\n]+)").Groups[1].Value.Replace("\r\n", "")));
-                    List<string> lines = attached.Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
+                    List<string> lines = Regex.Matches(sink.Messages[i].Data, @"filename=.*\r\n\r\n([\w+/=\r\n]+)").Cast<Match>()
+                        .SelectMany(m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value.Replace("\r\n", ""))).Split(new[] { "\r\n" }, StringSplitOptions.None)).ToList();
+                    Assert.That(lines[lines.IndexOf("CalendarMonths") + 2].Split('\t').Skip(1), Is.EqualTo(Enumerable.Repeat(typeof(byte[]).ToString(), 12)));
                     List<string[]> days = lines.Skip(lines.IndexOf("ListOfAttendance") + 2).TakeWhile(l => l != "").Select(l => l.Split('\t')).ToList();
                     Assert.AreEqual(29, days.Count);
                     Assert.That(days.Select(d => d[0]).Distinct(), Is.EqualTo(new[] { (i + 1).ToString() }));

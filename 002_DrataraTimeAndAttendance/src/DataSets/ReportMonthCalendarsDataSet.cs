@@ -23,10 +23,11 @@ namespace Dratara.TimeAndAttendance.DataSets
         /// <summary>The calendars of the report.</summary>
         public CalendarsDataSet CalendarsDataSet { get; } = new CalendarsDataSet();
 
-        /// <summary>The calendars the filter selects (a year, one calendar, or the employee's calendar), each with one
-        /// legend row per day definition its days use. The month pictures are drawn by the report's calendar control.</summary>
+        /// <summary>The calendars the filter selects (a year, one calendar, or the employee's calendar), in place of the last fill's,
+        /// each with the pictures of its months as the calendar control draws them and one legend row per day definition its days use.</summary>
         public void FillDataSet(CalendarsReportFilter filter, int objectID, int employeeID, OleDbConnection dbcon)
         {
+            Clear();
             CalendarsDataSet.FillViewDataSet(dbcon);
             int? employeeCalendar = filter == CalendarsReportFilter.EmployeeCalendar
                 ? EmplViewDataSet.GetEmployeesTableAdapter(dbcon).GetDataByEmployeeID(employeeID).Select().Select(r => r["CalendarID"] as int?).FirstOrDefault() : null;
@@ -36,10 +37,19 @@ namespace Dratara.TimeAndAttendance.DataSets
                     c.Delete();
             CalendarsDataSet.Calendars.AcceptChanges();
             var days = new CalendarDaysDataSet();
+            var control = new Forms.CalendarDayDefAttendancesControl();
             foreach (CalendarsDataSet.CalendarsRow c in CalendarsDataSet.Calendars)
             {
                 var r = CalendarMonths.NewCalendarMonthsRow();
                 r.CalendarID = c.CalendarID;
+                control.FillCalendarView(c.CalendarID, c.Year, false);
+                int month = 1;
+                foreach (Dratara.Windows.Forms.MonthCalendar mon in control.CalendarControl.YearCalendar)
+                    using (var mem = new System.IO.MemoryStream())
+                    {
+                        mon.Snapshot().Save(mem, System.Drawing.Imaging.ImageFormat.Png);
+                        r["Month" + month++] = mem.ToArray();
+                    }
                 CalendarMonths.AddCalendarMonthsRow(r);
                 days.FillEditDataSet(c.CalendarID, dbcon);
                 foreach (var id in days.CalendarDays.Select().Select(d => (int)d["DayDefinitionID"]).Distinct())
@@ -56,6 +66,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                     DayTypes.AddDayTypesRow(t);
                 }
             }
+            control.Dispose();
         }
 
 
