@@ -30,6 +30,9 @@ namespace Dratara.Tests.Reports
         Form _main;
         string _dir, _file;
 
+        /// <summary>The MainForm that OpenTheDemoFile opened.</summary>
+        internal Form Main { get { return _main; } }
+
         [SetUp]
         public void OpenTheDemoFile()
         {

@@ -378,7 +378,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                     if ((row.Flags & (uint) (AttendancePeriodsDataTable.MaskRows.NoExit))
                         == (uint) AttendancePeriodsDataTable.MaskRows.NoExit && _toDateTime.Date == _fromDateTime.Date)
                     {                        
-                        if (_toDateTime.TimeOfDay < DayDefs[0].EndWorkDateTime.TimeOfDay )
+                        if (DayDefs.Count > 0 && _toDateTime.TimeOfDay < DayDefs[0].EndWorkDateTime.TimeOfDay )
                         {
                             return false;
                         }

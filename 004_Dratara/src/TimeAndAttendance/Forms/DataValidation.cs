@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using Dratara.TimeAndAttendance.DataSets;
 
 namespace Dratara.TimeAndAttendance.Forms
 {
@@ -67,14 +68,16 @@ namespace Dratara.TimeAndAttendance.Forms
         }
 
         /// <summary>
-        /// Runs the check. DataValidation looks for days on which an employee has an odd number
-        /// of pass events (an entry without its exit, or the other way round).
+        /// Runs the check: each employee is calculated over the period by CalcAttendancesDataSet,
+        /// and a day is listed where CheckValidData (DataValidation, view BreakingRules: an entry
+        /// without its exit, or the other way round) or CheckBreakingWorkRules (BreakingWorkRules,
+        /// view Disagreements: a delay, an earlier exit, ...) says false for that day.
         /// </summary>
         public void RefreshView(DataValidationCheckingType checkingType, OleDbConnection dbcon)
         {
             _errors.Clear();
-            if (checkingType != DataValidationCheckingType.DataValidation)
-                return;
+            bool breakingWorkRules = checkingType == DataValidationCheckingType.BreakingWorkRules;
+            CalcViewType view = breakingWorkRules ? CalcViewType.Disagreements : CalcViewType.BreakingRules;
             bool close = dbcon.State != ConnectionState.Open;
             if (close) dbcon.Open();
             try
@@ -94,27 +97,23 @@ namespace Dratara.TimeAndAttendance.Forms
                 foreach (KeyValuePair<int, string> employee in employees)
                 {
                     current++;
-                    SortedDictionary<DateTime, int> perDay = new SortedDictionary<DateTime, int>();
-                    using (OleDbCommand cmd = new OleDbCommand("SELECT [DateTime] FROM Events WHERE EmployeeID = ? AND [DateTime] >= ? AND [DateTime] < ? AND (Deleted = False OR Deleted IS NULL)", dbcon))
+                    // The period's calculation leaves rows on the days that may fail the check; each
+                    // of those days is calculated on its own for it.
+                    CalcAttendancesDataSet calc = new CalcAttendancesDataSet();
+                    bool flagSum = false;
+                    calc.FillDataSet(ref flagSum, 1, DateFrom.Date, DateTo.Date.AddDays(1).AddSeconds(-1), employee.Key, 0, view, dbcon);
+                    SortedSet<DateTime> days = new SortedSet<DateTime>();
+                    foreach (CalcAttendancesDataSet.AttendancePeriodsRow row in calc.AttendancePeriods)
+                        if (!row.IsInDateTimeNull() && row.InDateTime.Date >= DateFrom.Date && row.InDateTime.Date <= DateTo.Date)
+                            days.Add(row.InDateTime.Date);
+                    foreach (DateTime day in days)
                     {
-                        cmd.Parameters.AddWithValue("@EmployeeID", employee.Key);
-                        cmd.Parameters.Add("@DateFrom", OleDbType.Date).Value = DateFrom.Date;
-                        cmd.Parameters.Add("@DateTo", OleDbType.Date).Value = DateTo.Date.AddDays(1);
-                        using (OleDbDataReader r = cmd.ExecuteReader())
-                        {
-                            while (r.Read())
-                            {
-                                DateTime day = Convert.ToDateTime(r.GetValue(0)).Date;
-                                int count;
-                                perDay.TryGetValue(day, out count);
-                                perDay[day] = count + 1;
-                            }
-                        }
+                        calc = new CalcAttendancesDataSet();
+                        calc.FillDataSet(ref flagSum, 1, day, day.AddDays(1).AddSeconds(-1), employee.Key, 0, view, dbcon);
+                        if (breakingWorkRules ? !calc.CheckBreakingWorkRules() : !calc.CheckValidData())
+                            _errors.Add(new ErrorDescription((int)checkingType, (int)(breakingWorkRules ? DataValidationObjectType.EmployeeBreakingWorkRules
+                                : DataValidationObjectType.EmployeeWorkHistory), employee.Key, employee.Value, day.ToShortDateString()));
                     }
-                    foreach (KeyValuePair<DateTime, int> day in perDay)
-                        if (day.Value % 2 != 0)
-                            _errors.Add(new ErrorDescription((int)checkingType, (int)DataValidationObjectType.EmployeeWorkHistory,
-                                employee.Key, employee.Value, day.Key.ToShortDateString()));
                     if (OnProgress != null)
                         OnProgress(current, employees.Count, 100 * current / employees.Count, employee.Value);
                 }
