@@ -1,10 +1,16 @@
 extern alias dratara;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.DataSets;
+using Dratara.TimeAndAttendance.Forms;
+using Microsoft.Reporting.WinForms;
 using NUnit.Framework;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
 
@@ -12,7 +18,8 @@ namespace Dratara.Tests.Reports
 {
     /// <summary>
     /// The report centre's data source (UniversalDSManager) made from the demo data file, as the
-    /// data source form makes it, and imported back from its XML archive.
+    /// data source form makes it, and imported back from its XML archive; the report centre opened
+    /// from MainForm on it.
     /// </summary>
     [TestFixture]
     public class ReportCenterTests
@@ -24,6 +31,65 @@ namespace Dratara.Tests.Reports
                 cmd.CommandText = sql;
                 return cmd.ExecuteScalar();
             }
+        }
+
+        [Test, Apartment(ApartmentState.STA), Timeout(180000)]
+        public void TemplateAndCardOfTheReportCentreShowTheEmployeesData()
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var reports = new ReportsFromMainFormTests();
+            reports.OpenTheDemoFile();
+            try
+            {
+                // November's data source of Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) for the operator.
+                string file = MainForm.DataFileName, dir = Path.GetDirectoryName(file);
+                var annasDays = new SortedSet<DateTime> { new DateTime(2026, 11, 20) };
+                using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
+                {
+                    con.Open();
+                    new UniversalDSManager(new List<int> { 1 }, new List<EmployeeData> { new EmployeeData(1, 1, "Jan", "Kowalski", "1001"), new EmployeeData(2, 1, "Anna", "Nowak", "1002") },
+                        new CustomFieldNames(), new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), file, "ADMIN", Path.Combine(dir, "november.rt2.xml"),
+                        Path.Combine(dir, "november.metric.rt2.xml"), Path.Combine(dir, "november.groups.rt2.xml"), Path.Combine(dir, "november.emplgrps.rt2.xml"),
+                        Path.Combine(dir, "november.custflds.rt2.xml"), null, false, con).GenerateUnivDS(1);
+                    // Her days: those of her punches and the day of her leave.
+                    using (var cmd = con.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT [DateTime] FROM Events WHERE EmployeeID = 2";
+                        using (var r = cmd.ExecuteReader())
+                            while (r.Read())
+                                annasDays.Add(r.GetDateTime(0).Date);
+                    }
+                }
+                Form main = reports.Main;
+                typeof(MainForm).GetMethod("reportCenterTooolStripMenuItem_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
+                var centre = All(main).OfType<ReportCenter>().Single();
+                var grid = (DataGridView)centre.Controls.Find("dataGridView1", true).Single();
+                // The centre loads its data on a timer after it loads.
+                for (DateTime end = DateTime.Now.AddSeconds(20); grid.Rows.Count == 0 && DateTime.Now < end; Thread.Sleep(50))
+                    Application.DoEvents();
+
+                // The 8-column template lists the employees.
+                typeof(ReportCenter).GetMethod("toolStripButton2_Click", any).Invoke(centre, new object[] { centre, EventArgs.Empty });
+                var printed = (DataTable)All(All(main).OfType<ReportCenterTemplate8Columns>().Single()).OfType<ReportViewer>().Single().LocalReport.DataSources.Single().Value;
+                Assert.That(printed.Rows.Cast<DataRow>().Select(r => r["EmployeeTAID"]), Is.EqualTo(new[] { "1001", "1002" }));
+
+                // Enter on Anna Nowak's row opens her card with her days.
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["TAID"].Value == "1002").Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                typeof(ReportCenter).GetMethod("dataGridView1_KeyDown", any).Invoke(centre, new object[] { grid, new KeyEventArgs(Keys.Return) });
+                var card = All(main).OfType<IndividualEmployeeWorkHistoryCard>().Single();
+                var days = ((DataGridView)card.Controls.Find("dataGridView1", true).Single()).Rows.Cast<DataGridViewRow>();
+                Assert.That(days.Select(r => (DateTime)r.Cells["ev_Date"].Value), Is.EqualTo(annasDays));
+                Assert.That(days.Select(r => r.Cells["TAID"].Value).Distinct(), Is.EqualTo(new[] { "1002" }));
+            }
+            finally
+            {
+                reports.CloseMainForm();
+            }
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         [Test, Timeout(180000)]

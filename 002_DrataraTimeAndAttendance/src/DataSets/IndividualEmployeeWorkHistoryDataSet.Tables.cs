@@ -55,24 +55,25 @@ namespace Dratara.TimeAndAttendance.DataSets
             IndividualDailyWorkRecord.AcceptChanges();
         }
 
-        /// <summary>Sums the stored periods of each employee and day into one daily record: the first entry, the last exit,
-        /// the first error code of the day (negative IntervalTypeId) and the whole-day absence.</summary>
+        /// <summary>Sums the stored periods of each employee and day (of their EventDateTime; the data source leaves BeginHour
+        /// and EndHour empty) into one daily record: the first entry, the last exit, the first error code of the day (negative
+        /// IntervalTypeId) and the whole-day absence.</summary>
         private void Fill(OleDbConnection dbcon, DateTime fromDate, DateTime toDate, string where, object arg)
         {
             var periods = new WorkHistoryQuery { Connection = dbcon }.Read(
                 "SELECT r.*, d.WHEmployeeID AS WHEmplID, d.GroupID, d.TAID, d.FirstName, d.LastName, g.GroupName, t.Name AS AttName, t.Color AS AttColor, t.PeriodType " +
                 "FROM ((WorkHistory_Results r INNER JOIN WorkHistoryEmployeeData d ON r.EmployeeID = d.WHEmployeeID) LEFT JOIN WorkHistoryTxt_GroupNames g " +
                 "ON d.GroupID = g.GroupID AND d.OperatorId = g.OperatorID) LEFT JOIN AttendanceTypes t ON r.AttendanceTypeID = t.AttendanceTypeID " +
-                "WHERE " + where + " AND r.BeginHour >= ? AND r.BeginHour < ? ORDER BY r.BeginHour", arg, fromDate.Date, toDate.Date.AddDays(1));
+                "WHERE " + where + " AND r.EventDateTime >= ? AND r.EventDateTime < ? ORDER BY r.EventDateTime", arg, fromDate.Date, toDate.Date.AddDays(1));
             IndividualDailyWorkRecord.Clear();
-            foreach (var day in periods.Rows.Cast<DataRow>().GroupBy(p => new { Id = Convert.ToInt32(p["WHEmplID"]), Date = Convert.ToDateTime(p["BeginHour"]).Date }))
+            foreach (var day in periods.Rows.Cast<DataRow>().GroupBy(p => new { Id = Convert.ToInt32(p["WHEmplID"]), Date = Convert.ToDateTime(p["EventDateTime"]).Date }))
             {
                 var r = IndividualDailyWorkRecord.NewIndividualDailyWorkRecordRow();
                 var first = day.First();
                 r.WHEmployeeID = day.Key.Id;
                 r.EvDate = day.Key.Date;
-                r.Entry = day.Min(p => Convert.ToDateTime(p["BeginHour"]));
-                r.Exit = day.Max(p => p["EndHour"] is DBNull ? r.Entry : Convert.ToDateTime(p["EndHour"]));
+                r.Entry = day.Min(p => Convert.ToDateTime(p["EventDateTime"]));
+                r.Exit = day.Max(p => p["EndHour"] is DBNull ? Convert.ToDateTime(p["EventDateTime"]) : Convert.ToDateTime(p["EndHour"]));
                 foreach (var c in SumColumns)
                     r[c] = day.Sum(p => p[c.Substring(6)] is DBNull ? 0.0 : Convert.ToDouble(p[c.Substring(6)]));
                 r.OvertimesTotal = Enumerable.Range(1, 5).Sum(i => (double)r["SumaOfOT" + i + "_Total"]);

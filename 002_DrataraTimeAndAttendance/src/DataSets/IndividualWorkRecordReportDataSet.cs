@@ -1,5 +1,5 @@
 // Typed DataSet IndividualWorkRecordReportDataSet: the columns of the individual work record card. They are kept in the table UniversalReportHeaders, which the
-// data file upgrade creates with these columns.
+// data file upgrade creates with these columns, as its rows without a report signature (those with one hold report titles).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -45,7 +45,7 @@ namespace Dratara.TimeAndAttendance.DataSets.IndividualWorkRecordReportDataSetTa
 
     public class IndividualWorkRecordCardColumnsTableAdapter : DsAdapter
     {
-        public int Fill(DS.IndividualWorkRecordCardColumnsDataTable dataTable) => FillBy(dataTable, "SELECT * FROM UniversalReportHeaders ORDER BY DataGridIdx");
+        public int Fill(DS.IndividualWorkRecordCardColumnsDataTable dataTable) => FillBy(dataTable, "SELECT * FROM UniversalReportHeaders WHERE ReportSignature IS NULL ORDER BY DataGridIdx");
         public int Update(DS.IndividualWorkRecordCardColumnsDataTable dataTable) => UpdateRows(dataTable, "UniversalReportHeaders", new[] { "UnivReportHeadersID" },
             new[] { "HeaderTitle", "DefaultHeaderTitle", "WorkHistoryResultColumnName", "DataGridIdx", "IsChecked", "OperatorID" }, "UnivReportHeadersID");
     }

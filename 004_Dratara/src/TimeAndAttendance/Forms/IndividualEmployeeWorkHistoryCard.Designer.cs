@@ -280,14 +280,13 @@ namespace Dratara.TimeAndAttendance.Forms
             // 
             // employeeListBindingSource
             // 
-            this.employeeListBindingSource.DataMember = "EmployeeList";
             this.employeeListBindingSource.DataSource = this.emplListBindingSource;
             this.employeeListBindingSource.BindingComplete += new System.Windows.Forms.BindingCompleteEventHandler(this.employeeListBindingSource_BindingComplete);
             this.employeeListBindingSource.CurrentChanged += new System.EventHandler(this.emplListBindingSource_CurrentChanged);
             // 
             // emplListBindingSource
             // 
-            this.emplListBindingSource.DataSource = this.individualEmployeeWorkHistoryDataSet1;
+            this.emplListBindingSource.DataSource = this.individualEmployeeWorkHistoryDataSet1.EmployeeList;
             this.emplListBindingSource.Position = 0;
             // 
             // individualEmployeeWorkHistoryDataSet1

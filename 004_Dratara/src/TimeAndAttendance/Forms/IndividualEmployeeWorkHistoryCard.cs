@@ -163,7 +163,7 @@
                     
                     individualEmployeeWorkHistoryDataSet1 = _ds;
                     bindingSource1.DataSource = individualEmployeeWorkHistoryDataSet1.IndividualDailyWorkRecord;
-                    bindingSource1.Sort = "WHEmployeeId, EvDate";
+                    bindingSource1.Sort = "WHEmployeeID, EvDate";
                     emplListBindingSource.DataSource = individualEmployeeWorkHistoryDataSet1.EmployeeList;
                     individualEmployeeWorkHistoryDataSet1.EmployeeList.DefaultView.Sort = "EmployeeId ASC";
                     individualEmployeeWorkHistoryDataSet1.IndividualDailyWorkRecord.DefaultView.Sort = "WHEmployeeId, EvDate ASC";
