@@ -103,6 +103,63 @@ namespace Dratara.Tests.Reports
         }
 
         [Test]
+        public void WizardsCalendarAndListOfAttendanceOfEachEmployeeAreMailedToThem()
+        {
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _dir);
+            using (var con = Open())
+            using (var cmd = con.CreateCommand())
+            {
+                cmd.CommandText = "UPDATE Employees SET Email = EmployeeTAID & '@example.com' WHERE EmployeeID IN (1, 2)";
+                cmd.ExecuteNonQuery();
+            }
+            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
+            using (var sink = new SmtpSink.Sink(0))
+            {
+                foreach (var s in new Dictionary<string, object> { { "ServerSMTP", "127.0.0.1" }, { "PortSMTP", sink.Port.ToString() },
+                    { "EmailSMTP", "rcp@example.com" }, { "AuthSMTP", true }, { "LoginSMTP", "reports" }, { "PasswordSMTP", "secret" } })
+                    settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
+                // The calendars and the list of attendance, from the file's first day to the end of
+                // November, one report of each for each employee, mailed to them.
+                Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
+                {
+                    Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
+                    Click(f, "buttonNext");
+                    Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(8, true);
+                    Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(9, true);
+                    Click(f, "buttonNext");
+                    var from = Find<DateTimePicker>(f, "dateTimePickerFrom");
+                    from.Value = from.MinDate;
+                    Find<DateTimePicker>(f, "dateTimePickerTo").Value = new DateTime(2026, 11, 30, 23, 59, 0);
+                    Click(f, "buttonNext");
+                    Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
+                    Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
+                    Find<RadioButton>(f, "radioButton2").Checked = true;
+                    Find<CheckBox>(f, "checkBox1").Checked = true;
+                    Click(f, "buttonNext");
+                    Find<CheckedListBox>(f, "checkedListBox2").SetItemChecked(0, true);
+                    Click(f, "buttonNext");
+                    Click(f, "buttonGenerate");
+                    Click(f, "buttonEnd");
+                });
+
+                // Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) each get their calendar's month
+                // pictures and their list: the days from 2 to 30 November, a Saturday under its name.
+                Assert.That(sink.Messages.Select(m => string.Join(";", m.To)), Is.EqualTo(new[] { "1001@example.com", "1002@example.com" }));
+                for (int i = 0; i < 2; i++)
+                {
+                    List<string> lines = Regex.Matches(sink.Messages[i].Data, @"filename=.*\r\n\r\n([\w+/=\r\n]+)").Cast<Match>()
+                        .SelectMany(m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value.Replace("\r\n", ""))).Split(new[] { "\r\n" }, StringSplitOptions.None)).ToList();
+                    Assert.That(lines[lines.IndexOf("CalendarMonths") + 2].Split('\t').Skip(1), Is.EqualTo(Enumerable.Repeat(typeof(byte[]).ToString(), 12)));
+                    List<string[]> days = lines.Skip(lines.IndexOf("ListOfAttendance") + 2).TakeWhile(l => l != "").Select(l => l.Split('\t')).ToList();
+                    Assert.AreEqual(29, days.Count);
+                    Assert.That(days.Select(d => d[0]).Distinct(), Is.EqualTo(new[] { (i + 1).ToString() }));
+                    string saturday = new DateTime(2026, 11, 7).ToString("dddd", CultureInfo.CurrentCulture);
+                    Assert.AreEqual(char.ToUpper(saturday[0]) + saturday.Substring(1), days.Single(d => DateTime.Parse(d[1]) == new DateTime(2026, 11, 7))[2]);
+                }
+            }
+        }
+
+        [Test]
         public void WizardsWorkHistoryReportsHoldTheEnginesTimesOfTheMonth()
         {
             // The days details fill also writes its rows to the desktop.
@@ -158,63 +215,6 @@ namespace Dratara.Tests.Reports
             Assert.AreEqual(string.Format("1002;Nowak;Anna;02-11-2026;2;480;{0};0;0;0;0;0;0;",
                 calc.CalculationEngine.WorkHistory().GetCalcTimePeriodForDate(new DateTime(2026, 11, 2)).TotalMinutes), card.Single(l => l.StartsWith("1002;Nowak;Anna;02-11-2026;")));
             Assert.IsFalse(card.Any(l => l.StartsWith("1002;Nowak;Anna;20-11-2026;")), "her leave");
-        }
-
-        [Test]
-        public void WizardsCalendarAndListOfAttendanceOfEachEmployeeAreMailedToThem()
-        {
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _dir);
-            using (var con = Open())
-            using (var cmd = con.CreateCommand())
-            {
-                cmd.CommandText = "UPDATE Employees SET Email = EmployeeTAID & '@example.com' WHERE EmployeeID IN (1, 2)";
-                cmd.ExecuteNonQuery();
-            }
-            object settings = App.GetType("Dratara.Properties.Settings", true).GetProperty("Default").GetValue(null);
-            using (var sink = new SmtpSink.Sink(0))
-            {
-                foreach (var s in new Dictionary<string, object> { { "ServerSMTP", "127.0.0.1" }, { "PortSMTP", sink.Port.ToString() },
-                    { "EmailSMTP", "rcp@example.com" }, { "AuthSMTP", true }, { "LoginSMTP", "reports" }, { "PasswordSMTP", "secret" } })
-                    settings.GetType().GetProperty(s.Key).SetValue(settings, s.Value);
-                // The calendars and the list of attendance, from the file's first day to the end of
-                // November, one report of each for each employee, mailed to them.
-                Answering(() => Invoke("toolStripMenuItem19_Click", _main, EventArgs.Empty), "ReportWizardForm", f =>
-                {
-                    Find<RadioButton>(f, "radioButtonRCPMaster").Checked = true;
-                    Click(f, "buttonNext");
-                    Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(8, true);
-                    Find<CheckedListBox>(f, "checkedListBox1").SetItemChecked(9, true);
-                    Click(f, "buttonNext");
-                    var from = Find<DateTimePicker>(f, "dateTimePickerFrom");
-                    from.Value = from.MinDate;
-                    Find<DateTimePicker>(f, "dateTimePickerTo").Value = new DateTime(2026, 11, 30, 23, 59, 0);
-                    Click(f, "buttonNext");
-                    Find<TextBox>(f, "textBox1").Text = _dir + Path.DirectorySeparatorChar;
-                    Find<ComboBox>(f, "comboBox1").SelectedIndex = 0;
-                    Find<RadioButton>(f, "radioButton2").Checked = true;
-                    Find<CheckBox>(f, "checkBox1").Checked = true;
-                    Click(f, "buttonNext");
-                    Find<CheckedListBox>(f, "checkedListBox2").SetItemChecked(0, true);
-                    Click(f, "buttonNext");
-                    Click(f, "buttonGenerate");
-                    Click(f, "buttonEnd");
-                });
-
-                // Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) each get their calendar's month
-                // pictures and their list: the days from 2 to 30 November, a Saturday under its name.
-                Assert.That(sink.Messages.Select(m => string.Join(";", m.To)), Is.EqualTo(new[] { "1001@example.com", "1002@example.com" }));
-                for (int i = 0; i < 2; i++)
-                {
-                    List<string> lines = Regex.Matches(sink.Messages[i].Data, @"filename=.*\r\n\r\n([\w+/=\r\n]+)").Cast<Match>()
-                        .SelectMany(m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value.Replace("\r\n", ""))).Split(new[] { "\r\n" }, StringSplitOptions.None)).ToList();
-                    Assert.That(lines[lines.IndexOf("CalendarMonths") + 2].Split('\t').Skip(1), Is.EqualTo(Enumerable.Repeat(typeof(byte[]).ToString(), 12)));
-                    List<string[]> days = lines.Skip(lines.IndexOf("ListOfAttendance") + 2).TakeWhile(l => l != "").Select(l => l.Split('\t')).ToList();
-                    Assert.AreEqual(29, days.Count);
-                    Assert.That(days.Select(d => d[0]).Distinct(), Is.EqualTo(new[] { (i + 1).ToString() }));
-                    string saturday = new DateTime(2026, 11, 7).ToString("dddd", CultureInfo.CurrentCulture);
-                    Assert.AreEqual(char.ToUpper(saturday[0]) + saturday.Substring(1), days.Single(d => DateTime.Parse(d[1]) == new DateTime(2026, 11, 7))[2]);
-                }
-            }
         }
 
         /// <summary>
