@@ -107,7 +107,7 @@ namespace Dratara.Tests.Comm
             TreeNode found = ((TreeView)tree.GetType().GetProperty("Tree").GetValue(tree)).Nodes.Find(node, true).First();
             typeof(MainForm).GetMethod("navigationTree1_NodeEditAction", Any).Invoke(Main, new object[] { null, new EditActionEventArgs(found) });
             Control documents = (Control)typeof(MainForm).GetField("documentsContainer1", Any).GetValue(Main);
-            return All(All(documents).OfType<TabControl>().Single().SelectedTab).OfType<DataGridView>().First();
+            return MainFormTests.Controls(MainFormTests.Controls(documents).OfType<TabControl>().Single().SelectedTab).OfType<DataGridView>().First();
         }
 
         [Test]
@@ -141,8 +141,8 @@ namespace Dratara.Tests.Comm
                 Answer(() => typeof(MainForm).GetMethod("odzyskajZdarzeniaZArchiwumToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }),
                     "DialogForm", (Action<Form>)(f =>
                     {
-                        All(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = archived;
-                        All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                        MainFormTests.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = archived;
+                        MainFormTests.Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
                     }),
                     "WaitForm", (Action<Form>)(f => f.DialogResult = DialogResult.OK));
 
@@ -209,9 +209,5 @@ namespace Dratara.Tests.Comm
             public override void Send(SendOrPostCallback d, object state) { _form.Invoke(d, state); }
         }
 
-        static Control[] All(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
-        }
     }
 }

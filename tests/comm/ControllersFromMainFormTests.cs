@@ -104,7 +104,7 @@ namespace Dratara.Tests.Comm
             TreeNode found = ((TreeView)tree.GetType().GetProperty("Tree").GetValue(tree)).Nodes.Find(node, true).First();
             typeof(MainForm).GetMethod("navigationTree1_NodeEditAction", Any).Invoke(Main, new object[] { null, new EditActionEventArgs(found) });
             Control documents = (Control)typeof(MainForm).GetField("documentsContainer1", Any).GetValue(Main);
-            return All(All(documents).OfType<TabControl>().Single().SelectedTab).First(c => c.GetType().Name == document);
+            return MainFormTests.Controls(MainFormTests.Controls(documents).OfType<TabControl>().Single().SelectedTab).First(c => c.GetType().Name == document);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Dratara.Tests.Comm
 
         static ToolStripItemCollection Tools(Control doc)
         {
-            return All(doc).OfType<ToolStrip>().Single().Items;
+            return MainFormTests.Controls(doc).OfType<ToolStrip>().Single().Items;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace Dratara.Tests.Comm
                     f.DialogResult = DialogResult.Cancel;
                     return;
                 }
-                Control edit = All(f).OfType<CommChannelDetailsEdit>().Single();
+                Control edit = MainFormTests.Controls(f).OfType<CommChannelDetailsEdit>().Single();
                 ((ComboBox)edit.Controls["CommIFaceTypeComboBox"]).SelectedValue = 3;
                 edit.Controls["RtatPortTxtBox"].Text = _terminal.Port.ToString();
                 ((CheckBox)edit.Controls["ActiveCheckBox"]).Checked = true;
@@ -189,7 +189,7 @@ namespace Dratara.Tests.Comm
             Tools(doc)[4].PerformClick();
 
             Assert.AreEqual(1, Count("SELECT COUNT(*) FROM ControlPoints WHERE ControlPointTAID = '1/5/1' AND IPAddress = '127.0.0.1'"));
-            DataGridView grid = All(doc).OfType<DataGridView>().Single();
+            DataGridView grid = MainFormTests.Controls(doc).OfType<DataGridView>().Single();
             Assert.AreEqual(new[] { "1/5/1" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["ControlPointTAID"].Value)));
         }
 
@@ -199,7 +199,7 @@ namespace Dratara.Tests.Comm
             Control points = ControlPointsWithTheTerminalFound();
             Run(() => Tools(points)[1].PerformClick(), f =>
             {
-                var tables = All(f).OfType<DataGridView>().Select(g => (System.Data.DataTable)g.DataSource).ToArray();
+                var tables = MainFormTests.Controls(f).OfType<DataGridView>().Select(g => (System.Data.DataTable)g.DataSource).ToArray();
                 // The found control point's default configuration row: F1 gets function 3.
                 foreach (System.Data.DataRow row in tables.Single(t => t.Columns.Contains("F1Function")).Rows)
                     row["F1Function"] = 3;
@@ -264,7 +264,7 @@ namespace Dratara.Tests.Comm
             MainForm.QuickUserUpdateAvailable = true;
             typeof(MainForm).GetMethod("ViewEmloyees", Any).Invoke(Main, new object[] { new ToolStripMenuItem("Employees"), EventArgs.Empty });
             Control documents = (Control)typeof(MainForm).GetField("documentsContainer1", Any).GetValue(Main);
-            Control employees = All(documents).First(c => c.GetType().Name == "Employees");
+            Control employees = MainFormTests.Controls(documents).First(c => c.GetType().Name == "Employees");
             Application.DoEvents();
             Run(() => Tools(employees).Cast<ToolStripItem>().Single(i => i.Text == "EmployeeTranspondersDetailsEditControl").PerformClick(), f =>
             {
@@ -299,12 +299,12 @@ namespace Dratara.Tests.Comm
 
                 // The online events' document lists it under the employee's name; the terminals'
                 // state shows the terminal online.
-                DataGridView monitored = All(MainForm.MonitorOnlineBrowserWindow).OfType<DataGridView>().Single();
+                DataGridView monitored = MainFormTests.Controls(MainForm.MonitorOnlineBrowserWindow).OfType<DataGridView>().Single();
                 PumpUntil(() => monitored.Rows.Cast<DataGridViewRow>().Any(r => Equals(r.Cells["Employee"].Value, "Nowak Jan")));
                 string state = null;
                 Run(() => typeof(MainForm).GetMethod("terminalCommStatToolStripMenuItem_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty }), f =>
                 {
-                    state = Convert.ToString(All(f).OfType<DataGridView>().Single().Rows[0].Cells["State"].Value);
+                    state = Convert.ToString(MainFormTests.Controls(f).OfType<DataGridView>().Single().Rows[0].Cells["State"].Value);
                     f.DialogResult = DialogResult.OK;
                 });
                 Assert.AreEqual("Online", state);
@@ -325,9 +325,9 @@ namespace Dratara.Tests.Comm
         {
             ControlPointsWithTheTerminalFound();
             Control events = OpenFromTree("NodePass", "Events");
-            DataGridView grid = All(events).OfType<DataGridView>().Single();
+            DataGridView grid = MainFormTests.Controls(events).OfType<DataGridView>().Single();
             DateTime when = new DateTime(2026, 3, 7, 9, 5, 0);
-            Action<Form> enter = f => { All(f).OfType<DateTimePicker>().Single().Value = when; ((Button)f.Controls["button1"]).PerformClick(); };
+            Action<Form> enter = f => { MainFormTests.Controls(f).OfType<DateTimePicker>().Single().Value = when; ((Button)f.Controls["button1"]).PerformClick(); };
 
             Run(() => Tools(events)[0].PerformClick(), enter);
             Assert.AreEqual(1, Count("SELECT COUNT(*) FROM Events WHERE EmployeeID = 1 AND Edited <> 0"));
@@ -346,7 +346,7 @@ namespace Dratara.Tests.Comm
             ListBox log = null;
             Run(() => Tools(points)[5].PerformClick(), f =>
             {
-                log = All(f).OfType<ListBox>().First();
+                log = MainFormTests.Controls(f).OfType<ListBox>().First();
                 OkWhenDone(f, log.Items.Count > 1);
             });
 
@@ -358,9 +358,5 @@ namespace Dratara.Tests.Comm
             return new RACSEvent(new DateTime(2026, 3, 7, 9, 5, second), 0, RACSEventSource.INTERNAL_TERMINAL, Address, User, 1, taCode, null);
         }
 
-        static Control[] All(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
-        }
     }
 }

@@ -298,7 +298,8 @@ namespace Dratara.Tests.MainFormJobs
             type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
         }
 
-        static IEnumerable<Control> Controls(Control root)
+        /// <summary>Every control under root, depth first.</summary>
+        internal static IEnumerable<Control> Controls(Control root)
         {
             foreach (Control c in root.Controls)
             {

@@ -120,7 +120,7 @@ namespace Dratara.Tests.MasterData
             var day = new DateTime(DateTime.Today.Year, 3, 2);
             Dialog(doc, 5, f =>
             {
-                var calendar = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                var calendar = MainFormJobs.MainFormTests.Controls(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
                 calendar.CalendarControl.YearCalendar[2].SelectDate(day);
                 var types = (BindingSource)Field(calendar, "attendanceTypesBindingSource");
                 types.Position = types.Find("AttendanceTypeID", 12);
@@ -167,7 +167,7 @@ namespace Dratara.Tests.MasterData
                 .Then("DialogHostForm", f => { Text(f, "name_TextBox", "Plan"); ((NumericUpDown)f.Controls.Find("year_NumericUpDown", true).Single()).Value = year; Click(f, "button1"); })
                 .Then("DialogHostForm", f =>
                 {
-                    var days = All(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                    var days = MainFormJobs.MainFormTests.Controls(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
                     var defs = (BindingSource)Field(days, "dayDefsBindingSource");
                     foreach (var selection in new[] { "workDaysToolStripMenuItem", "weekendsToolStripMenuItem" })
                     {
@@ -261,7 +261,7 @@ namespace Dratara.Tests.MasterData
         public void OperatorIsAddedWithAFreeLoginAndDeleted()
         {
             Invoke("toolStripMenuItem8_Click", new ToolStripMenuItem("Operators"), EventArgs.Empty);
-            Control doc = All(_main).First(c => c.GetType().Name == "Operators");
+            Control doc = MainFormJobs.MainFormTests.Controls(_main).First(c => c.GetType().Name == "Operators");
             Application.DoEvents();
             Thread.Sleep(300);
             Application.DoEvents();
@@ -312,7 +312,7 @@ namespace Dratara.Tests.MasterData
         {
             Invoke(handler, new ToolStripMenuItem(document), EventArgs.Empty);
             Application.DoEvents();
-            return All(_main).First(c => c.GetType().Name == document);
+            return MainFormJobs.MainFormTests.Controls(_main).First(c => c.GetType().Name == document);
         }
 
         static ToolStrip Tools(Control doc)
@@ -398,15 +398,6 @@ namespace Dratara.Tests.MasterData
             }
         }
 
-        static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                    yield return d;
-            }
-        }
 
         static void Text(Form f, string name, string text)
         {

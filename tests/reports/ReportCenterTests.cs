@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.DataSets;
 using Dratara.TimeAndAttendance.Forms;
+using Dratara.Tests.MainFormJobs;
 using Microsoft.Reporting.WinForms;
 using NUnit.Framework;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
@@ -62,7 +63,7 @@ namespace Dratara.Tests.Reports
                 }
                 Form main = reports.Main;
                 typeof(MainForm).GetMethod("reportCenterTooolStripMenuItem_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
-                var centre = All(main).OfType<ReportCenter>().Single();
+                var centre = MainFormTests.Controls(main).OfType<ReportCenter>().Single();
                 var grid = (DataGridView)centre.Controls.Find("dataGridView1", true).Single();
                 // The centre loads its data on a timer after it loads.
                 for (DateTime end = DateTime.Now.AddSeconds(20); grid.Rows.Count == 0 && DateTime.Now < end; Thread.Sleep(50))
@@ -70,13 +71,13 @@ namespace Dratara.Tests.Reports
 
                 // The 8-column template lists the employees.
                 typeof(ReportCenter).GetMethod("toolStripButton2_Click", any).Invoke(centre, new object[] { centre, EventArgs.Empty });
-                var printed = (DataTable)All(All(main).OfType<ReportCenterTemplate8Columns>().Single()).OfType<ReportViewer>().Single().LocalReport.DataSources.Single().Value;
+                var printed = (DataTable)MainFormTests.Controls(MainFormTests.Controls(main).OfType<ReportCenterTemplate8Columns>().Single()).OfType<ReportViewer>().Single().LocalReport.DataSources.Single().Value;
                 Assert.That(printed.Rows.Cast<DataRow>().Select(r => r["EmployeeTAID"]), Is.EqualTo(new[] { "1001", "1002" }));
 
                 // Enter on Anna Nowak's row opens her card with her days.
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["TAID"].Value == "1002").Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 typeof(ReportCenter).GetMethod("dataGridView1_KeyDown", any).Invoke(centre, new object[] { grid, new KeyEventArgs(Keys.Return) });
-                var card = All(main).OfType<IndividualEmployeeWorkHistoryCard>().Single();
+                var card = MainFormTests.Controls(main).OfType<IndividualEmployeeWorkHistoryCard>().Single();
                 var days = ((DataGridView)card.Controls.Find("dataGridView1", true).Single()).Rows.Cast<DataGridViewRow>();
                 Assert.That(days.Select(r => (DateTime)r.Cells["ev_Date"].Value), Is.EqualTo(annasDays));
                 Assert.That(days.Select(r => r.Cells["TAID"].Value).Distinct(), Is.EqualTo(new[] { "1002" }));
@@ -87,10 +88,6 @@ namespace Dratara.Tests.Reports
             }
         }
 
-        static IEnumerable<Control> All(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
 
         [Test, Timeout(180000)]
         public void DataSourceHoldsTheCalculatedMonthAndComesBackFromItsArchive()
