@@ -143,12 +143,14 @@ namespace Dratara.Tests.ImportExport
         }
 
         [Test]
-        public void AccessProEventFileIsImportedWithItsEntriesExitsAndDuty()
+        public void AccessProEventFileImportedTwiceKeepsItsEntriesExitsAndDutyOnce()
         {
             string cs = ConnectionString(CopyOf("Demo.rt2", "Demo.rt2"));
             string rcp = System.IO.Path.Combine(_dir, "accesspro.txt");
             File.WriteAllText(rcp, "# DRATARA\n# DATA 2026-12-02\n08:00;1001;WE;0;Wejście główne\n16:00;1001;WY;0;Wyjście główne\n20:00;1001;WE;1;Wejście główne\n");
-            StringAssert.Contains("m150 3\n", ImportTAEvents.ImportRCPAccessPro(rcp, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null));
+            // Imported twice, ignoring duplicates: the second round's lines are skipped.
+            foreach (string counted in new[] { "m150 3\n", "m152 3\n" })
+                StringAssert.Contains(counted, ImportTAEvents.ImportRCPAccessPro(rcp, cs, MergingDuplicatesOptions.IgnoreImportedDuplicates, null));
             CollectionAssert.AreEqual(new[] { "WE", "WY", "DYŻ" }, Rows(new JetConnection(cs), "SELECT t.PredefinedCode FROM Events v INNER JOIN EventTypes t ON v.EventTypeID = t.EventTypeID WHERE v.[DateTime] >= #2026-12-02# ORDER BY v.[DateTime]"));
         }
 
