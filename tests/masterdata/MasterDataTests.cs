@@ -101,6 +101,30 @@ namespace Dratara.Tests.MasterData
             return Open("ViewEmloyees", "Employees");
         }
 
+        /// <summary>Jan, of the second group and calendar of the lists, keeps them when his name is edited.</summary>
+        [Test]
+        public void EmployeeEditedKeepsTheGroupAndCalendar()
+        {
+            Control doc = EmployeesWithJan();
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (2, 'Admin')");
+            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (2, " + DateTime.Today.Year + ", 'Base')");
+            Dialog(doc, 1, f => { Text(f, "firstNameTextBox", "Janek"); f.DialogResult = DialogResult.OK; });
+            Assert.That(Scalar("SELECT EmployeeGroupID & ' ' & CalendarID FROM Employees WHERE FirstName = 'Janek'"), Is.EqualTo("1 1"));
+        }
+
+        /// <summary>An event of Nowak, the second employee of the list, keeps its employee and type when its time is edited.</summary>
+        [Test]
+        public void EventEditedKeepsItsEmployee()
+        {
+            EmployeesWithJan();
+            Execute("INSERT INTO Employees (EmployeeID, EmployeeTAID, LastName, FirstName, EmployeeGroupID) VALUES (2, '1002', 'Nowak', 'Ewa', 1)");
+            Execute("INSERT INTO ControlPoints (ControlPointTAID, Name) VALUES ('1', 'Gate')");
+            Execute("INSERT INTO Events ([DateTime], EmployeeID, ControlPointID, EventTypeID, Edited, Deleted) SELECT #2026-03-02 08:00#, 2, ControlPointID, 1, False, False FROM ControlPoints");
+            Control doc = Open("ViewPassEvents", "Events");
+            Dialog(doc, 1, f => { MainFormJobs.MainFormTests.Controls(f).OfType<DateTimePicker>().Single().Value = new DateTime(2026, 3, 2, 9, 0, 0); f.DialogResult = DialogResult.OK; });
+            Assert.That(Scalar("SELECT EmployeeID & ' ' & EventTypeID FROM Events WHERE [DateTime] = #2026-03-02 09:00#"), Is.EqualTo("2 1"));
+        }
+
         [Test]
         public void LeaveEntitlementIsAddedForTheEmployee()
         {

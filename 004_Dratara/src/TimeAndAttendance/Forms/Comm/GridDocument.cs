@@ -102,8 +102,8 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             DataTable dt = new DataTable();
             new OleDbDataAdapter(new OleDbCommand(sql, _dbcon)).Fill(dt);
-            ComboBox cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = dt, ValueMember = dt.Columns[0].ColumnName, DisplayMember = dt.Columns[1].ColumnName };
-            cb.HandleCreated += delegate { if (selectedId != null && selectedId != DBNull.Value) cb.SelectedValue = selectedId; };
+            ComboBox cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = dt, ValueMember = dt.Columns[0].ColumnName, DisplayMember = dt.Columns[1].ColumnName, BindingContext = new BindingContext() };
+            if (selectedId != null && selectedId != DBNull.Value) cb.SelectedValue = selectedId;
             return cb;
         }
     }
