@@ -243,6 +243,22 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypesPairs WHERE BeginAttTypeId = " + id("B1") + " AND EndAttTypeId = " + id("B2")), Is.EqualTo(1));
         }
 
+        /// <summary>
+        /// Every entry/exit type paired (A1 with A2): the pair dialog shows its message and closes,
+        /// and the data file opens again.
+        /// </summary>
+        [Test]
+        public void AttendanceTypePairDialogWithNothingLeftToPairClosesAfterItsMessage()
+        {
+            foreach (string code in new[] { "A1", "A2" })
+                Execute("INSERT INTO AttendanceTypes (Name, Code, Color, PeriodType, Predefined) VALUES ('" + code + "', '" + code + "', 150, 0, False)");
+            Execute("INSERT INTO AttendanceTypesPairs (BeginAttTypeId, EndAttTypeId) SELECT MIN(AttendanceTypeID), MAX(AttendanceTypeID) FROM AttendanceTypes WHERE Code IN ('A1', 'A2')");
+            Control doc = Open("ToolsDefAbsenceTypes", "AttendanceTypes");
+            new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK).Run(() => Tools(doc).Items[4].PerformClick());
+            Reopen("ADMIN");
+            Assert.That(Open("ToolsDefAbsenceTypes", "AttendanceTypes"), Is.Not.Null);
+        }
+
         [Test]
         public void EventTypeIsAddedEditedAndDeleted()
         {
@@ -299,9 +315,7 @@ namespace Dratara.Tests.MasterData
             Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
             Execute("INSERT INTO Operators (Login, [Password], Permissions, Predefined) VALUES ('JAN', '', 'View.Employees.Browse', False)");
             Execute("INSERT INTO OperatorsGroupsPrivileges (OperatorID, GroupID) SELECT OperatorID, 1 FROM Operators WHERE Login = 'JAN'");
-            Invoke("FileClose", _main, EventArgs.Empty);
-            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "JAN"); Text(f, "passwordTextBox", ""); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
-                .Run(() => Invoke("toolStripMenuItem_1_Click", Field(_main, "toolStripMenuItem_1"), EventArgs.Empty));
+            Reopen("JAN");
 
             Control doc = Open("ViewEmloyees", "Employees");
             Assert.That(Tools(doc).Items.Cast<ToolStripItem>().Take(3).Select(i => i.Enabled), Is.All.False);
@@ -313,6 +327,14 @@ namespace Dratara.Tests.MasterData
             Invoke(handler, new ToolStripMenuItem(document), EventArgs.Empty);
             Application.DoEvents();
             return MainFormJobs.MainFormTests.Controls(_main).First(c => c.GetType().Name == document);
+        }
+
+        /// <summary>Closes the data file and opens it again from the first recent file, the operator logging in.</summary>
+        void Reopen(string login)
+        {
+            Invoke("FileClose", _main, EventArgs.Empty);
+            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", login); Text(f, "passwordTextBox", ""); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
+                .Run(() => Invoke("toolStripMenuItem_1_Click", Field(_main, "toolStripMenuItem_1"), EventArgs.Empty));
         }
 
         static ToolStrip Tools(Control doc)

@@ -158,6 +158,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void EntryAttendanceTypeCbBox_Validating(object sender, CancelEventArgs e)
         {
+            if (TaPair.BeginAttendancePeriod == null) return;
             // Entry and exit must differ. Both boxes repeat this check because a change in either
             // one can create the clash.
             if (TaPair.BeginAttendancePeriod.AttendanceTypeId == TaPair.EndAttendancePeriod.AttendanceTypeId)
@@ -174,6 +175,8 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void ExitAttendanceTypeCbBox_Validating(object sender, CancelEventArgs e)
         {
+            // Null when Load found nothing left to pair and closed the host, whose close validates both boxes.
+            if (TaPair.BeginAttendancePeriod == null) return;
             if (TaPair.BeginAttendancePeriod.AttendanceTypeId == TaPair.EndAttendancePeriod.AttendanceTypeId)
             {
                 errorProvider1.SetError(EntryAttendanceTypeCbBox, "Wejście i wyjście z obszaru nie mogą być identyczne!");
