@@ -34,24 +34,52 @@ namespace Dratara.Tests.Reports
             }
         }
 
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>November's data source of Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) for the operator, saved beside the data file.</summary>
+        static string SaveNovember(JetConnection con)
+        {
+            string file = MainForm.DataFileName, dir = Path.GetDirectoryName(file);
+            new UniversalDSManager(new List<int> { 1 }, new List<EmployeeData> { new EmployeeData(1, 1, "Jan", "Kowalski", "1001"), new EmployeeData(2, 1, "Anna", "Nowak", "1002") },
+                new CustomFieldNames(), new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), file, "ADMIN", Path.Combine(dir, "november.rt2.xml"),
+                Path.Combine(dir, "november.metric.rt2.xml"), Path.Combine(dir, "november.groups.rt2.xml"), Path.Combine(dir, "november.emplgrps.rt2.xml"),
+                Path.Combine(dir, "november.custflds.rt2.xml"), null, false, con).GenerateUnivDS(1);
+            return Path.Combine(dir, "november.rt2.xml");
+        }
+
+        /// <summary>MainForm's report centre, once its grid lists the data source's employees.</summary>
+        static ReportCenter OpenTheCentre(Form main)
+        {
+            typeof(MainForm).GetMethod("reportCenterTooolStripMenuItem_Click", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+            var centre = MainFormTests.Controls(main).OfType<ReportCenter>().Single();
+            // The centre loads its data on a timer after it loads.
+            for (DateTime end = DateTime.Now.AddSeconds(20); Grid(centre).Rows.Count == 0 && DateTime.Now < end; Thread.Sleep(50))
+                Application.DoEvents();
+            return centre;
+        }
+
+        static DataGridView Grid(Control c) => (DataGridView)c.Controls.Find("dataGridView1", true).Single();
+
+        /// <summary>Enter on the employee's row of the centre opens their card; its days.</summary>
+        static List<DataGridViewRow> CardDays(Form main, ReportCenter centre, string taid)
+        {
+            Grid(centre).CurrentCell = Grid(centre).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["TAID"].Value == taid).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            typeof(ReportCenter).GetMethod("dataGridView1_KeyDown", Any).Invoke(centre, new object[] { Grid(centre), new KeyEventArgs(Keys.Return) });
+            return Grid(MainFormTests.Controls(main).OfType<IndividualEmployeeWorkHistoryCard>().Single()).Rows.Cast<DataGridViewRow>().ToList();
+        }
+
         [Test, Apartment(ApartmentState.STA), Timeout(180000)]
         public void TemplateAndCardOfTheReportCentreShowTheEmployeesData()
         {
-            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
             var reports = new ReportsFromMainFormTests();
             reports.OpenTheDemoFile();
             try
             {
-                // November's data source of Jan Kowalski (1, 1001) and Anna Nowak (2, 1002) for the operator.
-                string file = MainForm.DataFileName, dir = Path.GetDirectoryName(file);
                 var annasDays = new SortedSet<DateTime> { new DateTime(2026, 11, 20) };
                 using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
                 {
                     con.Open();
-                    new UniversalDSManager(new List<int> { 1 }, new List<EmployeeData> { new EmployeeData(1, 1, "Jan", "Kowalski", "1001"), new EmployeeData(2, 1, "Anna", "Nowak", "1002") },
-                        new CustomFieldNames(), new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), file, "ADMIN", Path.Combine(dir, "november.rt2.xml"),
-                        Path.Combine(dir, "november.metric.rt2.xml"), Path.Combine(dir, "november.groups.rt2.xml"), Path.Combine(dir, "november.emplgrps.rt2.xml"),
-                        Path.Combine(dir, "november.custflds.rt2.xml"), null, false, con).GenerateUnivDS(1);
+                    SaveNovember(con);
                     // Her days: those of her punches and the day of her leave.
                     using (var cmd = con.CreateCommand())
                     {
@@ -62,32 +90,26 @@ namespace Dratara.Tests.Reports
                     }
                 }
                 Form main = reports.Main;
-                typeof(MainForm).GetMethod("reportCenterTooolStripMenuItem_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
-                var centre = MainFormTests.Controls(main).OfType<ReportCenter>().Single();
-                var grid = (DataGridView)centre.Controls.Find("dataGridView1", true).Single();
-                // The centre loads its data on a timer after it loads.
-                for (DateTime end = DateTime.Now.AddSeconds(20); grid.Rows.Count == 0 && DateTime.Now < end; Thread.Sleep(50))
-                    Application.DoEvents();
+                var centre = OpenTheCentre(main);
 
                 // The 8-column template lists the employees.
-                typeof(ReportCenter).GetMethod("toolStripButton2_Click", any).Invoke(centre, new object[] { centre, EventArgs.Empty });
+                typeof(ReportCenter).GetMethod("toolStripButton2_Click", Any).Invoke(centre, new object[] { centre, EventArgs.Empty });
                 var printed = (DataTable)MainFormTests.Controls(MainFormTests.Controls(main).OfType<ReportCenterTemplate8Columns>().Single()).OfType<ReportViewer>().Single().LocalReport.DataSources.Single().Value;
                 Assert.That(printed.Rows.Cast<DataRow>().Select(r => r["EmployeeTAID"]), Is.EqualTo(new[] { "1001", "1002" }));
 
-                // Enter on Anna Nowak's row opens her card with her days.
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["TAID"].Value == "1002").Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                typeof(ReportCenter).GetMethod("dataGridView1_KeyDown", any).Invoke(centre, new object[] { grid, new KeyEventArgs(Keys.Return) });
-                var card = MainFormTests.Controls(main).OfType<IndividualEmployeeWorkHistoryCard>().Single();
-                var days = ((DataGridView)card.Controls.Find("dataGridView1", true).Single()).Rows.Cast<DataGridViewRow>();
+                // Her presence reads in hours: 19 days of 8:11 and her day of leave, 8:00.
+                Assert.That(Grid(centre).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["TAID"].Value == "1002").Cells["SumaOfTimePeriod"].FormattedValue, Is.EqualTo("163:29"));
+                // Enter on her row opens her card with her days; her day of leave reads 8 hours.
+                var days = CardDays(main, centre, "1002");
                 Assert.That(days.Select(r => (DateTime)r.Cells["ev_Date"].Value), Is.EqualTo(annasDays));
                 Assert.That(days.Select(r => r.Cells["TAID"].Value).Distinct(), Is.EqualTo(new[] { "1002" }));
+                Assert.That(days.Single(r => (DateTime)r.Cells["ev_Date"].Value == new DateTime(2026, 11, 20)).Cells["sum_OfTimePeriod"].FormattedValue, Is.EqualTo("08:00"));
             }
             finally
             {
                 reports.CloseMainForm();
             }
         }
-
 
         [Test, Timeout(180000)]
         public void DataSourceHoldsTheCalculatedMonthAndComesBackFromItsArchive()

@@ -76,6 +76,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                 r.Exit = day.Max(p => p["EndHour"] is DBNull ? Convert.ToDateTime(p["EventDateTime"]) : Convert.ToDateTime(p["EndHour"]));
                 foreach (var c in SumColumns)
                     r[c] = day.Sum(p => p[c.Substring(6)] is DBNull ? 0.0 : Convert.ToDouble(p[c.Substring(6)]));
+                r.SumaOfTimePeriod /= 60; // TimePeriod is stored in minutes, the card shows hours
                 r.OvertimesTotal = Enumerable.Range(1, 5).Sum(i => (double)r["SumaOfOT" + i + "_Total"]);
                 r.OvertimesToWorkTime = Enumerable.Range(1, 5).Sum(i => (double)r["SumaOfOT" + i + "_ToWorkTime"]);
                 r.CommentCode = day.Select(p => p["IntervalTypeId"] is DBNull ? 0 : Convert.ToInt32(p["IntervalTypeId"])).FirstOrDefault(v => v < 0);

@@ -153,7 +153,7 @@ namespace Dratara.TimeAndAttendance.DataSets.WorkHistory_ResultsTableAdapters
     {
         public int Fill(DS.WorkHistoryAggregatedByEmployeesDataTable dataTable, int operatorID) =>
             FillBy(dataTable, "SELECT d.WHEmployeeID, d.LastName, d.FirstName, d.TAID, d.GroupID, g.GroupName, " +
-            "SUM(r.SumCalendarWorkTime) AS SumCalendarWorkTime, SUM(r.SumCalcWorkTime) AS SumCalcWorkTime, SUM(r.TimePeriod) AS SumaOfTimePeriod, SUM(r.OT1_Total) AS SumaOfOT1Total, SUM(r.OT1_ToWorkTime) AS SumaOfOT1ToWorkTime, " +
+            "SUM(r.SumCalendarWorkTime) AS SumCalendarWorkTime, SUM(r.SumCalcWorkTime) AS SumCalcWorkTime, SUM(r.TimePeriod) / 60.0 AS SumaOfTimePeriod, SUM(r.OT1_Total) AS SumaOfOT1Total, SUM(r.OT1_ToWorkTime) AS SumaOfOT1ToWorkTime, " +
             "SUM(r.OT2_Total) AS SumaOfOT2Total, SUM(r.OT2_ToWorkTime) AS SumaOfOT2ToWorkTime, SUM(r.OT3_Total) AS SumaOfOT3Total, SUM(r.OT3_ToWorkTime) AS SumaOfOT3ToWorkTime, SUM(r.OT4_Total) AS SumaOfOT4Total, " +
             "SUM(r.OT4_ToWorkTime) AS SumaOfOT4ToWorkTime, SUM(r.OT5_Total) AS SumaOfOT5Total, SUM(r.OT5_ToWorkTime) AS SumaOfOT5ToWorkTime, SUM(r.LateComing) AS SumaOfLateComing, SUM(r.EarlyExit) AS SumaOfEarlyExit, " +
             "SUM(r.NightPeriod_Total) AS SumaOfNightPeriod_Total, SUM(r.NightPeriod_ToWorkTime) AS SumaOfNightPeriod_ToWorkTime, SUM(r.Duty_Total) AS SumaOfDuty_Total, SUM(r.Duty_ToWorkTime) AS SumaOfDuty_ToWorkTime, SUM(r.WorkOnDayOff_Total) AS SumaOfWorkOnDayOff_Total, " +
