@@ -250,7 +250,7 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         // The file name box and the buttons of mono's file dialog.
-        static string FileNameBox(Form f)
+        internal static string FileNameBox(Form f)
         {
             ComboBox box = Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
             if (string.IsNullOrEmpty(box.Name))
@@ -258,7 +258,7 @@ namespace Dratara.Tests.MainFormJobs
             return box.Name;
         }
 
-        static Control DialogButton(Form f, string text)
+        internal static Control DialogButton(Form f, string text)
         {
             return Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == text);
         }
@@ -328,7 +328,7 @@ namespace Dratara.Tests.MainFormJobs
         /// Answers the modal dialogs a handler opens, in order: each step acts on the first open,
         /// visible form of its type that is not closing. A step left over fails the test.
         /// </summary>
-        sealed class Dialogs
+        internal sealed class Dialogs
         {
             readonly Queue<KeyValuePair<string, Action<Form>>> _steps = new Queue<KeyValuePair<string, Action<Form>>>();
 

@@ -111,6 +111,50 @@ namespace Dratara.Tests.Reports
             }
         }
 
+        [Test, Apartment(ApartmentState.STA), Timeout(180000)]
+        public void DataSourceImportedFromItsFileListsItsEmployeesAndOpensACard()
+        {
+            var reports = new ReportsFromMainFormTests();
+            reports.OpenTheDemoFile();
+            try
+            {
+                string data;
+                using (var con = new JetConnection(MainForm.GetDatabaseConnectionString()))
+                {
+                    con.Open();
+                    data = SaveNovember(con);
+                }
+                var centre = OpenTheCentre(reports.Main);
+                // The import's worker reports back through MainForm, as WinForms does on its thread (mono's own
+                // context posts to the thread of the run's first control).
+                SynchronizationContext previous = SynchronizationContext.Current;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new Comm.ArchiveRecoveryTests.OnMainForm(reports.Main));
+                try
+                {
+                    new MainFormTests.Dialogs()
+                        .Then("DialogForm", f => { f.Controls.Find(MainFormTests.FileNameBox(f), true).Single().Text = data; ((Button)MainFormTests.DialogButton(f, "Open")).PerformClick(); })
+                        .Then("WaitForm", f => { while (!((WaitForm)f).CanClose) Application.DoEvents(); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
+                        .Run(() => typeof(ReportCenter).GetMethod("importujŹródłoDanychToolStripMenuItem_Click", Any).Invoke(centre, new object[] { centre, EventArgs.Empty }));
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
+                // The centre reloads on its timer and shows the file it was read from.
+                for (DateTime end = DateTime.Now.AddSeconds(20); centre.Controls.Find("xmlArchPath", true).Single().Text != data && DateTime.Now < end; Thread.Sleep(50))
+                    Application.DoEvents();
+
+                Assert.That(Grid(centre).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["TAID"].Value), Is.EqualTo(new[] { "1001", "1002" }));
+                Assert.That(CardDays(reports.Main, centre, "1002").Select(r => r.Cells["TAID"].Value).Distinct(), Is.EqualTo(new[] { "1002" }));
+            }
+            finally
+            {
+                reports.CloseMainForm();
+            }
+        }
+
         [Test, Timeout(180000)]
         public void DataSourceHoldsTheCalculatedMonthAndComesBackFromItsArchive()
         {

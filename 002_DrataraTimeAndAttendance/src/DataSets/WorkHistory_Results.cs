@@ -30,14 +30,14 @@ namespace Dratara.TimeAndAttendance.DataSets
             ta.FillGroupNames(WorkHistoryTxt_GroupNames, operatorID);
         }
 
-        /// <summary>The operator's stored work history summed by employee, of the employees of the groups; the balance is the time
-        /// accounted for less the calendar's work time.</summary>
+        /// <summary>The operator's stored work history summed by employee, of the employees of the group rows (GroupUniqueId of
+        /// WorkHistoryTxt_GroupNames, which FillDataSet reads); the balance is the time accounted for less the calendar's work time.</summary>
         public void FillViewDataSet(List<int> groupIDs, OleDbConnection dbcon, int operatorID)
         {
             GetWorkHistoryAggregatedByEmployeesTableAdapter(dbcon).Fill(WorkHistoryAggregatedByEmployees, operatorID);
             foreach (WorkHistoryAggregatedByEmployeesRow r in WorkHistoryAggregatedByEmployees.Select())
             {
-                if (groupIDs != null && !(r["GroupID"] is int g && groupIDs.Contains(g))) { r.Delete(); continue; }
+                if (groupIDs != null && !(r["GroupID"] is int g && WorkHistoryTxt_GroupNames.Any(n => n.GroupID == g && groupIDs.Contains(n.GroupUniqueId)))) { r.Delete(); continue; }
                 double Sum(string f) => Enumerable.Range(1, 5).Sum(i => r["SumaOfOT" + i + f] is double d ? d : 0);
                 r.Overtimes_Total = Sum("Total");
                 r.Overtimes_ToWorkTime = Sum("ToWorkTime");
