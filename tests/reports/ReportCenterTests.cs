@@ -148,6 +148,9 @@ namespace Dratara.Tests.Reports
 
                 Assert.That(Grid(centre).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["TAID"].Value), Is.EqualTo(new[] { "1001", "1002" }));
                 Assert.That(CardDays(reports.Main, centre, "1002").Select(r => r.Cells["TAID"].Value).Distinct(), Is.EqualTo(new[] { "1002" }));
+                // The group cards hold both.
+                typeof(ReportCenter).GetMethod("toolStripButton3_Click", Any).Invoke(centre, new object[] { centre, EventArgs.Empty });
+                Assert.That(MainFormTests.Controls(reports.Main).OfType<IndividualEmployeeWorkHistoryCard>().Select(c => c.DataSource.EmployeeList.Count), Has.Member(2));
             }
             finally
             {

@@ -46,12 +46,15 @@ namespace Dratara.TimeAndAttendance.DataSets
         public void FillDataSetsByEmployeeId(int whEmployeeID, DateTime fromDate, DateTime toDate, OleDbConnection dbcon) =>
             Fill(dbcon, fromDate, toDate, "d.WHEmployeeID = ?", whEmployeeID);
 
-        /// <summary>The daily records of the operator's stored work history, of the employees of the groups, between the dates.</summary>
+        /// <summary>The daily records of the operator's stored work history, of the employees of the group rows (GroupUniqueId of
+        /// WorkHistoryTxt_GroupNames), between the dates.</summary>
         public void FillDataSetsForAllEmployees(List<int> groupIDs, DateTime fromDate, DateTime toDate, OleDbConnection dbcon, int operatorID)
         {
             Fill(dbcon, fromDate, toDate, "d.OperatorId = ?", operatorID);
+            var chosen = new WorkHistoryQuery { Connection = dbcon }.Read("SELECT GroupID, GroupUniqueId FROM WorkHistoryTxt_GroupNames WHERE OperatorID = ?", operatorID).Rows.Cast<DataRow>()
+                .Where(g => groupIDs != null && groupIDs.Contains(Convert.ToInt32(g["GroupUniqueId"]))).Select(g => Convert.ToInt32(g["GroupID"])).ToList();
             foreach (var r in IndividualDailyWorkRecord.Select())
-                if (groupIDs != null && !groupIDs.Contains((int)r["GroupID"])) r.Delete();
+                if (groupIDs != null && !chosen.Contains((int)r["GroupID"])) r.Delete();
             IndividualDailyWorkRecord.AcceptChanges();
         }
 

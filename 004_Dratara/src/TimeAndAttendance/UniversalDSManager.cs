@@ -40,7 +40,7 @@ namespace Dratara.TimeAndAttendance
     /// The report centre's data source: the work history of the employees of some groups over a
     /// period, as the calculation gives it, stored per operator in WorkHistory_Results with its
     /// metric, group names, employees and custom field names, and archived in five XML files
-    /// (data, .metric, .groups, .emplgrps, .custflds). Times are stored in hours.
+    /// (data, .metric, .groups, .emplgrps, .custflds). Times are stored in hours, TimePeriod (an INTEGER column) in minutes.
     /// </summary>
     public class UniversalDSManager
     {
