@@ -51,10 +51,11 @@ namespace Dratara.TimeAndAttendance.DataSets
         public void FillDataSetsForAllEmployees(List<int> groupIDs, DateTime fromDate, DateTime toDate, OleDbConnection dbcon, int operatorID)
         {
             Fill(dbcon, fromDate, toDate, "d.OperatorId = ?", operatorID);
-            var chosen = new WorkHistoryQuery { Connection = dbcon }.Read("SELECT GroupID, GroupUniqueId FROM WorkHistoryTxt_GroupNames WHERE OperatorID = ?", operatorID).Rows.Cast<DataRow>()
-                .Where(g => groupIDs != null && groupIDs.Contains(Convert.ToInt32(g["GroupUniqueId"]))).Select(g => Convert.ToInt32(g["GroupID"])).ToList();
+            if (groupIDs == null) return;
+            var names = new WorkHistory_Results.WorkHistoryTxt_GroupNamesDataTable();
+            WorkHistory_Results.GetWorkHistoryAggregatedByEmployeesTableAdapter(dbcon).FillGroupNames(names, operatorID);
             foreach (var r in IndividualDailyWorkRecord.Select())
-                if (groupIDs != null && !chosen.Contains((int)r["GroupID"])) r.Delete();
+                if (!names.Any(n => n.GroupID == (int)r["GroupID"] && groupIDs.Contains(n.GroupUniqueId))) r.Delete();
             IndividualDailyWorkRecord.AcceptChanges();
         }
 
