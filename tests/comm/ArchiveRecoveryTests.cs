@@ -184,19 +184,7 @@ namespace Dratara.Tests.Comm
                     form.BeginInvoke((Action)(() => act(form)));
                 };
                 timer.Start();
-                SynchronizationContext previous = SynchronizationContext.Current;
-                bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new OnMainForm((Control)Main));
-                try
-                {
-                    handler();
-                }
-                finally
-                {
-                    WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
+                OnMainForm.Run((Control)Main, handler);
             }
             Assert.AreEqual(steps.Length, next, "dialogs answered");
         }
@@ -207,6 +195,24 @@ namespace Dratara.Tests.Comm
             public OnMainForm(Control form) { _form = form; }
             public override void Post(SendOrPostCallback d, object state) { _form.BeginInvoke(d, state); }
             public override void Send(SendOrPostCallback d, object state) { _form.Invoke(d, state); }
+
+            /// <summary>Runs the action with the workers' callbacks posted to the form, then restores the thread's context.</summary>
+            internal static void Run(Control form, Action action)
+            {
+                SynchronizationContext previous = Current;
+                bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SetSynchronizationContext(new OnMainForm(form));
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
+                    SetSynchronizationContext(previous);
+                }
+            }
         }
 
     }

@@ -89,19 +89,7 @@ namespace Dratara.Tests.Reports
                     }
                 };
                 timer.Start();
-                SynchronizationContext previous = SynchronizationContext.Current;
-                bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new Comm.ArchiveRecoveryTests.OnMainForm(main));
-                try
-                {
-                    typeof(MainForm).GetMethod(handler, any).Invoke(main, new object[] { main, EventArgs.Empty });
-                }
-                finally
-                {
-                    WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
+                Comm.ArchiveRecoveryTests.OnMainForm.Run(main, () => typeof(MainForm).GetMethod(handler, any).Invoke(main, new object[] { main, EventArgs.Empty }));
             }
             var found = (ListView)((Control)typeof(MainForm).GetField("dataValidation1", any).GetValue(main)).Controls["listView1"];
             return found.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).ToList();

@@ -127,21 +127,10 @@ namespace Dratara.Tests.Reports
                 var centre = OpenTheCentre(reports.Main);
                 // The import's worker reports back through MainForm, as WinForms does on its thread (mono's own
                 // context posts to the thread of the run's first control).
-                SynchronizationContext previous = SynchronizationContext.Current;
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new Comm.ArchiveRecoveryTests.OnMainForm(reports.Main));
-                try
-                {
-                    new MainFormTests.Dialogs()
-                        .Then("DialogForm", f => { f.Controls.Find(MainFormTests.FileNameBox(f), true).Single().Text = data; ((Button)MainFormTests.DialogButton(f, "Open")).PerformClick(); })
-                        .Then("WaitForm", f => { while (!((WaitForm)f).CanClose) Application.DoEvents(); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
-                        .Run(() => typeof(ReportCenter).GetMethod("importujŹródłoDanychToolStripMenuItem_Click", Any).Invoke(centre, new object[] { centre, EventArgs.Empty }));
-                }
-                finally
-                {
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
-                    SynchronizationContext.SetSynchronizationContext(previous);
-                }
+                Comm.ArchiveRecoveryTests.OnMainForm.Run(reports.Main, () => new MainFormTests.Dialogs()
+                    .Then("DialogForm", f => { f.Controls.Find(MainFormTests.FileNameBox(f), true).Single().Text = data; ((Button)MainFormTests.DialogButton(f, "Open")).PerformClick(); })
+                    .Then("WaitForm", f => { while (!((WaitForm)f).CanClose) Application.DoEvents(); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
+                    .Run(() => typeof(ReportCenter).GetMethod("importujŹródłoDanychToolStripMenuItem_Click", Any).Invoke(centre, new object[] { centre, EventArgs.Empty })));
                 // The centre reloads on its timer and shows the file it was read from.
                 for (DateTime end = DateTime.Now.AddSeconds(20); centre.Controls.Find("xmlArchPath", true).Single().Text != data && DateTime.Now < end; Thread.Sleep(50))
                     Application.DoEvents();
