@@ -142,7 +142,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                 // A nested dumpable object is written by its own DumpToCode. The object graph must
                 // therefore have no cycles, or this recursion never ends.
                 if (propertyValues[i] is IDumpableToCode)
-                    result = string.Format("{0}{1}= new {2}, {3}{4}",
+                    result = string.Format("{0}{1}= new {2} {3},{4}",
                         result,
                             taObjectProperties[i].Name,
                             taObjectProperties[i].PropertyType,
@@ -161,7 +161,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                          result = string.Format("{0}{1}= new List<{2}>(), {3}",
                          result,
                          taObjectProperties[i].Name,
-                         taObjectProperties[i].PropertyType,
+                         propertyValues[i].GetType().GetInterfaces()
+                             .First(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IList<>))
+                             .GetGenericArguments()[0],
                          Environment.NewLine);
                          string comments = "/* ";
                          for (int j = 0;
@@ -175,7 +177,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                                  // declared type of the property.
                                  object o = list[j];
                                  if (o is IDumpableToCode)
-                                     result = string.Format("{0}{1}.Add(new {2} {3}{4}",
+                                     result = string.Format("{0}{1}.Add(new {2} {3}),{4}",
                                      result,
                                      taObjectProperties[i].Name,
                                      o.GetType(),
@@ -204,7 +206,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                                                                 Environment.NewLine);
                                      }
                                      else if (o is DateTime)
-                                         result = string.Format("{0}{1}= new DateTime({2},{3},{4},{5},{6},{7}),{8}",
+                                         result = string.Format("{0}{1}.Add(new DateTime({2},{3},{4},{5},{6},{7})),{8}",
                                              result,
                                              taObjectProperties[i].Name,
                                              ((DateTime)o).Year,
@@ -215,7 +217,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                                              ((DateTime)o).Second,
                                              Environment.NewLine);
                                      else if (o is TimeSpan)
-                                         result = string.Format("{0}{1}= new TimeSpan({2},{3},{4}),{5}",
+                                         result = string.Format("{0}{1}.Add(new TimeSpan({2},{3},{4})),{5}",
                                              result,
                                              taObjectProperties[i].Name,
                                              ((TimeSpan)o).Hours,
