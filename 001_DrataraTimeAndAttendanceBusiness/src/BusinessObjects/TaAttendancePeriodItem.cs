@@ -133,8 +133,15 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
             {
                    return EventId.CompareTo(other.EventId);
             }
-            // The nullable < operator is false when either StartDate is null, so such pairs reach
-            // the final return of 1.
+            // An item with a null StartDate sorts after one that has a date.
+            if (!StartDate.HasValue)
+            {
+                return 1;
+            }
+            if (!other.StartDate.HasValue)
+            {
+                return -1;
+            }
             if(StartDate < other.StartDate)
             {
                 return -1;
