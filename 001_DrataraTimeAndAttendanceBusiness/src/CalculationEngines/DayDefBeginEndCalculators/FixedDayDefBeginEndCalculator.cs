@@ -32,7 +32,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBegin
                 var minTime = WorkDayDefinition.WorkDayDef.Overtimes.Min(p => p.BeginInterval);
                 if (minTime < WorkDayDefinition.StartDateTime)
                 {
-                    return minTime.AddMinutes(-30);
+                    var overtimeBegin = minTime.AddMinutes(-30);
+                    return overtimeBegin < WorkDayDefinition.WorkDayDef.DayDefBegin ? overtimeBegin : WorkDayDefinition.WorkDayDef.DayDefBegin;
                 }
             }
             return WorkDayDefinition.WorkDayDef.DayDefBegin;
