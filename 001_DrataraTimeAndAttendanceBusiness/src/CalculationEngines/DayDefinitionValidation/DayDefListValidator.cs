@@ -12,8 +12,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefiniti
     {
         public List<TaWorkDay> ValidateWorkDaysList(List<TaWorkDay> srclist)
         {
-			// A single day needs no trim. An empty list still reaches Last() below, which throws.
-			if (srclist.Count == 1)
+			// A single day needs no trim, and an empty list is returned as it is.
+			if (srclist.Count <= 1)
 				return srclist;
 
             List<TaWorkDay> objList = new List<TaWorkDay>();
