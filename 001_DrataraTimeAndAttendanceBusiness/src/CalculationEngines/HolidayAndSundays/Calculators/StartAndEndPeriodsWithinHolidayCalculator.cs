@@ -42,9 +42,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndS
             // to zero.
             if (valueTrimmedSeconds <= TimeSpan.Zero) valueTrimmedSeconds = TimeSpan.Zero;   
             
-            // CalcTimePeriod must be set on this path, or .Value throws; it caps the result, for
+            // When CalcTimePeriod is set it caps the result, for
             // example 6h capped by 4h gives 4h.
-            return valueTrimmedSeconds < CalcTimePeriod.Value ? valueTrimmedSeconds : CalcTimePeriod.Value;
+            return CalcTimePeriod == null || valueTrimmedSeconds < CalcTimePeriod.Value ? valueTrimmedSeconds : CalcTimePeriod.Value;
         }
     }
 }
