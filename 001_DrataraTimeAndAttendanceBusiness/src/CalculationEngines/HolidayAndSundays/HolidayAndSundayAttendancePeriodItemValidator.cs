@@ -60,7 +60,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.HolidayAndS
                 else return false;
             }
             //Als het maandag is kijken we omgekeerd, namelijk kijken of hij onder de starttijd zakt. Want na middernacht.
-            else if (startdate.DayOfWeek == DayOfWeek.Monday && StartSundayOrHoliday.Hour != 0 && StartSundayOrHoliday.Minute == 0)
+            else if (startdate.DayOfWeek == DayOfWeek.Monday && StartSundayOrHoliday.TimeOfDay != TimeSpan.Zero)
             {
                 if (startdate.TimeOfDay < StartSundayOrHoliday.TimeOfDay)
                 {
