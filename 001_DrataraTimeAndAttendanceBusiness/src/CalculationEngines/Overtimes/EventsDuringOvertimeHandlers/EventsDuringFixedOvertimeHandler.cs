@@ -54,7 +54,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.Overtimes.E
                             attendancePeriodItem.StartDate.HasValue &&
                             attendancePeriodItem.StartDate.Value >= begwork.StartDate.Value &&
                             attendancePeriodItem.StartDate.Value >= attp.BeginInterval &&
-                            attendancePeriodItem.EndDate.Value < endwork.StartDate.Value &&
+                            attendancePeriodItem.EndDate.Value <= endwork.StartDate.Value &&
                             attendancePeriodItem.StartDate.Value < attp.EndInterval);
 
             return att;
