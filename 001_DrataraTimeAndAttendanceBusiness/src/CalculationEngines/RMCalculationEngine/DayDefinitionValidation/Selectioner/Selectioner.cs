@@ -72,19 +72,16 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RMCalculati
                 {
                     if (TaEventHelper.IsEntryEvent(evt.TaType))
                     {
-                        // Events at or after the first entry become the last entry, so input need
+                        // Events at or after the last entry become the last entry, so input need
                         // not be sorted.
                         if (dt.FirstEntry == null || evt.EventDate >= dt.FirstEntry.EventDate)
                         {
-                            dt.LastEntry = evt;
+                            if (dt.LastEntry == null || evt.EventDate >= dt.LastEntry.EventDate) dt.LastEntry = evt;
                             if (dt.FirstEntry == null) dt.FirstEntry = evt;
                         }
                         else
                         {
-                            // An earlier event becomes the first entry and the old first becomes
-                            // the last; a later entry seen before it is lost, e.g. 9:00, 17:00
-                            // then 8:00 gives last 9:00.
-                            dt.LastEntry = dt.FirstEntry;
+                            // An earlier event becomes the first entry; the last entry stays.
                             dt.FirstEntry = evt;
                         }
                     }
@@ -92,13 +89,12 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RMCalculati
                     {
                         if (dt.FirstExit == null || evt.EventDate >= dt.FirstExit.EventDate)
                         {
-                            dt.LastExit = evt;
+                            if (dt.LastExit == null || evt.EventDate >= dt.LastExit.EventDate) dt.LastExit = evt;
                             if (dt.FirstExit == null) dt.FirstExit = evt;
                         }
                         else
                         {
                             // Exits follow the same order rule as entries.
-                            dt.LastExit = dt.FirstExit;
                             dt.FirstExit = evt;
                         }
                     }
