@@ -74,9 +74,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.RawEventsAn
         {
             TaEvent first = FindFirstEventForAdate(date);
             if (first == null) return null;
-            // The day's last exit is the last exit at or before the next day's first event. If the
-            // next day has no events, the list's final event is used instead.
-            TaEvent next = FindFirstEventForAdate(date.AddDays(1));
+            // The day's last exit is the last exit at or before the first event of a later day. If
+            // no later day has events, the list's final event is used instead.
+            TaEvent next = EventsList.FirstOrDefault(e => !e.IsDeleted && e.EventDate.Date > date.Date);
             if (next != null) return FindPreviousExitEvent(next);
 
             return FindPreviousExitEvent(EventsList.Last());
