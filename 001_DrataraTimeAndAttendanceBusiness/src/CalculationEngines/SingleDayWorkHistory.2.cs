@@ -28,9 +28,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
 
         // Steps forward in whole precision units until the rounded time is no earlier than the
         // earliest allowed start. With precision 15, a rounded 07:30 and an earliest start of
-        // 07:40, this gives 07:45. A precision of zero or less never moves the time, so the loop
-        // would not end while the rounded time is still too early.
-        while (roundedTime < earliestStart)
+        // 07:40, this gives 07:45. A precision of zero or less leaves the rounded time as it is.
+        while (precision > 0 && roundedTime < earliestStart)
         {
           roundedTime = roundedTime.AddMinutes(precision);
         }
@@ -340,12 +339,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
       if (TaPeriodItems.Count == 0) return;
 
       int maxIdx = TaPeriodItems.Count - 1;
-      // The loop stops at index 1, so a rounded item at index 0 is never removed here; after
-      // sorting, a begin rounding earlier than the first entry sits at index 0.
-      for (int i = maxIdx; i > 0; i--)
+      // At index 0 only an added rounding item (blank event name) is removed, so a recorded first
+      // entry marked as rounded in place stays; after sorting, a begin rounding earlier than the
+      // first entry sits at index 0.
+      for (int i = maxIdx; i >= 0; i--)
       {
         TaAttendancePeriodItem periodItem = TaPeriodItems[i];
-        if (periodItem.IsRounded != null && periodItem.IsRounded.Value)
+        if (periodItem.IsRounded != null && periodItem.IsRounded.Value && (i > 0 || string.IsNullOrEmpty(periodItem.EventName)))
         {
           TaPeriodItems.RemoveAt(i);
         }
