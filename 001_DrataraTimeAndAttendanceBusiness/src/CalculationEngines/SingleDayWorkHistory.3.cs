@@ -153,6 +153,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         public void InsertMinAttendanceWarnings()
         {
             var list = new List<TaConstraint>();
+            if (WorkDayDefinitionDescriptor.ListMinConstraints == null)
+                WorkDayDefinitionDescriptor.ListMinConstraints = list;
             foreach (var minconstraint in WorkDayDefinitionDescriptor.WorkDayDef.ListNormativeMinConstraints)
             {
                 if (AttendancePeriodHelper.IsWork(minconstraint.AttendancePeriod))
