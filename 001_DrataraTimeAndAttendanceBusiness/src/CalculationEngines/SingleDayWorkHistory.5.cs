@@ -114,8 +114,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                     // get the type of the last work-time event.
                     if (TaPeriodItems[i].IsRounded.HasValue && TaPeriodItems[i].IsRounded.Value)
                         continue;
-                    // This assumes a work-time event has already been seen before the break ends.
-                    ReplaceAttendancePeriodTypeFor(TaPeriodItems[i], previousEntry.AttendancePeriod);
+                    // When no work-time event has been seen before the break ends, the item keeps
+                    // its own period type.
+                    if (previousEntry != null)
+                        ReplaceAttendancePeriodTypeFor(TaPeriodItems[i], previousEntry.AttendancePeriod);
                 }
             }
         }
