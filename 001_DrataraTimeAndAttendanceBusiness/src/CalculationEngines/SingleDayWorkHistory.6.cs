@@ -502,8 +502,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                     StartDate = whichPeriodViolates.StartDate,
                     HasItEntryBefore = whichPeriodViolates.HasItEntryBefore,
 
-                    EndDate = CalculateStartDate(whichPeriodViolates.StartDate.Value) + ovtStart -
-                              (whichPeriodViolates.SumCalcTimePeriod - whichPeriodViolates.CalcTimePeriod),
+                    EndDate = CalculateStartDate(whichPeriodViolates.StartDate.Value) + forwardOvtValue,
                     CalcTimePeriod = forwardOvtValue,
                     TimePeriod = forwardOvtValue,
                     SumCalcTimePeriod = firstSum
