@@ -436,7 +436,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                         }
                     }
                 }
-                if (TaPeriodItems[i].IsIntervalEnd != null)
+                if (TaPeriodItems[i].IsIntervalEnd == true)
                 {
                     if (prevWork != null)
                     {
@@ -497,7 +497,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                             }
                         }
 
-                        rndp = (TaAttendancePeriodItem) rndp.Clone();
+                        rndp = (TaAttendancePeriodItem) lastExit.Clone();
 
                         rndp.StartDate = adjustedTime;
                         rndp.IsRounded = true;
