@@ -107,14 +107,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TAAlgorithm
                         wrkDay.WorkDayDef.DayDefBegin = endLastWorkDay.AddMinutes(1);
                 }
 
-                // Because of how the parentheses fall, only the same-date test checks Assigned;
-                // events from the day before and the day after are picked up even if already
-                // assigned.
+                // Only events not yet assigned are picked up, from the same date, the day before
+                // and the day after.
                 List<TaEvent> probEvents = EventList.Where
-                    (evt => (!evt.Assigned &&
-                    evt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date) ||
+                    (evt => !evt.Assigned &&
+                    (evt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date ||
                     evt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date.AddDays(1) ||
-                    evt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date.AddDays(-1))
+                    evt.EventDate.Date == wrkDay.WorkDayDef.WorkDayDate.Date.AddDays(-1)))
                     .ToList();
 
 
