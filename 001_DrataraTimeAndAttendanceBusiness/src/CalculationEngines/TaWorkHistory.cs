@@ -115,7 +115,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// sums read Absence. Roundings come before work times. Work times come before
         /// missing-event and limit checks. Absence days are cleared after the warnings and before
         /// the sums. Global sums need the day sums. Any exception stops the remaining phases and is
-        /// not rethrown; the results then hold only what earlier phases wrote.
+        /// rethrown to the caller.
         /// </summary>
         public void CalculateAll()
         {
@@ -123,7 +123,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             {
                 setupEvAssigner();
 
-                // A null Absences list throws here; the catch below ends the calculation.
+                // A null Absences list throws here, which ends the calculation.
                 AssignAbsencesToWorkDays(WorkPeriod.Absences);
                 _singleDay.AllWorkPeriodEventsList = WorkPeriod.EventsList;
                 _singleDay.AttendanceTypesPairs = WorkPeriod.AttendanceTypesPairs;
@@ -172,6 +172,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
             catch(Exception e)
             {
                 string msg = e.Message;
+                throw;
             }
         }
 
