@@ -43,16 +43,18 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
 
             if (WorkPeriod != null)
             {
-                // The class name must be a valid identifier. Spaces in names become underscores,
-                // and the culture-dependent date separators '-' and '/' and the time separator ':'
-                // become underscores too. For example, a short date "05/03/14" and a time "08:15"
+                // The class name must be a valid identifier. Spaces in names and hyphens in the last
+                // name become underscores, and the culture-dependent date separators '-', '/' and '.',
+                // spaces in the date, the time separators ':' and '.', and spaces in the time become
+                // underscores too.
+                // For example, a short date "05/03/14" and a time "08:15"
                 // turn into "05_03_14" and "08_15" and are appended with no gap between them.
-                // Separators other than these three are not replaced.
+                // Separators other than these are not replaced.
                 string className = string.Format("{0}{1}_AcceptanceTest{2}{3}", 
                                             WorkPeriod.Employee.FirstName.Replace(' ', '_'),
-                                            WorkPeriod.Employee.LastName.Replace(' ', '_'),
-                                            date.ToShortDateString().Replace('-','_').Replace('/','_'),
-                                            date.ToShortTimeString().Replace(':', '_'));
+                                            WorkPeriod.Employee.LastName.Replace(' ', '_').Replace('-', '_'),
+                                            date.ToShortDateString().Replace('-','_').Replace('/','_').Replace('.','_').Replace(' ', '_'),
+                                            date.ToShortTimeString().Replace(':', '_').Replace(' ', '_').Replace('.', '_'));
 
                 // The generated SetupTest reads the _employee, _fromDateTime, _toDateTime and list
                 // fields. It therefore works only after SetupEmployee has run, and each generated
@@ -269,7 +271,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 // Prefix shared by all method names, sanitised the same way as the class name.
                 string normalizedName = string.Format("{0}{1}", 
                                             WorkPeriod.Employee.FirstName.Replace(' ', '_'),
-                                            WorkPeriod.Employee.LastName.Replace(' ', '_'));
+                                            WorkPeriod.Employee.LastName.Replace(' ', '_').Replace('-', '_'));
 
                 string methodname = string.Format("public void {0}{1}", normalizedName,
                                                      "");
@@ -282,8 +284,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 // replaced by underscores. Each name then ends with a distinct suffix, so the
                 // methods in one class do not clash.
                 result = result + methodname + string.Format("{0}_{1}IsWorkTimeOK()",
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) + 
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) + 
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine + 
                                                     "    SetupTest();" + Environment.NewLine +
@@ -296,8 +298,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//CZAS PRACY - ŁĄCZNY" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsTotalTimeOK()", result, "[Test]" + Environment.NewLine, 
                           methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -310,8 +312,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//TYP OBECNOŚCI \"PRACA\"" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsWorkTimeAttendanceOK()", result, "[Test]" + Environment.NewLine,
                           methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -324,8 +326,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//GODZINY NOCNE" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsNightTimeOK()",
                           result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -338,8 +340,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
 
                 result = string.Format("{0}{1}", result, "//NADGODZINY" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsOvertimeOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -357,8 +359,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                                                                        Environment.NewLine;
                     result = string.Format("{0}{1}{2}{3}_{4}IsOvertimeN{5}OK()", 
                               result, "[Test]" + Environment.NewLine, methodname, 
-                              WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                              WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'), i) +
+                              WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                              WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'), i) +
                                                         Environment.NewLine + "{" + Environment.NewLine +
                                                         "    SetupEmployee();" + Environment.NewLine +
                                                         "    SetupTest();" + Environment.NewLine +
@@ -371,8 +373,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //Pracy w niedziele lub święta
                 result = string.Format("{0}{1}", result, "//NIEDZIELE I ŚWIĘTA" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsSunAndholidayOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -384,8 +386,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //spóźnienia
                 result = string.Format("{0}{1}", result, "//SPÓŹNIENIA" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsDelaysOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -398,8 +400,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //wyjścia wcześniejsze
                 result = string.Format("{0}{1}", result, "//WYJŚCIA WCZEŚNIEJSZE" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsEarlierExitsOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_')) +
+                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
+                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
