@@ -43,9 +43,9 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.WorkTimeCal
 
             // A break that is not work time, comes after a work-time period and comes before an
             // unrounded ByBegin-rounded period keeps its raw TimePeriod. NextAttendancePeriod is
-            // read here without a null check.
+            // null when there is no next period.
             Boolean isTheBreakInterrupted =
-                (!tap.ToWorkTime && NextAttendancePeriod.IsRounded != null && PreviousAttendancePeriod != null
+                (!tap.ToWorkTime && NextAttendancePeriod != null && NextAttendancePeriod.IsRounded != null && PreviousAttendancePeriod != null
                  && PreviousAttendancePeriod.AttendancePeriod.ToWorkTime
                  && !NextAttendancePeriod.IsRounded.Value && NextAttendancePeriod.RoundType != null
                  && NextAttendancePeriod.RoundType.Value == TaAttendanceTimeRoundType.ByBegin);
