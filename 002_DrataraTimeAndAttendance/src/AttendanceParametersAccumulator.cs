@@ -839,8 +839,8 @@ namespace Dratara.TimeAndAttendance
 
         /// <summary>
         /// The cap is checked against the incoming value alone. For example, with MaxWork 23:59:59:
-        /// 10h plus an incoming 5h gives 15h, but any incoming value above 23:59:59 replaces the
-        /// total with 23:59:59. All other categories and leave counts are added without a cap.
+        /// 10h plus an incoming 5h gives 15h, but any incoming value above 23:59:59 adds only
+        /// 23:59:59 to the total. All other categories and leave counts are added without a cap.
         /// </summary>
         public void AddAttendanceSums(AttendanceParametersAccumulator attSum)
         {
@@ -851,7 +851,7 @@ namespace Dratara.TimeAndAttendance
             }
             else 
             {
-                _sumCalcWorkTime = _maxWork;
+                _sumCalcWorkTime = oldTS + _maxWork;
             }
             _sumDelay += attSum._sumDelay;
             _sumEarlierExits += attSum._sumEarlierExits;
