@@ -167,8 +167,9 @@ namespace Dratara.TimeAndAttendance.Data
 
                 if (_holman == null)
                 {
-                    _holman = new HolidaysManager(con);
-                    _holman.FillHolidaysGlobal();
+                    HolidaysManager holman = new HolidaysManager(con);
+                    holman.FillHolidaysGlobal();
+                    _holman = holman;
                 }
                 return _holman;
             }
