@@ -10,17 +10,17 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
   {
   	public override OleDbConnection DbCon { get; set; }
   	/// <summary>
-  	/// Filters in SQL by fromtime's year only, then compares dates in memory and ignores the time
-  	/// of day. A period that crosses a year boundary loses everything after 31 December of
-  	/// fromtime's year.
+  	/// Filters in SQL by the years from fromtime's to toTime's, then compares dates in memory and
+  	/// ignores the time of day. A period may cross a year boundary.
   	/// </summary>
   	public System.Collections.Generic.List<TAAbsence> GetAbsencesForPeriod(int emplid, DateTime fromtime, DateTime toTime)
 		{
 			var ret = new System.Collections.Generic.List<TAAbsence>();
-			using (var cmd = new OleDbCommand("SELECT AttendanceTypeId, AbsenceDate, Custom1 FROM EmployeeAbsences WHERE EmployeeID=? AND Year=?"))
+			using (var cmd = new OleDbCommand("SELECT AttendanceTypeId, AbsenceDate, Custom1 FROM EmployeeAbsences WHERE EmployeeID=? AND Year>=? AND Year<=?"))
 			{
 				cmd.Parameters.Add("@EMPLID", OleDbType.Integer).Value = emplid;
 				cmd.Parameters.Add("@AYEAR", OleDbType.Integer).Value = (short)fromtime.Year;
+				cmd.Parameters.Add("@AYEAR2", OleDbType.Integer).Value = (short)toTime.Year;
 				cmd.Connection = DbCon;
 				this.TryOpenConnection();
 				using (OleDbDataReader dr = cmd.ExecuteReader())
