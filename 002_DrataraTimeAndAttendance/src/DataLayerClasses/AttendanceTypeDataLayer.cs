@@ -98,8 +98,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
         /// <returns></returns>
 		public List<TaAttendancePeriod> GetAttendanceTypes()
         {
-            // Unlike GetAttendanceType, errors here are not caught, and ToLeaveAllowance and
-            // Holiday are never read into the results, so they keep their defaults.
+            // Unlike GetAttendanceType, errors here are not caught.
             var taevents = GetAttendancePeriodsByCommand(@"SELECT AttendanceTypeID, Name, Custom1, Custom2, Code, ToLeaveAllowance, ToWorkTime, Color, Holiday, PeriodType, BeginEventTypeID, Predefined, PredefinedCode FROM AttendanceTypes");
             return taevents;
         }
@@ -108,8 +107,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
         /// <summary>
         /// Shared row mapper for the list queries. The SQL must select AttendanceTypeID, Name,
-        /// Custom1, Custom2, Code, Color, PeriodType, BeginEventTypeID, PredefinedCode and
-        /// ToWorkTime, or the reader lookups throw.
+        /// Custom1, Custom2, Code, Color, PeriodType, BeginEventTypeID, PredefinedCode,
+        /// ToLeaveAllowance, Holiday and ToWorkTime, or the reader lookups throw.
         /// </summary>
         private List<TaAttendancePeriod> GetAttendancePeriodsByCommand(string strcmd)
         {
@@ -165,6 +164,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                             BeginEventId = (reader["BeginEventTypeID"] is DBNull) ? -1 : Int16.Parse(reader["BeginEventTypeID"].ToString()),
                             Color = color,
                             PredefinedCode = pcode,
+                            ToLeaveAllowance = (reader["ToLeaveAllowance"] is DBNull) ? false : Boolean.Parse(reader["ToLeaveAllowance"].ToString()),
+                            Holiday = reader["Holiday"] is DBNull ? false : Boolean.Parse(reader["Holiday"].ToString()),
                             ToWorkTime = towork
                         };
                         taevents.Add(tae);
