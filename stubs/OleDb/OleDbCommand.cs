@@ -26,7 +26,8 @@ namespace System.Data.OleDb
         public new OleDbParameterCollection Parameters { get { return _parameters; } }
         protected override DbConnection DbConnection { get { return Connection; } set { Connection = (OleDbConnection)value; } }
         protected override DbParameterCollection DbParameterCollection { get { return _parameters; } }
-        protected override DbTransaction DbTransaction { get; set; }
+        public new OleDbTransaction Transaction { get; set; }
+        protected override DbTransaction DbTransaction { get { return Transaction; } set { Transaction = (OleDbTransaction)value; } }
         protected override DbParameter CreateDbParameter() { return new OleDbParameter(); }
         public new OleDbParameter CreateParameter() { return new OleDbParameter(); }
 

@@ -109,7 +109,12 @@ namespace System.Data.OleDb
         }
 
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
-        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            if (State != ConnectionState.Open) throw new InvalidOperationException("The connection is not open.");
+            return new OleDbTransaction(this, _con.BeginTransaction());
+        }
+        public new OleDbTransaction BeginTransaction() { return (OleDbTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
         public new OleDbCommand CreateCommand() { return new OleDbCommand { Connection = this }; }
         protected override DbCommand CreateDbCommand() { return CreateCommand(); }
         public object Clone() { return new OleDbConnection(_connectionString); }
@@ -137,6 +142,27 @@ namespace System.Data.OleDb
                         t.Rows.Add(null, null, n, ty);
                 }
             return t;
+        }
+    }
+
+    // A transaction on the data file: the commands of its connection run inside it until it ends.
+    public sealed class OleDbTransaction : DbTransaction
+    {
+        private readonly OleDbConnection _connection;
+        private readonly SQLiteTransaction _transaction;
+
+        internal OleDbTransaction(OleDbConnection connection, SQLiteTransaction transaction) { _connection = connection; _transaction = transaction; }
+
+        public new OleDbConnection Connection { get { return _connection; } }
+        protected override DbConnection DbConnection { get { return _connection; } }
+        public override IsolationLevel IsolationLevel { get { return _transaction.IsolationLevel; } }
+        public override void Commit() { _transaction.Commit(); }
+        public override void Rollback() { _transaction.Rollback(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _transaction.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

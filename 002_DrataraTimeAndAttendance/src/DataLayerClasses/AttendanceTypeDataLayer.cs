@@ -121,8 +121,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 {
                     while (reader != null && reader.Read())
                     {
-                        // Parsed as Int16, so ids above 32767 throw.
-                        int attevttypeid = Int16.Parse(reader["AttendanceTypeID"].ToString());
+                        int attevttypeid = Int32.Parse(reader["AttendanceTypeID"].ToString());
                         string name = reader["Name"].ToString();
                         string code = reader["Code"].ToString();
                         TaAttendancePeriodType tatypeperiod = (TaAttendancePeriodType)(Int16.Parse(reader["PeriodType"].ToString()));

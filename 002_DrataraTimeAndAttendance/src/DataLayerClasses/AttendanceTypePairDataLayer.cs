@@ -45,11 +45,10 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 						
 						
 
-					    // Values go through Int16.Parse, so a stored id outside -32768..32767
-					    // throws OverflowException here even though the result is held in Int32.
-					    Int32 ident = Int16.Parse(rd["Identifier"].ToString());
-					    Int32 beginid = Int16.Parse(rd["BeginAttTypeId"].ToString());
-					    Int32 endid = Int16.Parse(rd["EndAttTypeId"].ToString());
+					    // Values go through Int32.Parse, matching the Int32 variables that hold them.
+					    Int32 ident = Int32.Parse(rd["Identifier"].ToString());
+					    Int32 beginid = Int32.Parse(rd["BeginAttTypeId"].ToString());
+					    Int32 endid = Int32.Parse(rd["EndAttTypeId"].ToString());
 
 						TaAttendancePeriod ap1 = atdl.GetAttendanceType(beginid);
 						TaAttendancePeriod ap2 = atdl.GetAttendanceType(endid);
@@ -72,6 +71,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 		} //end getalltaattendancetypespairs
 
 
+	    private OleDbTransaction _pairsTransaction;
+
 	    public bool UpdateAttendanceTypePairList(List<TaAttendanceTypesPair> list)
 		{
 
@@ -80,6 +81,10 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 		
 				//ATTENTION; BECAUSE WE HAVE TO GET RID OF EVENTUAL CHANGES, WILL SIMPLY CLEAR WHOLE TABLE AND CREATE IT AGAIN
 
+				DalcExtensions.TryOpenConnection(this);
+
+				_pairsTransaction = DbCon.BeginTransaction();
+
 				DeleteAllAttendanceTypesPairs();
 
 				string sqlcmd = "INSERT INTO AttendanceTypesPairs(BeginAttTypeId, EndAttTypeId) VALUES (?, ?)";
@@ -87,6 +92,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 				using (OleDbCommand cmd = new OleDbCommand(sqlcmd))
 				{
 					cmd.Connection = DbCon;
+					cmd.Transaction = _pairsTransaction;
 
 					DalcExtensions.TryOpenConnection(this);
 
@@ -108,11 +114,24 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 					}
 				}
 
+				_pairsTransaction.Commit();
+
 				return true;
 			}
 			catch
 			{
+				if (_pairsTransaction != null)
+				{
+					try { _pairsTransaction.Rollback(); }
+					catch { }
+				}
 				return false;
+			}
+			finally
+			{
+				if (_pairsTransaction != null)
+					_pairsTransaction.Dispose();
+				_pairsTransaction = null;
 			}
 
 		} //update
@@ -127,6 +146,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 			using (OleDbCommand cmd = new OleDbCommand(QRY))
 			{
 				cmd.Connection = DbCon;
+				cmd.Transaction = _pairsTransaction;
 
 				DalcExtensions.TryOpenConnection(this);
 
@@ -168,8 +188,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
 					    
 
-					    Int32 beginid = Int16.Parse(rd["BeginAttTypeId"].ToString());
-					    Int32 endid = Int16.Parse(rd["EndAttTypeId"].ToString());
+					    Int32 beginid = Int32.Parse(rd["BeginAttTypeId"].ToString());
+					    Int32 endid = Int32.Parse(rd["EndAttTypeId"].ToString());
 
 						TaAttendancePeriod ap1 = atdl.GetAttendanceType(beginid);
 						TaAttendancePeriod ap2 = atdl.GetAttendanceType(endid);
@@ -225,9 +245,9 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
 
 
-					    Int32 ident = Int16.Parse(rd["Identifier"].ToString());
-					    Int32 beginid = Int16.Parse(rd["BeginAttTypeId"].ToString());
-					    Int32 endid = Int16.Parse(rd["EndAttTypeId"].ToString());
+					    Int32 ident = Int32.Parse(rd["Identifier"].ToString());
+					    Int32 beginid = Int32.Parse(rd["BeginAttTypeId"].ToString());
+					    Int32 endid = Int32.Parse(rd["EndAttTypeId"].ToString());
 
 						TaAttendancePeriod ap1 = atdl.GetAttendanceType(beginid);
 						TaAttendancePeriod ap2 = atdl.GetAttendanceType(endid);
@@ -284,9 +304,9 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 					{
 
 
-					    Int32 ident = Int16.Parse(rd["Identifier"].ToString());
-					    Int32 beginid = Int16.Parse(rd["BeginAttTypeId"].ToString());
-					    Int32 endid = Int16.Parse(rd["EndAttTypeId"].ToString());
+					    Int32 ident = Int32.Parse(rd["Identifier"].ToString());
+					    Int32 beginid = Int32.Parse(rd["BeginAttTypeId"].ToString());
+					    Int32 endid = Int32.Parse(rd["EndAttTypeId"].ToString());
 
 						TaAttendancePeriod ap1 = atdl.GetAttendanceType(beginid);
 						TaAttendancePeriod ap2 = atdl.GetAttendanceType(endid);
