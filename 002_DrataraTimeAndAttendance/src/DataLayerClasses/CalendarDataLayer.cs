@@ -104,8 +104,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                     // or it would bind in the wrong position.
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add("@CALID", OleDbType.Integer).Value = calendarId;
-                    cmd.Parameters.Add("@MONTHFROM", OleDbType.Integer).Value = fromDate.Month;
-                    cmd.Parameters.Add("@MONTHTO", OleDbType.Integer).Value = toDate.Month;
+                    cmd.Parameters.Add("@MONTHFROM", OleDbType.Integer).Value = fromDate.Year < calyear ? 1 : fromDate.Month;
+                    cmd.Parameters.Add("@MONTHTO", OleDbType.Integer).Value = toDate.Year > calyear ? 12 : toDate.Month;
                     // Overwritten for every row. The initial value is never used as a calendar
                     // date.
                     DateTime calDate = DateTime.Now;                   
