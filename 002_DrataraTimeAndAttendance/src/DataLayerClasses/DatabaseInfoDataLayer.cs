@@ -70,9 +70,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
         public bool CheckPictureDatabasePathExists()
         {
-            // The result is negated, so this returns true when the PictureDatabasePath key is
-            // absent.
-            return!ExistsKey("PictureDatabasePath");
+            // Returns true when the PictureDatabasePath key is present.
+            return ExistsKey("PictureDatabasePath");
         }
 
         public void CreatePictureDatabaseKey()
