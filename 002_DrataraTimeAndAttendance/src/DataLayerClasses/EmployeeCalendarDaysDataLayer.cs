@@ -53,8 +53,9 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 						var endtime = dr["DayDefinitionEndHour"] is DBNull ? DateTime.MinValue : DateTime.Parse(dr["DayDefinitionEndHour"].ToString());
 						if (endtime < new DateTime(1970, 1, 1)) endtime = DateTime.MinValue;
 
-						// Throws if a stored 29 February meets a non-leap calyear, or if the month
-						// or day is out of range.
+						// A stored 29 February is skipped for a non-leap calyear. Throws if the
+						// month or day is out of range.
+						if (month == 2 && day == 29 && !DateTime.IsLeapYear(calyear)) continue;
 						var mydate = new DateTime(calyear,month, day);
 						if (mydate >= fromDate && mydate <= toDate)
 						{
@@ -149,6 +150,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 						// holding the year of the last row read.
 						var year = dr["TheYear"] is DBNull ? DateTime.Now.Year : short.Parse(dr["TheYear"].ToString());
 						ayear = year;
+						if (month == 2 && day == 29 && !DateTime.IsLeapYear(year)) continue;
 						var mydate = new DateTime(year, month, day);
 						var firstDateForCalendar = new DateTime(year, 1, 1);
 						var lastDateForCalendar = new DateTime(year, 12, 31);
@@ -235,6 +237,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 						if (begtime < new DateTime(1970, 1, 1)) begtime = DateTime.MinValue;
 						var endtime = dr["DayDefinitionEndHour"] is DBNull ? DateTime.MinValue : DateTime.Parse(dr["DayDefinitionEndHour"].ToString());
 						if (endtime < new DateTime(1970, 1, 1)) endtime = DateTime.MinValue;
+						if (month == 2 && day == 29 && !DateTime.IsLeapYear(calyear)) continue;
 						var mydate = new DateTime(calyear, month, day);
 						// The first matching row wins. Duplicate month and day rows past the first
 						// are ignored.
