@@ -163,11 +163,11 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                     new OleDbParameter("@LNAME",OleDbType.Char){Value=taEmployee.LastName},
                     new OleDbParameter("@EMPLID",OleDbType.Integer){Value=taEmployee.EmployeeId},
                     new OleDbParameter("@EMPLTAID",OleDbType.Integer){Value=taEmployee.EmployeeTaid},
-                    new OleDbParameter("@CALID",OleDbType.Integer){Value=taEmployee.Calendar.CalendarId},
+                    new OleDbParameter("@CALID",OleDbType.Integer){Value=(object)taEmployee.Calendar?.CalendarId ?? DBNull.Value},
                     new OleDbParameter("@GRPID",OleDbType.Integer){Value=taEmployee.Groupid},
                     new OleDbParameter("@EMPLDATE",OleDbType.DBDate){Value=taEmployee.EmploymentDate},
                     new OleDbParameter("@DISMDATE",OleDbType.DBDate){Value=taEmployee.DismissDate},
-                    new OleDbParameter("@PHTO",OleDbType.Binary){Value=taEmployee.Photo}
+                    new OleDbParameter("@PHTO",OleDbType.Binary){Value=(object)taEmployee.Photo ?? DBNull.Value}
                 },
 
             })
