@@ -41,14 +41,14 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                     while (reader != null && reader.Read())
                     {
                         var aname = reader["AttName"].ToString();
-                        // A leave row with no attendance type yields DBNull here, and short.Parse
-                        // throws on it.
-                        var acolor = short.Parse(reader["Color"].ToString());
+                        // A leave row with no attendance type yields DBNull here, so the attendance
+                        // type columns fall back to their defaults.
+                        var acolor = reader["Color"] is System.DBNull ? (short)0 : short.Parse(reader["Color"].ToString());
                         var aNumDays = short.Parse(reader["NumDays"].ToString());
                         // bool.Parse accepts only the text True or False, so the column must come
                         // back as a boolean.
-                        var ToWorkTime = bool.Parse(reader["ToWorkTime"].ToString());
-                        var AttAtttypeId = short.Parse(reader["AttAtttypeId"].ToString());
+                        var ToWorkTime = reader["ToWorkTime"] is System.DBNull ? false : bool.Parse(reader["ToWorkTime"].ToString());
+                        var AttAtttypeId = reader["AttAtttypeId"] is System.DBNull ? (short)0 : short.Parse(reader["AttAtttypeId"].ToString());
                         var Code = reader["Code"].ToString();
 
                         var thetaEmployeeLeave = new TaEmployeeLeave
