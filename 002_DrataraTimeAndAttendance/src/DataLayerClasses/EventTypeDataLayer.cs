@@ -147,12 +147,12 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
         } // SetCustomExitEventType
 
         /// <summary>
-        /// Assigns the next custom entry code CE&lt;n&gt;, where n is the number of types already
-        /// holding CEN or CE0–CE3. Codes: 936 not found, 940 already an entry, 941 other role, 942
+        /// Assigns the next custom entry code CE&lt;n&gt;, where n is the lowest of 0–3 that no type
+        /// holds yet. Codes: 936 not found, 940 already an entry or no free code, 941 other role, 942
         /// done, -1 on error.
         /// </summary>
         public bool SetCustomEntryEventType(int evcode, ref int msgcode) {
-            // Computed before the checks; e.g. two existing entry types give "CE2".
+            // Computed before the checks; e.g. with CE0 and CE2 held this gives "CE1".
             object obcen = GetMaxCenNumber();
             string codestr = string.Format("CE{0}", obcen);
             TaEventType evtype = GetEventType(evcode);
@@ -170,6 +170,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 evtype.PredefinedCode != "CE2" &&
                 evtype.PredefinedCode != "CE3" &&
                 evtype.PredefinedCode != string.Empty) { msgcode = 941; return false; }
+            if (obcen == null) { msgcode = 940; return false; }
 
             try {
                 using (OleDbCommand command = 
@@ -187,14 +188,14 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
 
         /// <summary>
-        /// Returns the count as a boxed int; the name notwithstanding, it is a count, not a
-        /// maximum.
+        /// Returns the lowest free n of CE0–CE3 as a boxed int, or null when all are held; the
+        /// name notwithstanding, it is not a maximum.
         /// </summary>
         private object GetMaxCenNumber() { 
-            const string sql=@"SELECT Count(*) As HmanyCents FROM EventTypes "+
-                             "WHERE PredefinedCode='CEN' OR PredefinedCode='CE0' OR PredefinedCode='CE1' OR "+
+            const string sql=@"SELECT PredefinedCode FROM EventTypes "+
+                             "WHERE PredefinedCode='CE0' OR PredefinedCode='CE1' OR "+
                              "PredefinedCode='CE2' OR PredefinedCode='CE3'";
-            int cnt = 0;
+            List<string> used = new List<string>();
             using (OleDbCommand command = new OleDbCommand(sql))
             {
                 command.Connection = this.DbCon;
@@ -203,9 +204,13 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 {
                     while (reader != null && reader.Read())
                     {
-                        cnt = Int16.Parse(reader["HmanyCents"].ToString());
+                        used.Add(reader["PredefinedCode"].ToString().Trim());
                     }
-                    return cnt;
+                    for (int n = 0; n <= 3; n++)
+                    {
+                        if (!used.Contains("CE" + n)) return n;
+                    }
+                    return null;
                 }
             } //cmd
         } //GetMaxCen
