@@ -281,7 +281,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                     global::System.Collections.Generic.List<Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects.TaAttendancePeriodItem>> singleday,
                     bool warningsonly)
             {
-                global::System.Collections.Generic.List<global::Dratara.TimeAndAttendance.DTO.AttendancePeriodsWrapper> nlistDto = null;
+                global::System.Collections.Generic.List<global::Dratara.TimeAndAttendance.DTO.AttendancePeriodsWrapper> nlistDto = new global::System.Collections.Generic.List<global::Dratara.TimeAndAttendance.DTO.AttendancePeriodsWrapper>();
                 GenerateDaySumRow(singleday, ref nlistDto, warningsonly);
             }
 
