@@ -45,7 +45,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             }
             else if (_holidays.IsHoliday(_calendarId, endPeriod, daydefendtm))
             {
-                SunHolidayPeriod = endPeriod - daydefendtm;
+                SunHolidayPeriod = endPeriod - (startPeriod.TimeOfDay < daydefendtm.TimeOfDay ? daydefendtm : startPeriod.Date.AddDays(1).Add(daydefendtm.TimeOfDay));
                 return true; //an holiday on the end to the next morning
             }
             else if (!_holidays.IsHoliday(_calendarId, endPeriod, daydefendtm))
@@ -347,7 +347,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                 {
                     if (rr.Param == BEGIN_WORK && rr.DateTime.Date == absence1.AbsenceDate)
                     {
-                        xi = 0;
+                        xi = -1;
                         count = 0;
                         // xi ends at the last period that starts at or before the event. The new
                         // period is inserted right after it, which keeps the periods in time
@@ -803,7 +803,8 @@ namespace Dratara.TimeAndAttendance.DataSets
                         if (ddf.DayType == (int)DayDefinitionType.Holiday)
                         {
                             DateTime dth = new DateTime(_year, caldef.Month, caldef.Day);
-                            _normativeCalendardefinitionId.Add(dt, ddf.DayDefinitionID);
+                            if(!_normativeCalendardefinitionId.ContainsKey(dt))
+                                _normativeCalendardefinitionId.Add(dt, ddf.DayDefinitionID);
                             _holidays.AddCalendarHoliday(caldef.CalendarID, dth);
                         }
                         else
