@@ -225,6 +225,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
 
         private void CalculateGlobalSumForWorkday(TaWorkDay workDay) {
             if (workDay.DaySums == null) {
+                workDay.DaySums = new TaSumResultRecord();
                 workDay.DaySums.AttendanceType = new TaAttendancePeriod();
                 workDay.DaySums.AttendanceType.Name = "Global Day Sum";
             }
