@@ -68,7 +68,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                         // first entry, or when it falls after the shift begin and either within
                         // the offset above or on the shift-begin date. Otherwise the day is closed
                         // at the definition begin.
-                        if (tempsobrante < new TimeSpan(22, 0, 0) || (excessT > DateTime.MinValue && excessT >= shiftBegin && (excessT <= beginDayDefinitionDateTime.AddMinutes(exitOffSetMinutes) || excessT >= firstEntry && excessT.Date == shiftBegin.Date)))
+                        if ((excessT > DateTime.MinValue && tempsobrante < new TimeSpan(22, 0, 0)) || (excessT > DateTime.MinValue && excessT >= shiftBegin && (excessT <= beginDayDefinitionDateTime.AddMinutes(exitOffSetMinutes) || excessT >= firstEntry && excessT.Date == shiftBegin.Date)))
                         {
                             // The definition ends 30 minutes after the last exit and work ends 2
                             // minutes before that. For example, an exit at 14:10 gives 14:40 and
