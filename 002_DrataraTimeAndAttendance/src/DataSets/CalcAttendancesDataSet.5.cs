@@ -305,10 +305,10 @@ namespace Dratara.TimeAndAttendance.DataSets {
                                 break;
                             case RoundType.EndDown:
 
-                                // The loop runs only while j is below the end index, so the row at
-                                // endDayDefAttPeriodRowIndex itself is never zeroed by EndDown.
+                                // The loop runs through the end index, so the row at
+                                // endDayDefAttPeriodRowIndex itself is zeroed by EndDown too.
                                 for (int j = i + 1;
-                                    j < endDayDefAttPeriodRowIndex; j++) {
+                                    j <= endDayDefAttPeriodRowIndex; j++) {
 
                                     AttendancePeriodsRow anotherRow =
                                         AttendancePeriods[j];
