@@ -410,7 +410,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
             }
             set
             {
-                _listhistories = null;
+                _listhistories = value;
             }
         }
 
@@ -470,7 +470,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
             String s = string.Empty;
             foreach (AttendanceRowFlags afs in _values)
             {
-                if ((afs | value) == afs)
+                if ((afs & value) == afs)
                 {
                     if (s != string.Empty)
                         s += ",";
@@ -487,7 +487,6 @@ namespace Dratara.TimeAndAttendance.DataSets {
         private List<AttendancePeriodsWrapper> CreateDtoSumRowFromNormalDay(KeyValuePair<TaWorkDay, List<TaAttendancePeriodItem>> singleday, Boolean warningsonly, DateTime firstValidTime)
         {
             var workday = singleday.Key;
-            firstValidTime = DateTime.MinValue;
             var ret = new List<AttendancePeriodsWrapper>();
 
             #region Asserts
@@ -523,7 +522,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
             {
                 showday =
                     (singleday.Key.ListStandardErrors != null && singleday.Key.ListStandardErrors.Any() &&
-                    singleday.Key.ListStandardErrors.FirstOrDefault(e => e.ErrorType == TaErrorType.NoError) != null) || 
+                    singleday.Key.ListStandardErrors.FirstOrDefault(e => e.ErrorType != TaErrorType.NoError) != null) || 
                     ((singleday.Key.ListMaxConstraints != null && singleday.Key.ListMaxConstraints.Any()) || (singleday.Key.EarlyExit != null || singleday.Key.Delay != null) ||
                     (singleday.Key.ListMinConstraints != null && singleday.Key.ListMinConstraints.Any()));
             }
