@@ -441,7 +441,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                 AttendancePeriods[curAttIdx].AttendanceToWorkTime = true;
                 AttendancePeriods[curAttIdx].CalcTimePeriod = AttendancePeriods[curAttIdx].TimePeriod;
                 AttendancePeriods[curAttIdx].CalcTimeBegin = AttendancePeriods[curAttIdx - 1].CalcTimeEnd;
-                AttendancePeriods[curAttIdx].CalcTimeEnd = AttendancePeriods[curAttIdx].CalcTimeBegin = AttendancePeriods[curAttIdx].CalcTimeBegin + roundTimePeriod.Value;
+                AttendancePeriods[curAttIdx].CalcTimeEnd = AttendancePeriods[curAttIdx].CalcTimeBegin + roundTimePeriod.Value;
                 if (calcTimeBreakItemIdx >= 0 && calcTimeBreakItemIdx <= AttendancePeriods.Count - 1)
                 {
                     AttendancePeriods[calcTimeBreakItemIdx].CalcTimePeriod += roundTimePeriod.Value;
