@@ -868,7 +868,8 @@ namespace Dratara.TimeAndAttendance.DataSets {
                 // the amount subtracted.
                 if (br.BeginPeriod.TimeOfDay > dateTime.TimeOfDay) {
                     if (!IsPayable(dta, br.AttendanceTypeID)) {
-                        brTimeToSubtract += br.EndPeriod - br.BeginPeriod;
+                        TimeSpan brLength = br.EndPeriod.TimeOfDay - br.BeginPeriod.TimeOfDay;
+                        brTimeToSubtract += brLength < TimeSpan.Zero ? brLength + TimeSpan.FromDays(1) : brLength;
                     }
                 }
             }

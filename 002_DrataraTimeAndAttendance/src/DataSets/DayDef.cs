@@ -114,7 +114,7 @@ namespace Dratara.TimeAndAttendance.DataSets
             else if (ddr.WorkingTimeType == (int)CalcAttendancesDataSet.DayDefWorkingTimeTypes.UNLIMITED)
             {
                 tmp = new DateTime(endWorkDT.Year, endWorkDT.Month, endWorkDT.Day, beginWorkTimeSpan.Hours, beginWorkTimeSpan.Minutes, beginWorkTimeSpan.Seconds);
-                tmp += endWorkTimeSpan;
+                tmp += endWorkTimeSpan - beginWorkTimeSpan;
             }
             else if (ddr.WorkingTimeType == (int)CalcAttendancesDataSet.DayDefWorkingTimeTypes.SHIFTED)
             {
@@ -545,6 +545,9 @@ namespace Dratara.TimeAndAttendance.DataSets
                         DateTime beginWorkDT = new DateTime(baseDayTm.Year, baseDayTm.Month, baseDayTm.Day,
                             beginWorkTimeSpan.Hours, beginWorkTimeSpan.Minutes, beginWorkTimeSpan.Seconds);
 
+                        // A final begin time earlier in the clock day than the begin time
+                        // belongs to the next day.
+                        if (difference.TotalSeconds < 0) beginWorkDT = beginWorkDT.AddDays(1);
                         // A final begin time is only kept when it lies inside the work period.
                         if (!IsInBeginEndWorPeriod(beginWorkDT))
                         {
@@ -552,9 +555,6 @@ namespace Dratara.TimeAndAttendance.DataSets
                         }
                         else
                         {
-                            // A final begin time earlier in the clock day than the begin time
-                            // belongs to the next day.
-                            if (difference.TotalSeconds < 0) beginWorkDT = beginWorkDT.AddDays(1);
                             _finalBeginWorkDateTime = beginWorkDT;
                         }
                     }
@@ -587,15 +587,15 @@ namespace Dratara.TimeAndAttendance.DataSets
 
                         // An early end is only kept when it lies inside the work period. Its date
                         // comes from the end of work, not the begin.
+                        // An early end time later in the clock day than the end time is moved
+                        // one day back.
+                        if (difference.TotalSeconds < 0) endWorkDT = endWorkDT.AddDays(-1);
                         if (!IsInBeginEndWorPeriod(endWorkDT))
                         {
                             _earlierEndWorkDateTime = null;
                         }
                         else
                         {
-                            // An early end time later in the clock day than the end time is moved
-                            // one day back.
-                            if (difference.TotalSeconds < 0) endWorkDT = endWorkDT.AddDays(-1);
                             _earlierEndWorkDateTime = endWorkDT;
                         }
                     }
@@ -801,9 +801,9 @@ namespace Dratara.TimeAndAttendance.DataSets
                 TimeSpan res = EndWorkDateTime - BeginWorkDateTime;
                 foreach (CalcAttendancesDataSet.DayDefinitionPeriodsRow ddpr in Breaks)
                 {
-                    // A break's length is the difference of its clock times. For example, 12:00 to
-                    // 12:30 removes 30 minutes.
-                    if (!ddpr.AttendanceTypesRow.ToWorkTime) res -= ddpr.EndPeriod.TimeOfDay - ddpr.BeginPeriod.TimeOfDay;
+                    // A break's length is the difference of its clock times, counted across midnight
+                    // when the end is earlier. For example, 12:00 to 12:30 removes 30 minutes.
+                    if (!ddpr.AttendanceTypesRow.ToWorkTime) res -= GetBreakLength(ddpr);
                 }
                 return res;
                 //END:Subtraction of day working time and brakes
@@ -982,9 +982,16 @@ namespace Dratara.TimeAndAttendance.DataSets
             foreach (CalcAttendancesDataSet.DayDefinitionPeriodsRow breakRow in Breaks)
             {
                 if (breakRow.AttendanceTypesRow.ToWorkTime == true)
-                    sum += breakRow.EndPeriod.TimeOfDay - breakRow.BeginPeriod.TimeOfDay;
+                    sum += GetBreakLength(breakRow);
             }
             return sum;
+        }
+
+        private static TimeSpan GetBreakLength(CalcAttendancesDataSet.DayDefinitionPeriodsRow breakRow)
+        {
+            TimeSpan length = breakRow.EndPeriod.TimeOfDay - breakRow.BeginPeriod.TimeOfDay;
+            if (length < TimeSpan.Zero) length += TimeSpan.FromDays(1);
+            return length;
         }
     }
 }
