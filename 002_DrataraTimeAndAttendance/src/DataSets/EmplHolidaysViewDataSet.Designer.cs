@@ -80,6 +80,8 @@ namespace Dratara.TimeAndAttendance.DataSets {
                 foreach (EmployeeAbsencesRow empAbs in this.EmployeeAbsences)
                 {
                     var empHoliday = this.EmployeeHolidays.FindByAttendanceTypeIDEmployeeID(empAbs.AttendanceTypeID, empAbs.EmployeeID);
+                    if (empHoliday == null) continue;
+                    daysCountHoliday = 0;
                     if (IsHolidayLeave(empAbs.AttendanceTypeID, dbcon))
                     {
                         daysCountHoliday = GetNumOfLeaveOnReqDays(empAbs.EmployeeID, this.EmployeeAbsences, dbcon);
@@ -201,6 +203,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                 foreach (EmployeeAbsencesRow empAbsence in this.EmployeeAbsences)
                 {
                     var empHoliday = this.EmployeeHolidays.FindByAttendanceTypeIDEmployeeID(empAbsence.AttendanceTypeID, empAbsence.EmployeeID);
+                    if (empHoliday == null) continue;
                     empHoliday.DaysCount = empAbsence.DaysCount;
                     empHoliday.DaysLeft = empHoliday.NumDays - empHoliday.DaysCount;
                 }
@@ -427,25 +430,21 @@ namespace Dratara.TimeAndAttendance.DataSets {
         {
             EmployeeAbsencesDataTable emplAbsencesDT = new EmployeeAbsencesDataTable();
             GetEmployeeAbsencesTableAdapter(dbcon).FillEmployeeIDYear(emplAbsencesDT, emplID, theyear, true);
+            int daysCount = 0;
             foreach (EmplHolidaysViewDataSet.EmployeeAbsencesRow empAbsenceROw in emplAbsencesDT.Rows)
             {
-                if (empAbsenceROw.AttendanceTypeID == attTypeID || (IsHolidayLeave(attTypeID, dbcon) && IsLeaveOnReq(empAbsenceROw.AttendanceTypeID, dbcon)))
+                if (empAbsenceROw.AttendanceTypeID == attTypeID)
                 {
-                    int daysCount;
-                    if (IsHolidayLeave(empAbsenceROw.AttendanceTypeID, dbcon))
-                    {
-                        var daysCountHoliday = GetNumOfLeaveOnReqDays(emplID, theyear, dbcon);
-                        daysCount = empAbsenceROw.DaysCount + daysCountHoliday;
-                    }
-                    else
-                    {
-                        daysCount = empAbsenceROw.DaysCount;
-                    }
-
-                    return daysCount;
+                    daysCount = daysCount + empAbsenceROw.DaysCount;
                 }
             }
-            return 0;
+
+            if (IsHolidayLeave(attTypeID, dbcon))
+            {
+                var daysCountHoliday = GetNumOfLeaveOnReqDays(emplID, theyear, dbcon);
+                daysCount = daysCount + daysCountHoliday;
+            }
+            return daysCount;
         }
 
         private int GetEmplAbsences(int emplID, int attTypeID, DateTime fromDate, DateTime toDate, System.Data.OleDb.OleDbConnection dbcon)
@@ -543,6 +542,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                         foreach (EmployeeAbsencesRow empAbsence in this.EmployeeAbsences)
                         {
                             emplHolidayRow = this.EmployeeHolidays.FindByAttendanceTypeIDEmployeeID(empAbsence.AttendanceTypeID, employeeID);
+                            if (emplHolidayRow == null) continue;
 
                             if (IsHolidayLeave(empAbsence.AttendanceTypeID, dbcon))
                             {
@@ -608,7 +608,7 @@ namespace Dratara.TimeAndAttendance.DataSets {
                             foreach (EmployeeHolidaysRow empAbsenceRW in this.EmployeeHolidays)
                             {
                                 var empAbsenceRow = empAbsenceRW as EmployeeHolidaysRow;
-                                empAbsenceRow["DaysLeftLastYear"] = 0;
+                                if (empAbsenceRow.IsDaysLeftLastYearNull()) empAbsenceRow["DaysLeftLastYear"] = 0;
                                 empAbsenceRow.DaysLeft += empAbsenceRow.NumDays - empAbsenceRow.DaysCount + empAbsenceRow.DaysLeftLastYear;
                             }
                         }
