@@ -119,8 +119,9 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                             int day = int.Parse(reader["calday"].ToString());
                             // Uses the calendar's own year, so a range that crosses into another
                             // year only matches dates in calyear. A stored month/day that is
-                            // invalid for that year, such as 29 Feb in a non-leap year, throws
-                            // ArgumentOutOfRangeException.
+                            // invalid for that year, such as 29 Feb in a non-leap year, is skipped.
+                            if (day > DateTime.DaysInMonth(calyear, month))
+                                continue;
                             calDate = new DateTime(calyear, month,day);
                             // Compares against .Date so the time parts of fromDate and toDate do
                             // not exclude the first or last day.

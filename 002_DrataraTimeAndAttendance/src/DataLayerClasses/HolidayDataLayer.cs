@@ -46,6 +46,9 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 {
                     while (rdr != null && rdr.Read())
                     {
+                        // A day that does not exist in the calendar's year, such as 29 February, is skipped.
+                        if (Convert.ToInt32(rdr["calday"]) > DateTime.DaysInMonth(calyear, Convert.ToInt32(rdr["calmonth"])))
+                            continue;
                         var date = new DateTime(calyear, Convert.ToInt32(rdr["calmonth"]), Convert.ToInt32(rdr["calday"]));
                         if (date >= fromDate.Date && date <= toDate.Date)
                             list.Add(new TaHoliday { HolidayDate = date, HolidayName = rdr["holname"].ToString() });

@@ -93,6 +93,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                 try
                 {
                     em = new EmplCalendarMapping(row.EmployeeID, row.CalendarID);
+                    AddEmploeeCalendarMapping(em);
                 }
                 catch
                 {
@@ -116,7 +117,9 @@ namespace Dratara.TimeAndAttendance.DataSets
                 {
                     // The year comes from the calendar row and the month and day from each holiday
                     // row. A day that does not exist in that year, such as 29 February in 2023,
-                    // throws here.
+                    // is skipped.
+                    if ((int)cdRow.Day > DateTime.DaysInMonth((int)row.Year, (int)cdRow.Month))
+                        continue;
                     DateTime dt = new DateTime((int)row.Year, (int)cdRow.Month, (int)cdRow.Day);
                     holList.Add(new HolidayDescription(string.Empty, dt));
                 }
@@ -223,7 +226,7 @@ namespace Dratara.TimeAndAttendance.DataSets
                     isSundayWEWithAHour = false;
 
             }
-            else if ((startdate.DayOfWeek == DayOfWeek.Monday ) && (startHoliday.Hour != 0 && startHoliday.Minute == 0))             //Check first Monday
+            else if ((startdate.DayOfWeek == DayOfWeek.Monday ) && (startHoliday.TimeOfDay != TimeSpan.Zero))             //Check first Monday
             {
                 if (startdate.TimeOfDay < startHoliday.TimeOfDay)
                 {
@@ -251,12 +254,11 @@ namespace Dratara.TimeAndAttendance.DataSets
                     return (hd.HolidayDate.Date == startdate.Date);
                 });
 
-                // The date is not listed, so this returns false even when the Sunday or Monday
-                // rule matched.
+                // The date is not listed, so only the Sunday or Monday rule can still match.
                 if (hdescr == null)
-                    return false;
-
-                isTheDayIsAHoliday = (startdate.TimeOfDay >= startHoliday.TimeOfDay);
+                    isTheDayIsAHoliday = false;
+                else
+                    isTheDayIsAHoliday = (startdate.TimeOfDay >= startHoliday.TimeOfDay);
             }
 
             return ((isSundayWEWithAHour == true) ? (isSundayWEWithAHour) : (isTheDayIsAHoliday));

@@ -258,7 +258,9 @@ namespace Dratara.TimeAndAttendance.Forms {
 
                 DateItem di = new DateItem();
                 // Dates are built with _year, so rows hold only month and day. A 29 February row
-                // throws in a year that is not a leap year.
+                // is skipped in a year that is not a leap year.
+                if (dateInfo.Day > DateTime.DaysInMonth(_year, dateInfo.Month))
+                    continue;
                 di.Date = new DateTime(_year, dateInfo.Month, dateInfo.Day);
 
                 DateItemData did = default(DateItemData);
