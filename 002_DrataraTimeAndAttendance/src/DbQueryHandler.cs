@@ -402,10 +402,9 @@ namespace Dratara.TimeAndAttendance
                     int cttype = 1;
                     try
                     {
-                        // ATTypeID is read here as Int16; if the column holds a 32-bit integer
-                        // this read fails and cttype stays 1. Here a value of 1 gives controller
-                        // type 2.
-                        cttype = rdr.GetInt16(4);
+                        // ATTypeID is read as a 32-bit integer. A stored 2 gives controller type
+                        // 2 and any other value gives type 1.
+                        cttype = rdr.GetInt32(4);
                     }
                     catch{}
 
@@ -414,7 +413,7 @@ namespace Dratara.TimeAndAttendance
                         isact = false;
 
                     RACSControllersSDK.RACSControllerType ctrtype = (RACSControllersSDK.RACSControllerType)1;
-                    if(cttype==1)
+                    if(cttype==2)
                         ctrtype = (RACSControllersSDK.RACSControllerType)2;
 
                     ctr=new RACSControllersSDK.RACSController(sh_descr,ctrtype,addr,ipaddr,ipport);
@@ -661,9 +660,9 @@ namespace Dratara.TimeAndAttendance
                     int cttype = 1;
                     try
                     {
-                        // The stored type is read as Int16 and shifted by one before the
-                        // comparison below, so a stored 1 gives controller type 2 here.
-                        cttype = rdr.GetInt16(5)+1;
+                        // The stored type is read as a 32-bit integer, so a stored 2 gives
+                        // controller type 2 here.
+                        cttype = rdr.GetInt32(5);
                     }
                     catch
                     {
@@ -2118,10 +2117,10 @@ namespace Dratara.TimeAndAttendance
         foreach (RACSControllersSDK.RACSController rc in racsControllers)
         {
             // The first segment of the TAID is taken as the comm channel id. For example, "3/12/0"
-            // gives channel 3. A TAID without a numeric first segment throws here and ends the
-            // whole repair.
+            // gives channel 3. A TAID without a numeric first segment is skipped.
             rslt = rc.TAID.Split('/');
-            commChannelId = Int32.Parse(rslt[0].ToString());
+            if (!Int32.TryParse(rslt[0], out commChannelId))
+                continue;
             // pobierz wszystkie kontrolery dla kanału komunikacyjnego id=commChannelId
             controllersFoundForChannel = GetListControllersForChannel(commChannelId);
             if (controllersFoundForChannel.Count > 0)
