@@ -830,7 +830,8 @@ namespace RACSControllersSDK
                             RACSEvent racsEventLocal = null;
                             lock (_onlineEgtpLock)
                             {
-                                if (!_isOnline)
+                                // A stopped controller's timer is disposed and cleared.
+                                if (!_isOnline || racsControllerCommStatus.PingTimer == null)
                                     return;
                                 if (racsControllerCommStatus.WaitingForPing) // if there is still no answer to ping
                                 {
@@ -894,8 +895,6 @@ namespace RACSControllersSDK
         /// <param name="ipPort"></param>
         public static void StopOnlineMonitoring(int addr, int subsyst, string ipAddr, int ipPort)
         {
-            _isOnline = false;
-
             // Stop RACS controller EGTP client
             var egtpOnList = _onlineEgtpList.FirstOrDefault(egtp => egtp.IpAddress.Equals(IPAddress.Parse(ipAddr)));
             if (null == egtpOnList)
@@ -908,6 +907,9 @@ namespace RACSControllersSDK
 
             lock (_onlineEgtpLock)
             {
+                _onlineEgtpList.Remove(egtpOnList);
+                RACSControllerCommStatuses.Remove(racsControllerCommStatus);
+
                 if (false == racsControllerCommStatus.CommunicationFailure)
                 {
                     egtpOnList.Write("StopOnlineMonitoring");
