@@ -21,7 +21,7 @@ namespace RACSControllersSDK
             //// Driver Number
             for (int i = 0; i < byteAddr.Length; i++)
             {
-                if (byteAddr[i] > 9) readCardBuffer[2 + i] = (byte)(byteAddr[i] + 65);
+                if (byteAddr[i] > 9) readCardBuffer[2 + i] = (byte)(byteAddr[i] + 55);
                 else readCardBuffer[2 + i] = (byte)(byteAddr[i] + 48);
             }
             // End Driver Number
@@ -56,7 +56,8 @@ namespace RACSControllersSDK
                 byteBuffer[i] = Convert.ToByte(charBuff[i]);
             }
 
-            if (byteBuffer[0] == 0x1 &&                                 // 0x1 <SOH>
+            if (byteBuffer.Length >= 9 &&
+                byteBuffer[0] == 0x1 &&                                 // 0x1 <SOH>
                 byteBuffer[1] == 0x73 &&                                // SendDataComand
                 byteBuffer[4] == 0x41 &&                                // <DataType>   
                 byteBuffer[5] == 0x31 &&                                // <MesageType>
