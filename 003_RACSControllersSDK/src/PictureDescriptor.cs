@@ -118,8 +118,9 @@ namespace RACSControllersSDK
         {
             if (Mode == PictureMode.Binary)
             {
-                 // With no stored picture the name is empty, and ReadAllBytes rejects an empty
-                 // path.
+                 // With no stored picture the name is empty and there is no picture to read.
+                 if (string.IsNullOrEmpty(_archivefilename))
+                     return null;
                  return System.IO.File.ReadAllBytes(_archivefilename);
             }
             else
