@@ -1331,11 +1331,13 @@ namespace RACSControllersSDK
                 {
                     // This first loop drains any card still buffered in the reader, repeating
                     // until it reports the empty "FFFFFFFFFF" value. Only after that does it wait
-                    // for a new card. It has no timeout and assumes the result has at least ten
-                    // characters.
-                    while (cardid.Substring(0, 10) != "FFFFFFFFFF")
+                    // for a new card. It polls once a second, shares the toutSec budget with the
+                    // wait below, and assumes the result has at least ten characters.
+                    while (cardid.Substring(0, 10) != "FFFFFFFFFF" && time < toutSec)
                     {
                         PR602LCDProxy.pr602ReadCard(_activeController, out cardid);
+                        Thread.Sleep(1000);
+                        time++;
                     }
                 }
 
