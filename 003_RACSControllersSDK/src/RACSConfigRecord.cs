@@ -536,7 +536,7 @@ namespace RACSControllersSDK
         public bool GetCustomOption(int k)
         {
             RACSCustomOption custopt;
-            if (k > _customOptions.Count)
+            if (_customOptions.Count == 0)
                 return false;
             else
                 custopt = _customOptions.FirstOrDefault(p => p.Number == k);
