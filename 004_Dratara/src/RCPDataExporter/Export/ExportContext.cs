@@ -105,52 +105,52 @@ namespace RCPDataExporter.Export
                         switch (reader.Name)
                         {
                             case "dateTime":
-                                // Each case steps once onto the text child, so an empty element
-                                // gives that child's value, or an empty string, rather than its
-                                // content.
-                                reader.Read();
+                                // Each case steps once onto the text child unless the element is
+                                // self-closing, so an empty element gives an empty string rather
+                                // than its content.
+                                if (!reader.IsEmptyElement) reader.Read();
                                 string dateTime = reader.Value;
                                 item.DateTime = ParseHelper.TryGetDateTime(dateTime);
                                 break;
                             case "dayDefinitionCode":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.DayDefinitionCode = reader.Value;
                                 break;
                             case "attendanceTypeCode":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.AttendanceTypeCode = reader.Value;
                                 break;
                             case "totalTime":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.TotalTime = reader.Value;
                                 break;
                             case "timeAccountedFor":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.TimeAccountedFor = reader.Value;
                                 break;
                             case "sunAndHolidays":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.SunAndHolidays = reader.Value;
                                 break;
                             case "nightHours":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.NightHours = reader.Value;
                                 break;
                             case "edited":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 string edited = reader.Value;
                                 item.Edited = ParseHelper.TryGetBoolean(edited);
                                 break;
                             case "flags":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.Flags = reader.Value;
                                 break;
                             case "halfOvertimes":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.Half_Overtimes = reader.Value;
                                 break;
                             case "fullOvertimes":
-                                reader.Read();
+                                if (!reader.IsEmptyElement) reader.Read();
                                 item.Full_Overtimes = reader.Value;
                                 break;
                         }
