@@ -169,10 +169,9 @@ namespace RCPDataExporter.Export.Impl
                 if(wh != null)
                 {
                     // FirstOrDefault on a dictionary yields a default pair with a null Key when no
-                    // work day matches dt, so the next line needs a work day defined for every
-                    // exported date.
+                    // work day matches dt; such a date gets 0 planned minutes.
                     var wd = wh.WorkDaysEventsAssigneDictionary.FirstOrDefault(k => k.Key.WorkDayDef.WorkDayDate == dt);
-                    var minCount = wd.Key.WorkDayDef.WorkHoursNorm.TotalMinutes;
+                    var minCount = wd.Key == null ? 0.0 : wd.Key.WorkDayDef.WorkHoursNorm.TotalMinutes;
                     return minCount;
                 }
                 else
@@ -262,9 +261,9 @@ namespace RCPDataExporter.Export.Impl
                 {
                     if (IsHalfPaidOverTime(item))
                     {
-                        // TimeAccountedFor is parsed without an empty check here, so an N1 item
-                        // with an empty value throws and stops the whole export.
-                        additionalHalfPaidMinutes += TimeSpan.Parse(item.TimeAccountedFor).TotalMinutes;
+                        // An N1 item with an empty TimeAccountedFor adds nothing.
+                        if (!String.IsNullOrEmpty(item.TimeAccountedFor))
+                            additionalHalfPaidMinutes += TimeSpan.Parse(item.TimeAccountedFor).TotalMinutes;
                     }
                 }
             }
@@ -298,7 +297,8 @@ namespace RCPDataExporter.Export.Impl
                 {
                     if (IsFullPaidOverTime(item))
                     {
-                        additionalFullPaidMinutes += TimeSpan.Parse(item.TimeAccountedFor).TotalMinutes;
+                        if (!String.IsNullOrEmpty(item.TimeAccountedFor))
+                            additionalFullPaidMinutes += TimeSpan.Parse(item.TimeAccountedFor).TotalMinutes;
                     }
                 }
             }
