@@ -32,9 +32,9 @@ namespace Dratara.TimeAndAttendance.ApplicationFunctionalities.Tools.GenerateEmp
             string employeeFileFullPath = string.Format("{0}\\{1}", OutputFilePath, "employees.txt");
             List<string> tmpfilestodelete = new List<string>();
             
-            // Opened in append mode, so an existing employees.txt keeps its lines and they go into
-            // the archive too.
-            System.IO.StreamWriter sw = new StreamWriter(employeeFileFullPath, true);
+            // Opened in overwrite mode, so an existing employees.txt is replaced and only this
+            // run's lines go into the archive.
+            System.IO.StreamWriter sw = new StreamWriter(employeeFileFullPath, false);
 
             string employeeFileFolderPath = Path.GetDirectoryName(employeeFileFullPath);
 
@@ -75,7 +75,7 @@ namespace Dratara.TimeAndAttendance.ApplicationFunctionalities.Tools.GenerateEmp
                                 string photoFileNameForZipping = Path.Combine(employeeFileFolderPath, rcpuser.CardCode + ".jpg");
                                 img.Save(photoFileNameForZipping, System.Drawing.Imaging.ImageFormat.Jpeg);
                                 // An empty directory name puts the file at the archive root.
-                                zf.AddFile(photoFileNameForZipping, "");
+                                zf.UpdateFile(photoFileNameForZipping, "");
                                 tmpfilestodelete.Add(photoFileNameForZipping);
                             }
                             finally
