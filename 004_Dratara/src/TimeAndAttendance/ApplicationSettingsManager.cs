@@ -122,6 +122,7 @@ namespace Dratara.TimeAndAttendance
 
             IniFileManipulation importer = new IniFileManipulation(fname);
             
+            Properties.Settings.Default.UICultureName = importer.GetString("RCP Master Settings", "UICultureName", Properties.Settings.Default.UICultureName);
             Properties.Settings.Default.LastAppVersion = importer.GetString("RCP Master Settings", "LastAppVersion", Properties.Settings.Default.LastAppVersion);
             Properties.Settings.Default.RecentFiles = importer.GetString("RCP Master Settings", "RecentFiles", Properties.Settings.Default.RecentFiles);
             Properties.Settings.Default.FirstStart = importer.GetBoolean("RCP Master Settings", "FirstStart", Properties.Settings.Default.FirstStart);
@@ -145,6 +146,7 @@ namespace Dratara.TimeAndAttendance
             Properties.Settings.Default.ReportsFileFormat = importer.GetString("RCP Master Settings", "ReportsFileFormat", Properties.Settings.Default.ReportsFileFormat);
             Properties.Settings.Default.ResetLicense = importer.GetBoolean("RCP Master Settings", "ResetLicense", Properties.Settings.Default.ResetLicense);
             Properties.Settings.Default.SendReportsToEmployees = importer.GetBoolean("RCP Master Settings", "SendReportsToEmployees", Properties.Settings.Default.SendReportsToEmployees);
+            Properties.Settings.Default.ServerSMTP = importer.GetString("RCP Master Settings", "ServerSMTP", Properties.Settings.Default.ServerSMTP);
             Properties.Settings.Default.SettingsKey = importer.GetString("RCP Master Settings", "SettingsKey", Properties.Settings.Default.SettingsKey);
             
             // Saved before the auto-save copy is written, so that copy reflects the imported
