@@ -171,7 +171,7 @@ namespace Dratara.TimeAndAttendance
         /// </summary>
         private bool PingTestChannel(RacsSubsystemWrapper rACS)
         {
-            bool rtn = true;
+            bool rtn = false;
             if (rACS.RacsSubsystem.Channel.ChannelType == RACSChannelType.RACS_CHANNEL_TYPE_EGTP)
             {
                 return EGTPProxy.PingTest();
