@@ -52,11 +52,12 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
                     // control points and event types, which opening the file leaves unfilled.
                     MainForm.GetDBQHandler().RefreshDataLayer();
 
-                    // With no controllers there is nothing to read. This early return skips
-                    // EnableTimers, so timers stay disabled.
+                    // With no controllers there is nothing to read. Timers are turned back on
+                    // before this early return.
                     if (!AnyControllerExist())
                     {
                         MessageBox.Show(Misc.m777);
+                        MainForm.EnableTimers();
                         MainForm.SetWaitCursor(false);
                         return;
                     }
@@ -127,6 +128,7 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
                     if (!AnyControllerExist())
                     {
                         MessageBox.Show(Misc.m777);
+                        MainForm.EnableTimers();
                         MainForm.SetWaitCursor(false);
                         return;
                     }
