@@ -284,6 +284,7 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
 				// are added with the third argument true, and their default TA type goes to
 				// TermRcpType instead of Type.
 				dt = ControlPointConfigurationDataSet.GetControlPointsConfWithTAIDTableAdapter(dbcon).GetDataByAddressAndExternalFlag(addr, true);
+				tak = null;
      			
 				if(dt.Count > 0)
 				{
@@ -1191,6 +1192,7 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
 								_racsSubsystem.UpdateConfigRecord(string.Empty);
 
 								string filepath = string.Empty;
+								ret = new List<RACSControllersSDK.RACSEvent>();
                                 
 								try
 								{
