@@ -249,7 +249,14 @@ namespace Dratara.TimeAndAttendance.Forms
                 IPAdressLbl.Visible = comboBox1.Visible;
                 CommIFaceTypeComboBox.SelectedValue = _commChannelType;
                 IpPortLbl.Visible = comboBox1.Visible | (_commChannelType == 3);
-                comboBox1.Text = commChannelDetailsEdit1.CommunicationChannel[0].IPAddr;
+                try
+                {
+                    comboBox1.Text = commChannelDetailsEdit1.CommunicationChannel[0].IPAddr;
+                }
+                catch
+                {
+                    comboBox1.Text = string.Empty;
+                }
                 // A stored address may carry a trailing " (MAC)" part; only the part before the
                 // bracket is kept.
                 _ipAddress = GetIPAddressFromCombo(comboBox1.Text);
@@ -689,10 +696,17 @@ namespace Dratara.TimeAndAttendance.Forms
 
                     commChannelDetailsEdit1.UpdateDatabase(true, _dbcon);
                     // State is read back from the saved row so the public getters match the
-                    // database. Null columns fall back to empty, 2101 or false.
+                    // database. Null columns fall back to 0, empty, 2101 or false.
                     _commChannelNo = commChannelDetailsEdit1.CommunicationChannel[0]._CommChannel_;
                     _commChannelType = commChannelDetailsEdit1.CommunicationChannel[0].CommChannelType;
-                    _COMPortNo = commChannelDetailsEdit1.CommunicationChannel[0].SerialPortNo;
+                    try
+                    {
+                        _COMPortNo = commChannelDetailsEdit1.CommunicationChannel[0].SerialPortNo;
+                    }
+                    catch
+                    {
+                        _COMPortNo = 0;
+                    }
                     try
                     {
                         _ipAddress = commChannelDetailsEdit1.CommunicationChannel[0].IPAddr;
