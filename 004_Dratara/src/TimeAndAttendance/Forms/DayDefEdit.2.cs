@@ -35,6 +35,7 @@ namespace Dratara.TimeAndAttendance.Forms
                 {
                     foreach(DataGridViewRow rowFromOtherGrid in dataGridView3.Rows)
                     {
+                        if (rowFromOtherGrid.IsNewRow) continue;
                         DayDefsEditDataSet.DayDefPeriodsRow daydef3Row =
                             (DayDefsEditDataSet.DayDefPeriodsRow)((DataRowView)rowFromOtherGrid.DataBoundItem).Row;
                         if (rowFromOtherGrid.Cells[0].Value == DBNull.Value)
@@ -99,7 +100,9 @@ namespace Dratara.TimeAndAttendance.Forms
                         // The overlap check against fixed breaks runs only while Type 1 rows exist
                         // and only in the mode selected by radioButtonStrip1. It uses the cell 0
                         // and cell 1 values, parsed from their string form.
-                        if (CheckIfOvertimeExistForThisDay(_dayDefinitionID))
+                        if (CheckIfOvertimeExistForThisDay(_dayDefinitionID) &&
+                            rowFromOtherGrid.Cells[0].Value != null && rowFromOtherGrid.Cells[0].Value != DBNull.Value &&
+                            rowFromOtherGrid.Cells[1].Value != null && rowFromOtherGrid.Cells[1].Value != DBNull.Value)
 
                         {
                             DateTime beginpper = DateTime.Parse(rowFromOtherGrid.Cells[0].Value.ToString());
@@ -142,6 +145,7 @@ namespace Dratara.TimeAndAttendance.Forms
             DayDefsEditDataSet.DayDefPeriodsRow daydef=null;
             foreach (DataGridViewRow row in dg.Rows)
             {
+                if (row.IsNewRow) continue;
                 daydef =
                     (DayDefsEditDataSet.DayDefPeriodsRow) ((DataRowView) row.DataBoundItem).Row;
 
