@@ -134,8 +134,8 @@ namespace Dratara.TimeAndAttendance.Forms
                     nightTimeBeginDateTimePicker.Checked = !r.NightZeroOption;
                     nightTimeEndDateTimePicker.Enabled = nightTimeBeginDateTimePicker.Checked;
 
-                    DayDefEndOffsetNumUpDown1.Value = 1;
-                    DayDefBeginOffsetUpDown1.Value = 1;
+                    DayDefEndOffsetNumUpDown1.Value = r.IsEndUnlimitedDayOffsetNull() ? 1 : r.EndUnlimitedDayOffset;
+                    DayDefBeginOffsetUpDown1.Value = r.IsBeginUnlimitedDayOffsetNull() ? 1 : r.BeginUnlimitedDayOffset;
                     DayType = r.DayType;
 
                     WorkingTimeType = r.WorkingTimeType;
@@ -629,7 +629,8 @@ namespace Dratara.TimeAndAttendance.Forms
                     // This runs on the first expansion only. It lifts the host form by half the
                     // growth so the form stays roughly centred: going from 300 to 600 px moves it
                     // up 150 px.
-                    _parentForm.Top -= (_oryginalHeight / 2 - _minHeight / 2);
+                    if (_parentForm != null)
+                        _parentForm.Top -= (_oryginalHeight / 2 - _minHeight / 2);
                 }
             }
         }
@@ -850,7 +851,8 @@ namespace Dratara.TimeAndAttendance.Forms
                     }
                 }
 
-                if (CheckIfOvertimeExistForThisDay(_dayDefinitionID))
+                if (dgr.Cells[0].Value != System.DBNull.Value && dgr.Cells[1].Value != System.DBNull.Value
+                    && CheckIfOvertimeExistForThisDay(_dayDefinitionID))
                 {
                     DateTime st = DateTime.Parse(dgr.Cells[0].Value.ToString());
                     DateTime endint = DateTime.Parse(dgr.Cells[1].Value.ToString());
@@ -879,6 +881,8 @@ namespace Dratara.TimeAndAttendance.Forms
             DataGridView dg = this.dataGridView2;
             foreach (DataGridViewRow dgr in dg.Rows)
             {
+                if (dgr.Cells[0].Value == System.DBNull.Value || dgr.Cells[1].Value == System.DBNull.Value)
+                    continue;
                 DateTime stDG = DateTime.Parse(dgr.Cells[0].Value.ToString());
                 DateTime endintDG = DateTime.Parse(dgr.Cells[1].Value.ToString());
 
@@ -911,6 +915,8 @@ namespace Dratara.TimeAndAttendance.Forms
             DataGridView dg = this.dataGridView1;
             foreach (DataGridViewRow dgr in dg.Rows)
             {
+                if (dgr.Cells[0].Value == System.DBNull.Value || dgr.Cells[1].Value == System.DBNull.Value)
+                    continue;
                 DateTime stDG = DateTime.Parse(dgr.Cells[0].Value.ToString());
                 DateTime endintDG = DateTime.Parse(dgr.Cells[1].Value.ToString());
 
