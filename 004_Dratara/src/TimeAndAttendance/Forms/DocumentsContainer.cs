@@ -96,6 +96,7 @@ namespace Dratara.TimeAndAttendance.Forms
             else
             {
                 _currentPosShowHistory = 0;
+                _handleSelectionChanged = true;
             }
         }
 
@@ -113,12 +114,18 @@ namespace Dratara.TimeAndAttendance.Forms
             else
             {
                 _currentPosShowHistory = _showHistory.Count -1;
+                _handleSelectionChanged = true;
             }
         }
 
         void tabbedDocs1_TabbedDocsItemClosing(TabbedDocsItemClosingEventArgs e)
         {
+            int removedBefore = 0;
+            for (int i = 0; i < _currentPosShowHistory && i < _showHistory.Count; i++)
+                if (_showHistory[i] == e.Item)
+                    removedBefore++;
             while (_showHistory.Remove(e.Item)) ;
+            _currentPosShowHistory = Math.Min(_currentPosShowHistory - removedBefore, _showHistory.Count - 1);
         }
 
         /// <summary>
