@@ -70,6 +70,8 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void button1_Click(object sender, EventArgs e)
         {
+            if (SerialPortCombo.SelectedIndex < 0)
+                return;
             var hkd = new DataSets.HWKeysDataSet.HardwareKeysDataTable();
             DataSets.HWKeysDataSet.GetHWKeyTableAdapter().FillByHWKwy(hkd, SelectedFTDISerial);
             // The key is inserted only when no row exists for its FTDI serial, so clicking twice
