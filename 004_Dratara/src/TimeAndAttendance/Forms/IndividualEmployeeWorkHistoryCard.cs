@@ -666,7 +666,7 @@
                                     break;
                                 case -76:
                                     {
-                                        e.Value = String.Format("{0};{1}", r.AbsenceName);
+                                        e.Value = r.AbsenceName;
                                         KnownColor kc = (KnownColor)r.AbsenceColor;
                                         Color c = Color.FromKnownColor(kc);
                                         e.CellStyle.ForeColor = c;
@@ -1219,6 +1219,10 @@
                         if (!sgn)
                         {
                             s = String.Format("{0:4}:{1:4}", intPart.ToString().PadLeft(2, '0'), c.ToString().PadLeft(2, '0'));
+                        }
+                        else
+                        {
+                            s = String.Format("-{0:4}:{1:4}", intPart.ToString().PadLeft(2, '0'), c.ToString().PadLeft(2, '0'));
                         }
                         _formattedvalue = s;
                     }
