@@ -53,7 +53,7 @@ namespace Dratara.TimeAndAttendance.Forms
         public Infos()
         {
             InitializeComponent();
-            _currentFileName = GUIDE_FILENAME;
+            _currentFileName = Path.ChangeExtension(GUIDE_FILENAME, ".rtf");
         }
 
         /// <summary>
