@@ -615,6 +615,8 @@ Kliknij [OK] jeśli chcesz mimo wszystko używać obecnej wersji (komunikat nie 
 							}
 							catch ( Exception e )
 							{
+								pf.Dispose( );
+								this.Enabled = true;
 								throw new Exception( "Błąd tworzenia kopii pliku danych. Komunikat błędu:\n" + e.Message );
 							}
 

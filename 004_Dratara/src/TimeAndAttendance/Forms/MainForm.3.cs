@@ -230,6 +230,8 @@ namespace Dratara.TimeAndAttendance.Forms
 							}
 							catch (Exception ex)
 							{
+								wf.Dispose();
+								this.Enabled = true;
 								throw new Exception(Strings.Misc.m917 + ex.Message);
 							}
 							#endregion
