@@ -517,10 +517,7 @@ Kliknij [OK] jeśli chcesz mimo wszystko używać obecnej wersji (komunikat nie 
 						appVersionInfoSet = true;
 					}
 
-					// Throws if the 'appVersion' key is missing while dbversion is 10, because
-					// appVersion is then null; the exception is not caught locally and leaves the
-					// method.
-					if ( new Version( appVersion ) <= new Version( 1, 2, 0, 5 ) )
+					if ( appVersion != null && new Version( appVersion ) <= new Version( 1, 2, 0, 5 ) )
 					{
 						// Wykrywanie bledu w uzupelnianiu uprawnien do raportow
 						// Nastepuje naprawa uprawnien bez komunikatu

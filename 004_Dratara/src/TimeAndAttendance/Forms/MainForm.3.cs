@@ -125,7 +125,7 @@ namespace Dratara.TimeAndAttendance.Forms
 						MessageBox.Show(message, Strings.Misc.m537, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						askedToChContDates = true;
 					}
-					if (new Version(openingAppVersion) <= new Version(1, 2, 0, 5))
+					if (openingAppVersion != null && new Version(openingAppVersion) <= new Version(1, 2, 0, 5))
 					{
 						try
 						{
@@ -164,7 +164,7 @@ namespace Dratara.TimeAndAttendance.Forms
 				bool rcp1dataFileOpened = false;
 
 				// Any appVersion starting with "1" counts as an RCP-1 file; a null appVersion
-				// throws here.
+				// does not.
 				if (CheckIfDBaseIsFromRCP_1(openingAppVersion))
 				{
 					rcp1dataFileOpened = true;
@@ -299,6 +299,7 @@ namespace Dratara.TimeAndAttendance.Forms
 							}
 							catch
 							{
+								throw;
 							}
 							finally
 							{
@@ -377,7 +378,7 @@ namespace Dratara.TimeAndAttendance.Forms
 		private bool CheckIfDBaseIsFromRCP_1(string openingAppVersion)
 		{
 			// Takes the first character; an empty string throws ArgumentOutOfRangeException.
-			return openingAppVersion.Substring(0, 1) == "1";
+			return openingAppVersion != null && openingAppVersion.Substring(0, 1) == "1";
 		}
 
 		private void MakeDatabaseCompliantWithNewestVersion(string conStr, bool rcp_1, ref string dataFName)
