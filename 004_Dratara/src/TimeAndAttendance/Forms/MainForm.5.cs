@@ -110,7 +110,7 @@ namespace Dratara.TimeAndAttendance.Forms
         public static bool ChannelError
         {
             get { return _mainFormRef._channelError; }
-            set { _mainFormRef._channelError = true; }
+            set { _mainFormRef._channelError = value; }
         }
         
         public static bool ChannelNeedsConfig
@@ -420,7 +420,10 @@ namespace Dratara.TimeAndAttendance.Forms
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -790,6 +793,7 @@ namespace Dratara.TimeAndAttendance.Forms
             }
             finally
             {
+                DatabasePassword = dbpwd;
                 SetWaitCursor(false);
             }
         }
