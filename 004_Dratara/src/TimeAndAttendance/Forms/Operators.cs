@@ -578,7 +578,9 @@ namespace Dratara.TimeAndAttendance.Forms
 			if (dhf.ShowDialog() == DialogResult.OK)
 			{
 				UpdateCurrentOperatorRightsToGroups(_dbcon, GetCurrentRow().OperatorID, operatorEdit.GetGroupsIDFilter());
+				int position = operatorsBindingSource.Position;
 				FillDataSet();
+				operatorsBindingSource.Position = position;
 				FillOperatorPermissionsTreeViewControl();
 			}
 			dhf.Dispose();
