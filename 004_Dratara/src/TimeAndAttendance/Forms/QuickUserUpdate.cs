@@ -90,12 +90,12 @@ namespace Dratara.TimeAndAttendance.Forms
             
             MainForm.QuickUserUpdateAvailable = false;
             
-            // Finishing is decided here by subsystem count, while the other paths use the
-            // controller count.
+            // Finishing is decided here by subsystem count or by the controller count used on the
+            // other paths.
             _hmanySubsystems--;
             _controllerCounter += hmany;
 
-            if (_hmanySubsystems == 0)
+            if (_hmanySubsystems == 0 || _controllerCounter >= _hmanyControllers)
             {
                 this.progressBar1.Value = 100;
                 percentValueTxt.Text = String.Format("[{0}%]", 100);
@@ -177,10 +177,10 @@ namespace Dratara.TimeAndAttendance.Forms
             else
             {
 
-                // If no matching wrapper was found, racsSW is null here, and reading RacsSubsystem
-                // throws.
+                // If no matching wrapper was found, racsSW is null here, so the event's own
+                // subsystem names the channel.
                 listBox1.Items.Add(String.Format("Kanał komunikacyjny {0} jest nieaktywny - pominięto",
-                                                CommunicationChannelsHandler.GetCommunicationChannelName(racsSW.RacsSubsystem)));
+                                                CommunicationChannelsHandler.GetCommunicationChannelName(racsSW != null ? racsSW.RacsSubsystem : subsystem)));
                 
                 try
                 {
