@@ -149,11 +149,11 @@ namespace Dratara.TimeAndAttendance.Forms
             if (sortColumnNumber > 0)
             {
                 int d = 0;
-                if (direction == ListSortDirection.Descending)
+                if (direction == ListSortDirection.Ascending)
                 {
                     d = 0;
                 }
-                else if (direction == (ListSortDirection)SortOrder.Descending)
+                else if (direction == ListSortDirection.Descending)
                 {
                     d = 1;
                 }

@@ -105,11 +105,11 @@ namespace Dratara.TimeAndAttendance.Forms
             else if (sortColumnNumber > 0)
             {
                 int j = 0;
-                if (direction == ListSortDirection.Descending)
+                if (direction == ListSortDirection.Ascending)
                 {
                     j = 0;
                 }
-                else if (direction == (ListSortDirection)SortOrder.Descending)
+                else if (direction == ListSortDirection.Descending)
                 {
                     j = 1;
                 }
