@@ -156,6 +156,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // The fill gets _filter, the group list and _objectFilterID
                                 // together, runs on this._dbcon, and reports its progress through
                                 // ReportProgressHandler.
@@ -263,6 +264,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
                                 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // This refills the shared dataset with EmplWorkHistDaysDetails
                                 // data. The days report above has already been exported, so its
                                 // data is no longer needed.
@@ -347,6 +349,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // This refills the shared dataset for the period-sums report.
                                 // Every earlier report type in this pass has already been
                                 // exported.
@@ -430,6 +433,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // This refills the shared dataset for the disagreement report,
                                 // after the earlier exports.
                                 bRetVal = reportDataSet.FillDataSet(RCPMasterReportType.EmplWorkHistDisagreement, this._filter, listGroupsID, 
@@ -512,6 +516,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // This refills the shared dataset for the all-sums report, after
                                 // the earlier exports.
                                 bRetVal = reportDataSet.FillDataSet(RCPMasterReportType.EmplWorkHistAllSums, this._filter, listGroupsID, FromDateTime, ToDateTime, 
@@ -917,6 +922,7 @@ namespace Dratara.TimeAndAttendance.Forms
 
                                 this._ident = SMALL_IDENT;
                                 
+                                bRetVal = false;
                                 if (timePeriodFilter1.type_selection)
                                 {
                                     dataSetEmplHoliday = new EmplHolidaysViewDataSet();
@@ -1021,6 +1027,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 bRetVal = reportDataSet.FillDataSet(RCPMasterReportType.EmplWorkHistDaysDetails, this._filter, listGroupsID,
                                 FromDateTime, ToDateTime, _objectFilterID, new ReportWHProgressEvent(ReportProgressHandler), this._dbcon);
 
@@ -1101,6 +1108,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 bRetVal = reportDataSet.FillDataSet(RCPMasterReportType.EmplWorkHistDaysDetails, this._filter, listGroupsID,
                                FromDateTime, ToDateTime, _objectFilterID, new ReportWHProgressEvent(ReportProgressHandler), this._dbcon);
 
@@ -1185,6 +1193,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(resultMsg);
 
                                 this._ident = SMALL_IDENT;
+                                bRetVal = false;
                                 // The property is cleared before the fill, so the assignment to
                                 // _calculatedHistory below cannot pick up a history left in the
                                 // dataset by an earlier fill. If this fill sets none, null is
