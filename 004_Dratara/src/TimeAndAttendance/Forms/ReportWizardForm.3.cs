@@ -487,6 +487,7 @@ namespace Dratara.TimeAndAttendance.Forms
                         // processing continues.
                         try
                         {
+                            canExport = false;
                             _ident = "";
                             string msg = Rcl.LocalizedString.Format(Strings.Misc.m551, 551, new object[] { attRepType });
                             label2.Text = msg;
