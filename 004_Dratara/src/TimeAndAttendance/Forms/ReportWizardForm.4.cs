@@ -115,6 +115,8 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(text);
                                 _ident = SMALL_IDENT;
 
+                                operationResult = false;
+
                                 // Every pass gives FillDataSet this same fixed desktop path, so
                                 // each group or employee reuses one name.
                                 string exportFileName = string.Format("{0}\\{1}", Environment.GetFolderPath(Environment.SpecialFolder.Desktop), string.Format("{0}_DaysDetails.xml", "WorkHistory"));
@@ -524,6 +526,7 @@ namespace Dratara.TimeAndAttendance.Forms
                                 AddToListBox(string.Empty);
                                 AddToListBox(text);
                                 _ident = SMALL_IDENT;
+                                operationResult = false;
 
                                 string exportFileName = string.Format("{0}\\{1}", Environment.GetFolderPath(Environment.SpecialFolder.Desktop), string.Format("{0}_DaysDetails.xml", "WorkHistory"));
 
