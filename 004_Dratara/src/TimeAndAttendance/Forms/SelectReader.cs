@@ -59,6 +59,11 @@ namespace Dratara.TimeAndAttendance.Forms
                 if (MainForm.CommChannels != null && MainForm.CommChannels.Count > 0)
                 {
                     _racs4Subsystem = MainForm.CommChannels[0].RacsSubsystem;
+                    if (_racs4Subsystem.Controllers != null)
+                    {
+                        _racs4Subsystem.Controllers.Sort();
+                        _selectedAddress = 0;
+                    }
                     
                 }
                 int x = 1;
