@@ -68,9 +68,16 @@ namespace Dratara.TimeAndAttendance.Forms
                     vacationLeaveDataSet1.EnforceConstraints = false;
                 }
                 vacationLeaveDataSet1.FillEditDataSet(_holidayLeaveID, _dbcon);
-                // Assumes the fill returns at least one VacationLeave row; an empty table throws
-                // here, and only DatabaseErrorException is caught.
-                _row = vacationLeaveDataSet1.VacationLeave[0];
+                // A new record has no loaded row, so a detached one with no types chosen is used;
+                // otherwise the fill must return at least one VacationLeave row.
+                if (_addingNew && vacationLeaveDataSet1.VacationLeave.Rows.Count == 0)
+                {
+                    _row = (VacationLeaveEditDataSet.VacationLeaveRow)vacationLeaveDataSet1.VacationLeave.NewRow();
+                    _row.AttendanceTypeId = 0;
+                    _row.LeaveOnRequestAttTypeID = 0;
+                }
+                else
+                    _row = vacationLeaveDataSet1.VacationLeave[0];
                 UpdateComboBoxes();
             }
             catch (DataSets.DatabaseErrorException exp)
@@ -85,6 +92,20 @@ namespace Dratara.TimeAndAttendance.Forms
         {
             _holLeaveAttTypeID = _row.AttendanceTypeId;
             _holOnReq = _row.LeaveOnRequestAttTypeID;
+
+            // A vacation type of 0 is settled before either list is built.
+            if (_holLeaveAttTypeID == 0)
+            {
+                foreach (VacationLeaveEditDataSet.AttendanceTypesRow attType in
+                    vacationLeaveDataSet1.AttendanceTypes)
+                {
+                    if (attType.AttendanceTypeID != _holOnReq)
+                    {
+                        _holLeaveAttTypeID = attType.AttendanceTypeID;
+                        break;
+                    }
+                }
+            }
 
             // Clearing and refilling the lists fires SelectedValueChanged; the flag stops those
             // handlers from re-entering this method until the selections are restored.
