@@ -37,11 +37,14 @@ namespace Dratara.TimeAndAttendance.ImportExport
             MergingDuplicatesOptions options,
             ProgressEvent progress)
         {
-            FileStream prmFile = new FileStream(fileName, FileMode.Open);
-            // Skips the fixed header so XPathDocument starts after it; if the file does not begin
-            // with exactly that header, parsing starts mid-text and fails.
-            prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
-            XPathDocument doc = new XPathDocument(prmFile);
+            XPathDocument doc;
+            using (FileStream prmFile = new FileStream(fileName, FileMode.Open))
+            {
+                // Skips the fixed header so XPathDocument starts after it; if the file does not begin
+                // with exactly that header, parsing starts mid-text and fails.
+                prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
+                doc = new XPathDocument(prmFile);
+            }
             XPathNavigator nav = doc.CreateNavigator();
             string xpathWaysFind = "//table/rows/row[../../@name='Groups']";
             XPathExpression expression =
@@ -157,9 +160,12 @@ namespace Dratara.TimeAndAttendance.ImportExport
             {
                 if (connect.State != ConnectionState.Open)
                     connect.Open();
-                FileStream prmFile = new FileStream(fileName, FileMode.Open);
-                prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
-                XPathDocument doc = new XPathDocument(prmFile);
+                XPathDocument doc;
+                using (FileStream prmFile = new FileStream(fileName, FileMode.Open))
+                {
+                    prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
+                    doc = new XPathDocument(prmFile);
+                }
                 XPathNavigator nav = doc.CreateNavigator();
                 string xpathWaysFind = "//table/rows/row[../../@name='Groups']";
                 XPathExpression expression =
@@ -384,6 +390,12 @@ namespace Dratara.TimeAndAttendance.ImportExport
                             }
                             else if (!string.IsNullOrEmpty(taid))
                             {
+                                if (!tmp1.ContainsKey(grpid))
+                                {
+                                    reportData.recUpdatingErrorCount++;
+                                    reportData.recUpdatingError += first + " " + second + "\n";
+                                    continue;
+                                }
                                 string[] values = tmp1[grpid].Split(new char[]{'|'});
                                 string name = values[0];
                                 string hpd = values[1] == string.Empty ? null : values[1];
@@ -688,9 +700,12 @@ namespace Dratara.TimeAndAttendance.ImportExport
             MergingDuplicatesOptions options,
             ProgressEvent progress)
         {
-            FileStream prmFile = new FileStream(fileName, FileMode.Open);
-            prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
-            XPathDocument doc = new XPathDocument(prmFile);
+            XPathDocument doc;
+            using (FileStream prmFile = new FileStream(fileName, FileMode.Open))
+            {
+                prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
+                doc = new XPathDocument(prmFile);
+            }
             XPathNavigator nav = doc.CreateNavigator();
             string xpathWaysFind = "//table/fields/field[../../@name='Readers']";
             XPathExpression expression =
@@ -941,9 +956,12 @@ namespace Dratara.TimeAndAttendance.ImportExport
             MergingDuplicatesOptions options,
             ProgressEvent progress)
         {
-            FileStream prmFile = new FileStream(fileName, FileMode.Open);
-            prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
-            XPathDocument doc = new XPathDocument(prmFile);
+            XPathDocument doc;
+            using (FileStream prmFile = new FileStream(fileName, FileMode.Open))
+            {
+                prmFile.Seek(headerPRMasterXMLFile.Length, SeekOrigin.Begin);
+                doc = new XPathDocument(prmFile);
+            }
             XPathNavigator nav = doc.CreateNavigator();
             string xpathWaysFind = "//table/rows/row[../../@name='Reader Types']";
             XPathExpression expression =
