@@ -22,6 +22,8 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
         private System.Data.SQLite.SQLiteConnection _sqlconn;
         public System.Data.SQLite.SQLiteConnection SqlConn { set { _sqlconn = value; } get { return _sqlconn; } }
 
+        private EventOccuredOnTerminal _subscribedClb;
+
         /// <summary>
         /// Toggles monitoring. Only clbcommserver is passed on to the switch. The return value is
         /// the switch result.
@@ -42,7 +44,7 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
         }
 
         /// <summary>
-        /// Flips the monitoring state. Any exception returns false with no message. The flag is set
+        /// Flips the monitoring state. An exception shows its message and gives false. The flag is set
         /// only after the channel calls return, so a failure leaves MonitoringOnlineMode as it was.
         /// </summary>
         private bool SwitchMonitoringOnlineModeState(IOnlineModeClientForm client, System.Data.OleDb.OleDbConnection dbcon, EventOccuredOnTerminal clb)
@@ -63,6 +65,7 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
                     {
                         //subscribe to events only when online mode is on
                         MainForm.CommunicationChannels.OnEventOccurredOnTerminal += clb;
+                        _subscribedClb = clb;
 
                         // The channels get the connection string and the subsystems from this
                         // database before monitoring starts.
@@ -99,8 +102,10 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                MainForm.CloseMonitoringIsBeingSwitched();
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -127,6 +132,7 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
                     {
                         //subscribe to events only when online mode is on
                         MainForm.CommunicationChannels.OnEventOccurredOnTerminal += clb;
+                        _subscribedClb = clb;
 
                         MainForm.CommunicationChannels.DBConnectionString = dbcon.ConnectionString;
 
@@ -177,6 +183,7 @@ namespace Dratara.TimeAndAttendance.OnlineModeHandling
             MainForm.ShowMonitoringIsBeingSwitched(MonitoringOnlineMode);
 
             MainForm.CommunicationChannels.StopOnlineMonitoringOnAllControlPoints();
+            MainForm.CommunicationChannels.OnEventOccurredOnTerminal -= _subscribedClb;
             try
             {
                 // Reports the off state with the highest stored online event id. DbKey and SqlConn
