@@ -63,7 +63,9 @@ namespace Dratara.TimeAndAttendance
                 }
             }
             catch
-            { }
+            {
+                throw;
+            }
         }
 
         /// <summary>

@@ -152,7 +152,15 @@ namespace Dratara.TimeAndAttendance.Forms
             if (!RCPMasterArchiver.TempFileNames.Contains(filename))
             {
                 // odczytane dane są kopiowane od razu do centralnej bazy danych:
-                RCPMasterArchiver.CopyFnameToFinalDestination(_racs4Subsystem.SubsystemID, filename);
+                try
+                {
+                    RCPMasterArchiver.CopyFnameToFinalDestination(_racs4Subsystem.SubsystemID, filename);
+                }
+                catch (Exception ex)
+                {
+                    // A failed copy is only logged, so the downloaded events are still kept.
+                    listBox1.Items.Add(ex.Message);
+                }
                 _tempfilenames.Add(filename);
             }
         }
