@@ -97,5 +97,18 @@ namespace Dratara.Tests.DataSet
             Assert.AreEqual(26, sums.Entitlement);
             Assert.AreEqual(2, sums.Used);
         }
+
+        [Test]
+        public void LeaveDetailsOfAnEmployeeWithLeaveOnRequestButNoEntitlementOfItsType()
+        {
+            // Anna Nowak (2) has an entitlement of vacation (12) only; a day of leave on request (13) is added.
+            Exec("INSERT INTO EmployeeAbsences (EmployeeID, AttendanceTypeID, AbsenceDate, [Year], Custom1) VALUES (2, 13, #11/23/2026#, 2026, '')");
+            var ds = new EmplHolidaysViewDataSet();
+            ds.FillDetailsViewDataSet(2, _con);
+
+            var vacation = ds.EmployeeHolidays.FindByAttendanceTypeIDEmployeeID(12, 2);
+            Assert.AreEqual(2, vacation.DaysCount);
+            Assert.AreEqual(24, vacation.DaysLeft);
+        }
     }
 }
