@@ -82,6 +82,20 @@ namespace Dratara.Tests.DataSet
             Assert.AreEqual(TimeSpan.FromHours(160), ds.GlobalSums.SumCalendarWorkTime);
         }
 
+        [Test, Timeout(120000)]
+        public void DisagreementsViewShowsTheDayWithoutItsExit()
+        {
+            // Anna Nowak's (2) exit of 3 November is lost.
+            Exec("DELETE FROM Events WHERE EmployeeID = 2 AND EventTypeID = 2 AND [DateTime] >= #11/03/2026# AND [DateTime] < #11/04/2026#");
+            var ds = new CalcAttendancesDataSet();
+            bool filled = false;
+            ds.FillDataSet(ref filled, 1, new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), 2, 0, CalcViewType.PeriodDisagree, _con);
+
+            var days = ds.AttendancePeriods.Cast<CalcAttendancesDataSet.AttendancePeriodsRow>()
+                .Where(r => (r.Flags & (int)AttendanceRowFlags.DaySumRow) != 0).Select(r => r.InDateTime.Date).ToList();
+            CollectionAssert.Contains(days, new DateTime(2026, 11, 3));
+        }
+
         [Test]
         public void LeaveLeftCountsTheLeaveOnRequestAgainstTheVacation()
         {
