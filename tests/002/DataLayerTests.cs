@@ -144,6 +144,21 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void StoredPairsStayWhenSavingThePairListFails()
+        {
+            int begin = NewType("TB"), end = NewType("TE");
+            var pairs = new AttendanceTypePairDataLayer { DbCon = _con };
+            Assert.IsTrue(pairs.UpdateAttendanceTypePairList(new List<TaAttendanceTypesPair>
+                { new TaAttendanceTypesPair { BeginAttendancePeriod = Type(begin), EndAttendancePeriod = Type(end) } }));
+            _con.Close();
+
+            Assert.IsFalse(pairs.UpdateAttendanceTypePairList(new List<TaAttendanceTypesPair>
+                { new TaAttendanceTypesPair { BeginAttendancePeriod = Type(end) } }));
+            _con.Close();
+            Assert.AreEqual(begin, pairs.GeTaAttendanceTypesPairs().Single().BeginAttendancePeriod.AttendanceTypeId);
+        }
+
+        [Test]
         public void ChannelIsReadBackWithItsType()
         {
             var channels = new CommChannelDataLayer { DbCon = _con };
