@@ -93,6 +93,19 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void EmployeeWithoutCalendarIsStored()
+        {
+            new GroupDataLayer { DbCon = _con }.InsertDummyGroup(3);
+            var employees = new EmployeeDataLayer { DbCon = _con };
+            Assert.IsTrue(employees.InsertEmployee(new TaEmployee
+            {
+                EmployeeId = 8, FirstName = "Jan", LastName = "Kos", EmployeeTaid = "1043", Groupid = 3,
+                EmploymentDate = new DateTime(2020, 1, 2), DismissDate = new DateTime(2030, 1, 2)
+            }));
+            Assert.IsNull(employees.GetEmployee(8).Calendar);
+        }
+
+        [Test]
         public void CalendarKeepsItsDayDefinitionsAndHolidays()
         {
             var cal = May2024(NewType("BR"));
