@@ -128,6 +128,20 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void CalendarIsReadForAnEmployeeWithA29FebruaryCorrectionInAnotherYear()
+        {
+            var cal = May2024(NewType("BR"));
+            cal.CalendarYear = 2025;
+            cal.CalendarDays[1].WorkDayDate = new DateTime(2025, 5, 2);
+            new DayDefinitionDataLayer { DbCon = _con }.InsertDayDefinitionsFromEmployeeCalendar(cal);
+            new CalendarDataLayer { DbCon = _con }.InsertCalendar(cal);
+            new EmployeeCalendarDaysDataLayer { DbCon = _con }.InsertEmployeeCalendarCorrection(5, 7, new DateTime(2024, 2, 29), 11, "", Time(6, 0), Time(14, 0));
+
+            TaCalendar read = new CalendarDataLayer { DbCon = _con }.GetCalendarData(5, 7, new DateTime(2025, 5, 1), new DateTime(2025, 5, 31));
+            Assert.AreEqual(new DateTime(2025, 5, 2), read.CalendarDays.Single().WorkDayDate);
+        }
+
+        [Test]
         public void DayDefinitionIsWrittenAndDeletedThroughItsEditor()
         {
             var layer = new DayDefinitionDataLayer { DbCon = _con };
