@@ -128,6 +128,18 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void CalendarDaysBeforeTheYearEndAreReadForARangeIntoTheNextYear()
+        {
+            var cal = May2024(NewType("BR"));
+            cal.CalendarDays[1].WorkDayDate = new DateTime(2024, 12, 30);
+            new DayDefinitionDataLayer { DbCon = _con }.InsertDayDefinitionsFromEmployeeCalendar(cal);
+            new CalendarDataLayer { DbCon = _con }.InsertCalendar(cal);
+
+            TaCalendar read = new CalendarDataLayer { DbCon = _con }.GetCalendarData(5, 0, new DateTime(2024, 12, 15), new DateTime(2025, 1, 15));
+            Assert.AreEqual(new DateTime(2024, 12, 30), read.CalendarDays.Single().WorkDayDate);
+        }
+
+        [Test]
         public void CalendarIsReadForAnEmployeeWithA29FebruaryCorrectionInAnotherYear()
         {
             var cal = May2024(NewType("BR"));
