@@ -6,6 +6,7 @@ using System.Linq;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.DataLayerClasses;
+using Dratara.TimeAndAttendance.DataSets;
 using NUnit.Framework;
 using RACSControllersSDK;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
@@ -151,6 +152,23 @@ namespace Dratara.Tests.DataLayer
 
             TaCalendar read = new CalendarDataLayer { DbCon = _con }.GetCalendarData(5, 7, new DateTime(2025, 5, 1), new DateTime(2025, 5, 31));
             Assert.AreEqual(new DateTime(2025, 5, 2), read.CalendarDays.Single().WorkDayDate);
+        }
+
+        [Test]
+        public void AbsencesAfterTheYearEndAreReadForARangeIntoTheNextYear()
+        {
+            int type = NewType("AB");
+            var absences = new EmplAbsencesDataSet();
+            EmplAbsencesDataSet.EmployeeAbsencesRow row = absences.EmployeeAbsences.NewEmployeeAbsencesRow();
+            row.AttendanceTypeID = type;
+            row.AbsenceDate = new DateTime(2025, 1, 3);
+            row.Custom1 = "";
+            absences.EmployeeAbsences.AddEmployeeAbsencesRow(row);
+            absences.UpdateDatabase(7, 2025, _con);
+
+            var absence = new AbsenceDataLayer { DbCon = _con }.GetAbsencesForPeriod(7, new DateTime(2024, 12, 15), new DateTime(2025, 1, 15)).Single();
+            Assert.AreEqual(new DateTime(2025, 1, 3), absence.AbsenceDate);
+            Assert.AreEqual("Type AB", absence.AttendanceType.Name);
         }
 
         [Test]
