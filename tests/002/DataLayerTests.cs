@@ -216,6 +216,14 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void AttendanceTypeListKeepsHolidayAndLeaveAllowance()
+        {
+            TaAttendancePeriod leave = new AttendanceTypeDataLayer { DbCon = _con }.GetAttendanceTypes().Single(t => t.PredefinedCode == "UW");
+            Assert.IsTrue(leave.Holiday);
+            Assert.IsTrue(leave.ToLeaveAllowance);
+        }
+
+        [Test]
         public void ChannelIsReadBackWithItsType()
         {
             var channels = new CommChannelDataLayer { DbCon = _con };
