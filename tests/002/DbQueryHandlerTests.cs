@@ -67,6 +67,21 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void ControllerTypesAreReadBackAsStored()
+        {
+            var desk = new RACSController("Desk", RACSControllerType.PR602LCD, 5, "127.0.0.1", 4001) { Subsystem = 3 };
+            _dbq.AddControllerToBD(ref desk, false);
+            var gate = new RACSController("Gate", RACSControllerType.RTAT, 12, "127.0.0.1", 4002) { Subsystem = 3 };
+            _dbq.AddControllerToBD(ref gate, false);
+
+            var types = _dbq.GetControlPointsFromDB().ToDictionary(c => c.TAID, c => c.ControllerType);
+            Assert.AreEqual(RACSControllerType.PR602LCD, types["3/5/1"]);
+            Assert.AreEqual(RACSControllerType.RTAT, types["3/12/1"]);
+            Assert.AreEqual(RACSControllerType.PR602LCD, _dbq.GetRacsControllerByTaid("3/5/1").ControllerType);
+            Assert.AreEqual(RACSControllerType.RTAT, _dbq.GetRacsControllerByTaid("3/12/1").ControllerType);
+        }
+
+        [Test]
         public void EventIsStoredOnceWithItsPicture()
         {
             new DatabaseInfoDataLayer { DbCon = _con }.SetPictureDatabasePath(_dir);
