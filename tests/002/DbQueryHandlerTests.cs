@@ -82,6 +82,15 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void ControlPointWithoutTaidDoesNotStopTheRefresh()
+        {
+            Execute("INSERT INTO ControlPoints(ControlPointTAID, Address, Name, IsActive, ATTypeID) VALUES ('3/12/0', 12, 'Gate', True, 1)");
+            Execute("INSERT INTO ControlPoints(Address, Name, IsActive, ATTypeID) VALUES (13, 'Door', True, 1)");
+            _dbq.RefreshDataLayer();
+            Assert.IsTrue(new CommChannelDataLayer { DbCon = _con }.CheckIfCommChannelExist(3));
+        }
+
+        [Test]
         public void EventIsStoredOnceWithItsPicture()
         {
             new DatabaseInfoDataLayer { DbCon = _con }.SetPictureDatabasePath(_dir);
