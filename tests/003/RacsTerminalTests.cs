@@ -132,6 +132,36 @@ namespace Dratara.Tests.Racs
         }
 
         [Test]
+        public void StoppingOneControllersMonitoringKeepsTheOthersEvents()
+        {
+            var subsystem = Subsystem_(_terminal.Port);
+            var received = new BlockingCollection<RACSEvent>();
+            subsystem.EnableOnlineMonitoring();
+            subsystem.DoOnlineMonitoring(Address, Subsystem, "127.0.0.1", _terminal.Port, received.Add, "Terminal");
+            // A second controller, not reached, whose monitoring is stopped.
+            subsystem.DoOnlineMonitoring(Address + 1, Subsystem, "127.0.0.2", _terminal.Port, received.Add, "Other");
+            try
+            {
+                RACSEvent evt;
+                Assert.IsTrue(received.TryTake(out evt, 5000));
+                Assert.AreEqual((int)RacsEventCode.SFT_RaySemCommOk, evt.EventCode);
+                for (int i = 0; i < 50 && _terminal.MonitoringLinks == 0; i++)
+                    Thread.Sleep(100);
+                subsystem.StopOnlineMonitoring(Address + 1, Subsystem, "127.0.0.2", _terminal.Port);
+
+                _terminal.PushOnlineEvent(Event(21, 4, RACSEventSource.INTERNAL_TERMINAL), null);
+
+                Assert.IsTrue(received.TryTake(out evt, 5000));
+                Assert.AreEqual(21, evt.UserID);
+            }
+            finally
+            {
+                subsystem.DisableOnlineMonitoring();
+                subsystem.StopOnlineMonitoring(Address, Subsystem, "127.0.0.1", _terminal.Port);
+            }
+        }
+
+        [Test]
         public void ArchivedEventFileIsReadBack()
         {
             // As 004's DumpToText writes the archive: one ToString or ToStringWithPicture line per
