@@ -254,6 +254,24 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
+        public void DownloadWithNoReadersTurnsTheTimersBackOn()
+        {
+            var timer = (System.Windows.Forms.Timer)typeof(MainForm).GetField("systNeedsConfigurationTimer", Any).GetValue(Main);
+            bool told = false;
+            Run(() =>
+            {
+                typeof(MainForm).GetMethod("toolStripButton3_Click", Any).Invoke(Main, new object[] { null, EventArgs.Empty });
+                PumpUntil(() => told && Application.OpenForms.Count == 1);
+            }, f =>
+            {
+                told = true;
+                f.DialogResult = DialogResult.OK;
+            });
+
+            Assert.IsTrue(timer.Enabled);
+        }
+
+        [Test]
         public void ConfigurationGoesToTheReadersAndASavedCardByQuickUpdate()
         {
             Control points = ControlPointsWithTheTerminalFound();
