@@ -22,6 +22,23 @@ namespace Dratara.Tests.Reports
                 "<edited>False</edited><flags>" + flags + "</flags></item>";
         }
 
+        static string[] Export(IExportStrategy strategy, string items)
+        {
+            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><rcpMasterReport>" +
+                "<employeeAttendanceReport employeeTAID=\"0007\" employeeFirstName=\"Jan\" employeeLastName=\"Kowalski\"><workDay>" + items + "</workDay></employeeAttendanceReport></rcpMasterReport>";
+            string file = Path.Combine(Path.GetTempPath(), "platnik-" + Guid.NewGuid() + ".txt");
+            try
+            {
+                using (var reader = new StringReader(xml))
+                    new ExportContext(strategy, reader, file).Export();
+                return File.ReadAllLines(file);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         [Test]
         public void WorkCardHasOneLinePerDayWithoutAbsenceDays()
         {
@@ -48,6 +65,26 @@ namespace Dratara.Tests.Reports
             {
                 File.Delete(file);
             }
+        }
+
+        [Test]
+        public void EmptyFieldWrittenAsOneTagKeepsTheNextField()
+        {
+            // The data set writes a day without a total time as <totalTime />.
+            string day = "<item><dateTime>" + new DateTime(2026, 3, 2).ToString("d") + "</dateTime><dayDefinitionCode>D8</dayDefinitionCode>" +
+                "<totalTime /><timeAccountedFor>08:00</timeAccountedFor><edited>False</edited><flags>DaySumRow</flags></item>";
+
+            Assert.That(Export(new ExportPlatnikImpl(), day), Is.EqualTo(new[] { "0007;Kowalski;Jan;02-03-2026;2;480;480;0;0;0;0;0;0;" }));
+        }
+
+        [Test]
+        public void WorkHistoryCardWithoutHistoriesCountsOvertimeWithoutTimeAsNone()
+        {
+            var d1 = new DateTime(2026, 3, 2);
+            string items = Item(d1, true, null, "08:00", null, "DaySumRow") + Item(d1.AddHours(16), false, "N1", "", null, "Attendance") +
+                Item(d1.AddHours(17), false, "N2", "", null, "Attendance");
+
+            Assert.That(Export(new ExportPlatnikWorkHistoryImpl(), items), Is.EqualTo(new[] { "0007;Kowalski;Jan;02-03-2026;2;480;480;0;0;0;0;0;0;" }));
         }
     }
 }
