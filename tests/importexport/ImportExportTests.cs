@@ -218,6 +218,23 @@ namespace Dratara.Tests.ImportExport
             CollectionAssert.AreEqual(new[] { "16|Wyjście", "40|Prywatne" }, Rows(con, "SELECT EventCode, Name FROM EventTypes WHERE EventCode IN (16, 40) ORDER BY EventCode"));
         }
 
+        [Test]
+        public void PRMasterEmployeeWithoutAKnownGroupIsReportedAndTheOthersAreImported()
+        {
+            string file = CopyOf("Demo.rt2", "Demo.rt2");
+            string xml = System.IO.Path.Combine(_dir, "Config.xml");
+            string user = "<row><c>{0}</c><c/><c>{1}</c><c>{2}</c><c>{3}</c><c/><c>{4}</c><c/><c/><c/><c>null</c><c>null</c><c>null</c><c>null</c><c>null</c><c/><c/><c/><c/><c/><c>false</c></row>";
+            File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"utf-8\"?>  <?xml:stylesheet type=\"text/xsl\" href=\"XMLtoHTMLTransform.xsl\"?>  <database>" +
+                "<table name='Groups'><rows><row><c>3</c><c>Biuro</c><c>null</c><c>null</c></row></rows></table>" +
+                "<table name='Users'><rows>" + string.Format(user, 8, "Adam", "Nowy", "2002", "null") + string.Format(user, 7, "Ewa", "Lis", "2001", "3") + "</rows></table></database>");
+            var taids = new List<TAIDDescriptor>();
+
+            string report = ImportPRMasterData.ImportEmployeesFromPRMaster(xml, ConnectionString(file), MergingDuplicatesOptions.IgnoreImportedDuplicates, null, ref taids);
+
+            StringAssert.Contains("m153 1\nAdam Nowy\n", report);
+            CollectionAssert.AreEqual(new[] { "2001|Ewa|Lis|Biuro|" }, Rows(new JetConnection(ConnectionString(file)), EmployeesSql).Where(r => r.StartsWith("200")).ToArray());
+        }
+
         [Test, Timeout(120000)] // a failed conversion waits in its message box
         public void OldDataFileIsConvertedWithItsEmployeesUnderNumericIds()
         {
