@@ -227,6 +227,16 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "Name", "Night shift");
         }
 
+        /// <summary>The working day P8, whose day offsets are 0, keeps them when its name is edited.</summary>
+        [Test]
+        public void DayDefinitionEditedKeepsItsDayOffsets()
+        {
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            Dialog(doc, 1, f => { Text(f, "name_TextBox", "Day 8-16"); Click(f, "button1"); });
+            Assert.That(Scalar("SELECT EndUnlimitedDayOffset & ' ' & BeginUnlimitedDayOffset FROM DayDefinitions WHERE Code = 'P8'"), Is.EqualTo("0 0"));
+        }
+
         [Test]
         public void AttendanceTypeIsAddedEditedAndDeleted()
         {
