@@ -132,6 +132,20 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         [Test]
+        public void FileWithoutAnAppVersionOpens()
+        {
+            string file = NewDataFile("noappversion.rt2");
+            Query("DELETE FROM DatabaseInfo WHERE [Key] = 'appVersion'");
+            Invoke(_main, "FileClose", _main, EventArgs.Empty);
+
+            var recent = (ToolStripMenuItem)Field("toolStripMenuItem_1");
+            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
+                .Run(() => Invoke(_main, "toolStripMenuItem_1_Click", recent, EventArgs.Empty));
+
+            Assert.That(Static("DataFileName"), Is.EqualTo(file));
+        }
+
+        [Test]
         public void OptionsKeepTheFoldersInTheDataFileAndTheMailServerInTheSettings()
         {
             NewDataFile("options.rt2");
