@@ -237,6 +237,33 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT EndUnlimitedDayOffset & ' ' & BeginUnlimitedDayOffset FROM DayDefinitions WHERE Code = 'P8'"), Is.EqualTo("0 0"));
         }
 
+        /// <summary>
+        /// P8 with a break (PR, 12:00-12:30) and an overtime (N1, 16:00-18:00): with the break's
+        /// begin cleared, OK is refused and the breaks' tab (tabPage4) is shown.
+        /// </summary>
+        [Test, Timeout(60000)]
+        public void DayDefinitionWithABreakWithoutItsBeginIsRefused()
+        {
+            object day = Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'");
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 0, "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'PR'") + ", #1899-12-30 12:00#, #1899-12-30 12:30#, False)");
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 1, "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+
+            string shown = null;
+            Dialog(doc, 1, f =>
+            {
+                ((DataGridView)f.Controls.Find("dataGridView1", true).Single()).Rows[0].Cells[0].Value = DBNull.Value;
+                Click(f, "button1");
+                shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
+                Click(f, "button2");
+            });
+            Assert.That(shown, Is.EqualTo("tabPage4"));
+            Assert.That(Scalar("SELECT COUNT(*) FROM DayDefinitionPeriods WHERE BeginPeriod IS NULL"), Is.EqualTo(0));
+        }
+
         [Test]
         public void AttendanceTypeIsAddedEditedAndDeleted()
         {
