@@ -6,6 +6,7 @@ using System.Linq;
 using Dratara.TimeAndAttendance;
 using Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects;
 using Dratara.TimeAndAttendance.DataLayerClasses;
+using Dratara.TimeAndAttendance.DataSets;
 using NUnit.Framework;
 using RACSControllersSDK;
 using JetConnection = dratara::System.Data.OleDb.OleDbConnection;
@@ -93,6 +94,19 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void EmployeeWithoutCalendarIsStored()
+        {
+            new GroupDataLayer { DbCon = _con }.InsertDummyGroup(3);
+            var employees = new EmployeeDataLayer { DbCon = _con };
+            Assert.IsTrue(employees.InsertEmployee(new TaEmployee
+            {
+                EmployeeId = 8, FirstName = "Jan", LastName = "Kos", EmployeeTaid = "1043", Groupid = 3,
+                EmploymentDate = new DateTime(2020, 1, 2), DismissDate = new DateTime(2030, 1, 2)
+            }));
+            Assert.IsNull(employees.GetEmployee(8).Calendar);
+        }
+
+        [Test]
         public void CalendarKeepsItsDayDefinitionsAndHolidays()
         {
             var cal = May2024(NewType("BR"));
@@ -112,6 +126,49 @@ namespace Dratara.Tests.DataLayer
             Assert.AreEqual(new DateTime(2024, 5, 1), holiday.HolidayDate);
             Assert.AreEqual("Labour Day", holiday.HolidayName);
             Assert.IsEmpty(new HolidayDataLayer { DBCon = _con }.GetHolidaysForCalendar(5, new DateTime(2024, 5, 2), new DateTime(2024, 5, 31)));
+        }
+
+        [Test]
+        public void CalendarDaysBeforeTheYearEndAreReadForARangeIntoTheNextYear()
+        {
+            var cal = May2024(NewType("BR"));
+            cal.CalendarDays[1].WorkDayDate = new DateTime(2024, 12, 30);
+            new DayDefinitionDataLayer { DbCon = _con }.InsertDayDefinitionsFromEmployeeCalendar(cal);
+            new CalendarDataLayer { DbCon = _con }.InsertCalendar(cal);
+
+            TaCalendar read = new CalendarDataLayer { DbCon = _con }.GetCalendarData(5, 0, new DateTime(2024, 12, 15), new DateTime(2025, 1, 15));
+            Assert.AreEqual(new DateTime(2024, 12, 30), read.CalendarDays.Single().WorkDayDate);
+        }
+
+        [Test]
+        public void CalendarIsReadForAnEmployeeWithA29FebruaryCorrectionInAnotherYear()
+        {
+            var cal = May2024(NewType("BR"));
+            cal.CalendarYear = 2025;
+            cal.CalendarDays[1].WorkDayDate = new DateTime(2025, 5, 2);
+            new DayDefinitionDataLayer { DbCon = _con }.InsertDayDefinitionsFromEmployeeCalendar(cal);
+            new CalendarDataLayer { DbCon = _con }.InsertCalendar(cal);
+            new EmployeeCalendarDaysDataLayer { DbCon = _con }.InsertEmployeeCalendarCorrection(5, 7, new DateTime(2024, 2, 29), 11, "", Time(6, 0), Time(14, 0));
+
+            TaCalendar read = new CalendarDataLayer { DbCon = _con }.GetCalendarData(5, 7, new DateTime(2025, 5, 1), new DateTime(2025, 5, 31));
+            Assert.AreEqual(new DateTime(2025, 5, 2), read.CalendarDays.Single().WorkDayDate);
+        }
+
+        [Test]
+        public void AbsencesAfterTheYearEndAreReadForARangeIntoTheNextYear()
+        {
+            int type = NewType("AB");
+            var absences = new EmplAbsencesDataSet();
+            EmplAbsencesDataSet.EmployeeAbsencesRow row = absences.EmployeeAbsences.NewEmployeeAbsencesRow();
+            row.AttendanceTypeID = type;
+            row.AbsenceDate = new DateTime(2025, 1, 3);
+            row.Custom1 = "";
+            absences.EmployeeAbsences.AddEmployeeAbsencesRow(row);
+            absences.UpdateDatabase(7, 2025, _con);
+
+            var absence = new AbsenceDataLayer { DbCon = _con }.GetAbsencesForPeriod(7, new DateTime(2024, 12, 15), new DateTime(2025, 1, 15)).Single();
+            Assert.AreEqual(new DateTime(2025, 1, 3), absence.AbsenceDate);
+            Assert.AreEqual("Type AB", absence.AttendanceType.Name);
         }
 
         [Test]
@@ -141,6 +198,29 @@ namespace Dratara.Tests.DataLayer
             TaAttendanceTypesPair pair = pairs.GeTaAttendanceTypesPairs().Single();
             Assert.AreEqual(begin, pair.BeginAttendancePeriod.AttendanceTypeId);
             Assert.AreEqual(end, pair.EndAttendancePeriod.AttendanceTypeId);
+        }
+
+        [Test]
+        public void StoredPairsStayWhenSavingThePairListFails()
+        {
+            int begin = NewType("TB"), end = NewType("TE");
+            var pairs = new AttendanceTypePairDataLayer { DbCon = _con };
+            Assert.IsTrue(pairs.UpdateAttendanceTypePairList(new List<TaAttendanceTypesPair>
+                { new TaAttendanceTypesPair { BeginAttendancePeriod = Type(begin), EndAttendancePeriod = Type(end) } }));
+            _con.Close();
+
+            Assert.IsFalse(pairs.UpdateAttendanceTypePairList(new List<TaAttendanceTypesPair>
+                { new TaAttendanceTypesPair { BeginAttendancePeriod = Type(end) } }));
+            _con.Close();
+            Assert.AreEqual(begin, pairs.GeTaAttendanceTypesPairs().Single().BeginAttendancePeriod.AttendanceTypeId);
+        }
+
+        [Test]
+        public void AttendanceTypeListKeepsHolidayAndLeaveAllowance()
+        {
+            TaAttendancePeriod leave = new AttendanceTypeDataLayer { DbCon = _con }.GetAttendanceTypes().Single(t => t.PredefinedCode == "UW");
+            Assert.IsTrue(leave.Holiday);
+            Assert.IsTrue(leave.ToLeaveAllowance);
         }
 
         [Test]

@@ -82,6 +82,20 @@ namespace Dratara.Tests.DataSet
             Assert.AreEqual(TimeSpan.FromHours(160), ds.GlobalSums.SumCalendarWorkTime);
         }
 
+        [Test, Timeout(120000)]
+        public void DisagreementsViewShowsTheDayWithoutItsExit()
+        {
+            // Anna Nowak's (2) exit of 3 November is lost.
+            Exec("DELETE FROM Events WHERE EmployeeID = 2 AND EventTypeID = 2 AND [DateTime] >= #11/03/2026# AND [DateTime] < #11/04/2026#");
+            var ds = new CalcAttendancesDataSet();
+            bool filled = false;
+            ds.FillDataSet(ref filled, 1, new DateTime(2026, 11, 1), new DateTime(2026, 11, 30, 23, 59, 59), 2, 0, CalcViewType.PeriodDisagree, _con);
+
+            var days = ds.AttendancePeriods.Cast<CalcAttendancesDataSet.AttendancePeriodsRow>()
+                .Where(r => (r.Flags & (int)AttendanceRowFlags.DaySumRow) != 0).Select(r => r.InDateTime.Date).ToList();
+            CollectionAssert.Contains(days, new DateTime(2026, 11, 3));
+        }
+
         [Test]
         public void LeaveLeftCountsTheLeaveOnRequestAgainstTheVacation()
         {
@@ -96,6 +110,19 @@ namespace Dratara.Tests.DataSet
             var sums = ds.EmployeeAbsenceTypeSums.Cast<EmplHolidaysViewDataSet.EmployeeAbsenceTypeSumsRow>().Single(r => r.AbsenceTypeId == 12);
             Assert.AreEqual(26, sums.Entitlement);
             Assert.AreEqual(2, sums.Used);
+        }
+
+        [Test]
+        public void LeaveDetailsOfAnEmployeeWithLeaveOnRequestButNoEntitlementOfItsType()
+        {
+            // Anna Nowak (2) has an entitlement of vacation (12) only; a day of leave on request (13) is added.
+            Exec("INSERT INTO EmployeeAbsences (EmployeeID, AttendanceTypeID, AbsenceDate, [Year], Custom1) VALUES (2, 13, #11/23/2026#, 2026, '')");
+            var ds = new EmplHolidaysViewDataSet();
+            ds.FillDetailsViewDataSet(2, _con);
+
+            var vacation = ds.EmployeeHolidays.FindByAttendanceTypeIDEmployeeID(12, 2);
+            Assert.AreEqual(2, vacation.DaysCount);
+            Assert.AreEqual(24, vacation.DaysLeft);
         }
     }
 }

@@ -305,10 +305,10 @@ namespace Dratara.TimeAndAttendance.DataSets {
                                 break;
                             case RoundType.EndDown:
 
-                                // The loop runs only while j is below the end index, so the row at
-                                // endDayDefAttPeriodRowIndex itself is never zeroed by EndDown.
+                                // The loop runs through the end index, so the row at
+                                // endDayDefAttPeriodRowIndex itself is zeroed by EndDown too.
                                 for (int j = i + 1;
-                                    j < endDayDefAttPeriodRowIndex; j++) {
+                                    j <= endDayDefAttPeriodRowIndex; j++) {
 
                                     AttendancePeriodsRow anotherRow =
                                         AttendancePeriods[j];
@@ -868,7 +868,8 @@ namespace Dratara.TimeAndAttendance.DataSets {
                 // the amount subtracted.
                 if (br.BeginPeriod.TimeOfDay > dateTime.TimeOfDay) {
                     if (!IsPayable(dta, br.AttendanceTypeID)) {
-                        brTimeToSubtract += br.EndPeriod - br.BeginPeriod;
+                        TimeSpan brLength = br.EndPeriod.TimeOfDay - br.BeginPeriod.TimeOfDay;
+                        brTimeToSubtract += brLength < TimeSpan.Zero ? brLength + TimeSpan.FromDays(1) : brLength;
                     }
                 }
             }
