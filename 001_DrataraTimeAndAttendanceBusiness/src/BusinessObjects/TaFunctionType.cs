@@ -6,27 +6,27 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 	public class TaFunctionType
 	{
 
-		private int aab;
+		private int _functionId;
 
 		public int FunctionId
 		{
-			get { return aab;}
-			set { aab =value;}
+			get { return _functionId;}
+			set { _functionId =value;}
 		}
 		
-		private int aac;
+		private int _functionNo;
 
 		public int FunctionNo
 		{
-			get { return aac;}
-			set { aac =value;}
+			get { return _functionNo;}
+			set { _functionNo =value;}
 		}
 		
-		private string aad;
+		private string _functionName;
 		public string FunctionName
 		{
-			get { return aad;}
-			set { aad =value;}
+			get { return _functionName;}
+			set { _functionName =value;}
 		}
 	}
 }

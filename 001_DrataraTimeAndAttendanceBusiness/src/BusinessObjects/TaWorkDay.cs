@@ -17,26 +17,26 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 		/// Backing fields have no initializer, so every list property starts as null until a caller
 		/// assigns it.
 		/// </summary>
-		private DateTime zk;
+		private DateTime _startDateTime;
 
 		/// <summary>
 		/// Начало на ден
 		/// </summary>
 		public DateTime StartDateTime
 		{
-			get { return zk; }
-			set { zk = value; }
+			get { return _startDateTime; }
+			set { _startDateTime = value; }
 		}
 		
-		private TaCalendarWorkDayDef zl;
+		private TaCalendarWorkDayDef _workDayDef;
 
 		/// <summary>
 		/// Описание на прилагаясия дневен режим
 		/// </summary>
 		public TaCalendarWorkDayDef WorkDayDef
 		{
-			get { return zl; }
-			set { zl = value; }
+			get { return _workDayDef; }
+			set { _workDayDef = value; }
 		}
 
 
@@ -44,157 +44,157 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
 		/// Errors found while processing the day, kept apart from the entry-exit warnings in the
 		/// next list.
 		/// </summary>
-		private List<TaError> zm;
+		private List<TaError> _listStandardErrors;
 
 		/// <summary>
 		/// Colection of errors
 		/// </summary>
 		public List<TaError> ListStandardErrors
 		{
-			get { return zm; }
-			set { zm = value; }
+			get { return _listStandardErrors; }
+			set { _listStandardErrors = value; }
 		}
 
-		private List<TaError> zn;
+		private List<TaError> _listEntryExitWarnings;
 
 		/// <summary>
 		/// Colection of entry-exit warnings
 		/// </summary>
 		public List<TaError> ListEntryExitWarnings
 		{
-			get { return zn; }
-			set { zn = value; }
+			get { return _listEntryExitWarnings; }
+			set { _listEntryExitWarnings = value; }
 		}
 
 
-		private TaError zo;
+		private TaError _delay;
 
 		/// <summary>
 		/// Delay error
 		/// </summary>
 		public TaError Delay
 		{
-			get { return zo; }
-			set { zo = value; }
+			get { return _delay; }
+			set { _delay = value; }
 		}
 
-		private TaError zp;
+		private TaError _earlyExit;
 
 		/// <summary>
 		/// Early exit error
 		/// </summary>
 		public TaError EarlyExit
 		{
-			get { return zp; }
-			set { zp = value; }
+			get { return _earlyExit; }
+			set { _earlyExit = value; }
 		}
 
 		/// <summary>
 		/// Registrations that fall outside the schedule or on a day off are held as errors here
 		/// rather than in the standard error list.
 		/// </summary>
-		private List<TaError> zq;
+		private List<TaError> _registrationsOnDayOff;
 
 		/// <summary>
 		/// Списък с регистрации извън график и предписание за ГО
 		/// </summary>
 		public List<TaError> RegistrationsOnDayOff
 		{
-			get { return zq; }
-			set { zq = value; }
+			get { return _registrationsOnDayOff; }
+			set { _registrationsOnDayOff = value; }
 		}
 
 
 
-		private TaSumResultRecord zr;
+		private TaSumResultRecord _daySums;
 
 		/// <summary>
 		/// Резултат на сумиране за деня
 		/// </summary>
 		public TaSumResultRecord DaySums
 		{
-			get { return zr; }
-			set { zr = value; }
+			get { return _daySums; }
+			set { _daySums = value; }
 		}
 
 		/// <summary>
 		/// One record per work-cycle function, alongside the single whole-day total in DaySums.
 		/// </summary>
-		private List<TaSumResultRecord> zs;
+		private List<TaSumResultRecord> _attendancesSums;
 
 		/// <summary>
 		/// Резултат на сумиране по Функции на Работни Цикли за деня
 		/// </summary>
 		public List<TaSumResultRecord> AttendancesSums
 		{
-			get { return zs; }
-			set { zs = value; }
+			get { return _attendancesSums; }
+			set { _attendancesSums = value; }
 		}
 
 
 
-		private TAAbsence zt;
+		private TAAbsence _absence;
 
 		/// <summary>
 		/// Информация за отсъствие
 		/// </summary>
 		public TAAbsence Absence
 		{
-			get { return zt; }
-			set { zt = value; }
+			get { return _absence; }
+			set { _absence = value; }
 		}
 
 
 
 
-		private List<TaConstraint> zu;
+		private List<TaConstraint> _listMinConstraints;
 
 		/// <summary>
 		/// Колекция от наложени минимални ограничения
 		/// </summary>
 		public List<TaConstraint> ListMinConstraints
 		{
-			get { return zu; }
-			set { zu = value; }
+			get { return _listMinConstraints; }
+			set { _listMinConstraints = value; }
 		}
 
-		private List<TaConstraint> zv;
+		private List<TaConstraint> _listMaxConstraints;
 
 		/// <summary>
 		/// Колекция от наложени максимални ограничения
 		/// </summary>
 		public List<TaConstraint> ListMaxConstraints
 		{
-			get { return zv; }
-			set { zv = value; }
+			get { return _listMaxConstraints; }
+			set { _listMaxConstraints = value; }
 		}
 
 		/// <summary>
 		/// Events assigned to some cycle go here and the rest go to EventsNotAssigned, so together
 		/// the two lists hold the day's events.
 		/// </summary>
-		private List<TaEvent> zw;
+		private List<TaEvent> _eventsAssigned;
 
 		/// <summary>
 		/// Колекция от събития, обхванати от определени цикли 
 		/// </summary>
 		public List<TaEvent> EventsAssigned
 		{
-			get { return zw; }
-			set { zw = value; }
+			get { return _eventsAssigned; }
+			set { _eventsAssigned = value; }
 		}
 
 
 
-		private List<TaEvent> zx;
+		private List<TaEvent> _eventsNotAssigned;
 
 		/// <summary>
 		/// Колекция от събития, които не са обхванати от никакви работни цикли 
 		/// </summary>
 		public List<TaEvent> EventsNotAssigned
 		{
-			get { return zx; }
-			set { zx = value; }
+			get { return _eventsNotAssigned; }
+			set { _eventsNotAssigned = value; }
 		}
 
 

@@ -6,37 +6,37 @@ namespace Dratara.TimeAndAttendance.BusinessObjects
 	public class TAAbsence : IDumpableToCode
 	{
 
-		private DateTime zy;
+		private DateTime _absenceDate;
 
 		/// <summary>
 		/// Дата на отсъствието
 		/// </summary>
 		public DateTime AbsenceDate
 		{
-			get { return zy; }
-			set { zy = value; }
+			get { return _absenceDate; }
+			set { _absenceDate = value; }
 		}
 
-		private TaAttendancePeriod zz;
+		private TaAttendancePeriod _attendanceType;
 
 		/// <summary>
 		/// Информация за причината за отсъствие
 		/// </summary>
 		public TaAttendancePeriod AttendanceType
 		{
-			get { return zz; }
-			set { zz = value; }
+			get { return _attendanceType; }
+			set { _attendanceType = value; }
 		}
 		
-		private string aaa;
+		private string _name;
 
 		/// <summary>
 		/// Име на потребителя в системата
 		/// </summary>
 		public string name
 		{
-			get { return aaa; }
-			set { aaa = value; }
+			get { return _name; }
+			set { _name = value; }
 		}
 
 		#region IDumpableToCode Members
