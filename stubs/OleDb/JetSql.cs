@@ -18,26 +18,26 @@ namespace System.Data.OleDb
 
         internal static string FormatDate(DateTime d) { return d.ToString(DateFormat, CultureInfo.InvariantCulture); }
 
-        private enum K { Word, Name, Str, Param, Punct, Space }
+        private enum TokenKind { Word, Name, Str, Param, Punct, Space }
 
-        private struct Tok
+        private struct Token
         {
-            public K Kind; public string Text;
-            public Tok(K kind, string text) { Kind = kind; Text = text; }
+            public TokenKind Kind; public string Text;
+            public Token(TokenKind kind, string text) { Kind = kind; Text = text; }
         }
 
         public static string ToSqlite(string jet, ICollection<string> parameterNames, out int markers)
         {
-            List<Tok> t = Lex(jet, parameterNames, out markers);
+            List<Token> t = Lex(jet, parameterNames, out markers);
             string first = FirstWord(t, 0), second = FirstWord(t, 1);
             if (first == "CREATE" && second == "TABLE") return CreateTable(t);
             if (first == "ALTER" && second == "TABLE") return AlterTable(t);
             return Emit(t, 0, t.Count);
         }
 
-        private static List<Tok> Lex(string s, ICollection<string> parameterNames, out int markers)
+        private static List<Token> Lex(string s, ICollection<string> parameterNames, out int markers)
         {
-            var t = new List<Tok>();
+            var t = new List<Token>();
             markers = 0;
             int i = 0;
             while (i < s.Length)
@@ -47,7 +47,7 @@ namespace System.Data.OleDb
                 if (char.IsWhiteSpace(c))
                 {
                     while (i < s.Length && char.IsWhiteSpace(s[i])) i++;
-                    t.Add(new Tok(K.Space, " "));
+                    t.Add(new Token(TokenKind.Space, " "));
                 }
                 else if (c == '\'' || c == '"')
                 {
@@ -57,26 +57,26 @@ namespace System.Data.OleDb
                         if (s[j] == c) { if (j + 1 < s.Length && s[j + 1] == c) { sb.Append(c); j++; } else break; }
                         else sb.Append(s[j]);
                     }
-                    t.Add(new Tok(K.Str, "'" + sb.ToString().Replace("'", "''") + "'"));
+                    t.Add(new Token(TokenKind.Str, "'" + sb.ToString().Replace("'", "''") + "'"));
                     i = j + 1;
                 }
                 else if (c == '[' || c == '`')
                 {
                     j = s.IndexOf(c == '[' ? ']' : '`', i + 1);
                     if (j < 0) j = s.Length;
-                    t.Add(new Tok(K.Name, "\"" + s.Substring(i + 1, j - i - 1) + "\""));
+                    t.Add(new Token(TokenKind.Name, "\"" + s.Substring(i + 1, j - i - 1) + "\""));
                     i = j + 1;
                 }
                 else if (c == '#' && (j = s.IndexOf('#', i + 1)) > 0 && IsDate(s.Substring(i + 1, j - i - 1)))
                 {
-                    t.Add(new Tok(K.Str, "'" + FormatDate(DateTime.Parse(s.Substring(i + 1, j - i - 1), CultureInfo.InvariantCulture)) + "'"));
+                    t.Add(new Token(TokenKind.Str, "'" + FormatDate(DateTime.Parse(s.Substring(i + 1, j - i - 1), CultureInfo.InvariantCulture)) + "'"));
                     i = j + 1;
                 }
                 else if (c == '?' || (c == '@' && i + 1 < s.Length && s[i + 1] != '@'))
                 {
                     i++;
                     if (c == '@') while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_')) i++;
-                    t.Add(new Tok(K.Param, "@p" + markers++ + " "));
+                    t.Add(new Token(TokenKind.Param, "@p" + markers++ + " "));
                 }
                 else if (char.IsLetterOrDigit(c) || c == '_' || c == '@')
                 {
@@ -84,12 +84,12 @@ namespace System.Data.OleDb
                     while (j < s.Length && (char.IsLetterOrDigit(s[j]) || s[j] == '_' || s[j] == '@' || (s[j] == '.' && char.IsDigit(c)))) j++;
                     string w = s.Substring(i, j - i);
                     bool named = parameterNames.Contains(w) && (i == 0 || s[i - 1] != '.') && (j == s.Length || s[j] != '.');
-                    t.Add(named ? new Tok(K.Param, "@p" + markers++ + " ") : new Tok(K.Word, w));
+                    t.Add(named ? new Token(TokenKind.Param, "@p" + markers++ + " ") : new Token(TokenKind.Word, w));
                     i = j;
                 }
                 else
                 {
-                    t.Add(new Tok(K.Punct, c.ToString()));
+                    t.Add(new Token(TokenKind.Punct, c.ToString()));
                     i++;
                 }
             }
@@ -102,26 +102,26 @@ namespace System.Data.OleDb
             return s.Length > 0 && DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
         }
 
-        private static string FirstWord(List<Tok> t, int n)
+        private static string FirstWord(List<Token> t, int n)
         {
-            foreach (Tok x in t)
-                if (x.Kind != K.Space && n-- == 0) return x.Kind == K.Word ? x.Text.ToUpperInvariant() : null;
+            foreach (Token x in t)
+                if (x.Kind != TokenKind.Space && n-- == 0) return x.Kind == TokenKind.Word ? x.Text.ToUpperInvariant() : null;
             return null;
         }
 
-        private static int Skip(List<Tok> t, int i, int end)
+        private static int Skip(List<Token> t, int i, int end)
         {
-            while (i < end && t[i].Kind == K.Space) i++;
+            while (i < end && t[i].Kind == TokenKind.Space) i++;
             return i;
         }
 
         // The index of the ')' closing the '(' at i, and the ranges of the arguments between them.
-        private static int Args(List<Tok> t, int i, int end, List<int[]> args)
+        private static int Args(List<Token> t, int i, int end, List<int[]> args)
         {
             int depth = 0, from = i + 1;
             for (int j = i; j < end; j++)
             {
-                string x = t[j].Kind == K.Punct ? t[j].Text : null;
+                string x = t[j].Kind == TokenKind.Punct ? t[j].Text : null;
                 if (x == "(") depth++;
                 else if (x == ")" && --depth == 0) { args.Add(new[] { from, j }); return j; }
                 else if (x == "," && depth == 1) { args.Add(new[] { from, j }); from = j + 1; }
@@ -129,22 +129,22 @@ namespace System.Data.OleDb
             throw new OleDbException("Syntax error (missing operator) in query expression.", OleDbException.E_FAIL, "3075", -1);
         }
 
-        private static string Emit(List<Tok> t, int from, int to)
+        private static string Emit(List<Token> t, int from, int to)
         {
             var sb = new StringBuilder();
             var limits = new Stack<KeyValuePair<int, string>>();
             int depth = 0;
             for (int i = from; i < to; i++)
             {
-                Tok x = t[i];
-                if (x.Kind == K.Punct && x.Text == "(") depth++;
-                if (x.Kind == K.Punct && x.Text == ")")
+                Token x = t[i];
+                if (x.Kind == TokenKind.Punct && x.Text == "(") depth++;
+                if (x.Kind == TokenKind.Punct && x.Text == ")")
                 {
                     if (limits.Count > 0 && limits.Peek().Key == depth) sb.Append(" LIMIT ").Append(limits.Pop().Value);
                     depth--;
                 }
-                if (x.Kind == K.Punct && x.Text == "&") { sb.Append("||"); continue; }
-                if (x.Kind != K.Word) { sb.Append(x.Text); continue; }
+                if (x.Kind == TokenKind.Punct && x.Text == "&") { sb.Append("||"); continue; }
+                if (x.Kind != TokenKind.Word) { sb.Append(x.Text); continue; }
                 string w = x.Text.ToUpperInvariant();
                 int p = Skip(t, i + 1, to);
                 bool call = p < to && t[p].Text == "(";
@@ -156,7 +156,7 @@ namespace System.Data.OleDb
                     case "DISTINCTROW": sb.Append("DISTINCT"); continue;
                     case "UCASE": case "LCASE": if (call) { sb.Append(w == "UCASE" ? "upper" : "lower"); continue; } break;
                     case "TOP":
-                        if (p < to && t[p].Kind == K.Word) { limits.Push(new KeyValuePair<int, string>(depth, t[p].Text)); i = p; continue; }
+                        if (p < to && t[p].Kind == TokenKind.Word) { limits.Push(new KeyValuePair<int, string>(depth, t[p].Text)); i = p; continue; }
                         break;
                 }
                 if (call && (w == "NOW" || w == "IIF" || w == "DATEADD" || w == "DATEDIFF"))
@@ -212,7 +212,7 @@ namespace System.Data.OleDb
         }
 
         // CREATE TABLE name (col TYPE [(n)] [rest], ..., [CONSTRAINT ...])
-        private static string CreateTable(List<Tok> t)
+        private static string CreateTable(List<Token> t)
         {
             int open = t.FindIndex(x => x.Text == "(");
             var defs = new List<int[]>();
@@ -226,30 +226,30 @@ namespace System.Data.OleDb
         // ALTER TABLE name ADD [COLUMN] col TYPE; ALTER TABLE name ALTER [COLUMN] col TYPE changes a
         // width or type that SQLite's columns do not hold, so it only reads the column and the data
         // stays; other forms pass through.
-        private static string AlterTable(List<Tok> t)
+        private static string AlterTable(List<Token> t)
         {
-            int table = t.FindIndex(x => x.Kind == K.Word && x.Text.Equals("TABLE", StringComparison.OrdinalIgnoreCase));
-            int alter = t.FindIndex(table, x => x.Kind == K.Word && x.Text.Equals("ALTER", StringComparison.OrdinalIgnoreCase));
+            int table = t.FindIndex(x => x.Kind == TokenKind.Word && x.Text.Equals("TABLE", StringComparison.OrdinalIgnoreCase));
+            int alter = t.FindIndex(table, x => x.Kind == TokenKind.Word && x.Text.Equals("ALTER", StringComparison.OrdinalIgnoreCase));
             if (alter > 0)
             {
                 int col = Skip(t, alter + 1, t.Count);
-                if (t[col].Kind == K.Word && t[col].Text.Equals("COLUMN", StringComparison.OrdinalIgnoreCase)) col = Skip(t, col + 1, t.Count);
-                return "SELECT " + (t[col].Kind == K.Name ? t[col].Text : "\"" + t[col].Text + "\"") + " FROM" + Emit(t, table + 1, alter) + "LIMIT 0";
+                if (t[col].Kind == TokenKind.Word && t[col].Text.Equals("COLUMN", StringComparison.OrdinalIgnoreCase)) col = Skip(t, col + 1, t.Count);
+                return "SELECT " + (t[col].Kind == TokenKind.Name ? t[col].Text : "\"" + t[col].Text + "\"") + " FROM" + Emit(t, table + 1, alter) + "LIMIT 0";
             }
-            int add = t.FindIndex(x => x.Kind == K.Word && x.Text.Equals("ADD", StringComparison.OrdinalIgnoreCase));
+            int add = t.FindIndex(x => x.Kind == TokenKind.Word && x.Text.Equals("ADD", StringComparison.OrdinalIgnoreCase));
             if (add < 0) return Emit(t, 0, t.Count);
             int c = Skip(t, add + 1, t.Count);
-            if (t[c].Kind == K.Word && t[c].Text.Equals("COLUMN", StringComparison.OrdinalIgnoreCase)) c++;
+            if (t[c].Kind == TokenKind.Word && t[c].Text.Equals("COLUMN", StringComparison.OrdinalIgnoreCase)) c++;
             return Emit(t, 0, add) + "ADD COLUMN " + Column(t, Skip(t, c, t.Count), t.Count);
         }
 
-        private static string Column(List<Tok> t, int from, int to)
+        private static string Column(List<Token> t, int from, int to)
         {
             int i = Skip(t, from, to);
-            string first = t[i].Kind == K.Word ? t[i].Text.ToUpperInvariant() : null;
+            string first = t[i].Kind == TokenKind.Word ? t[i].Text.ToUpperInvariant() : null;
             if (first == "CONSTRAINT" || first == "PRIMARY" || first == "UNIQUE" || first == "FOREIGN")
                 return Emit(t, i, to).Trim();
-            string name = t[i].Kind == K.Name ? t[i].Text : "\"" + t[i].Text + "\"";
+            string name = t[i].Kind == TokenKind.Name ? t[i].Text : "\"" + t[i].Text + "\"";
             int ty = Skip(t, i + 1, to);
             string type = t[ty].Text.ToUpperInvariant(), size = null;
             int rest = ty + 1;

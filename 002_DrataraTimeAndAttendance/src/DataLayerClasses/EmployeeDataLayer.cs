@@ -12,11 +12,11 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
     /// </summary>
     public class EmployeeDataLayer : AbcDataLayer, IEmployeeDataLayer
     {
-        private OleDbConnection wc;
+        private OleDbConnection _dbCon;
         public override OleDbConnection DbCon
         {
-            get => wc;
-            set => wc = value;
+            get => _dbCon;
+            set => _dbCon = value;
         }
         /// <summary>
         /// Looks up one employee by record number, with transponders and calendar filled in.

@@ -656,10 +656,10 @@ namespace Dratara.TimeAndAttendance.DataSets {
 
                     if (prle.InDateTime > currentDayDef.EndWorkDateTime) {
 
-                        DateTime? zz = currentDayDef.FinalEndWorkDateTime;
+                        DateTime? finalEndWork = currentDayDef.FinalEndWorkDateTime;
 
-                        if (zz.HasValue)
-                            endwdt = (DateTime)zz;
+                        if (finalEndWork.HasValue)
+                            endwdt = (DateTime)finalEndWork;
 
                     }
 
