@@ -12,7 +12,7 @@ using OleDbConnection = dratara::System.Data.OleDb.OleDbConnection;
 namespace Dratara.Tests.MasterData
 {
     /// <summary>
-    /// The master-data jobs (issue 9) on a new data file made from the template, each through the
+    /// The master-data jobs on a new data file made from the template, each through the
     /// MainForm handler that opens its document and the document's own tool strip and dialogs,
     /// answered as a user would. The tests begin behind the licence check, as tests/mainform does.
     /// </summary>
