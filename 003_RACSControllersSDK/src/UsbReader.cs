@@ -34,10 +34,9 @@ namespace RACSControllersSDK
         /// </summary>
         public bool IsConnect {
             get {
-                int v = 1;
-                Connect = v == 1 ? true : false;
+                Connect = true;
                 
-                if (v == 1 && Handle != IntPtr.Zero)
+                if (Handle != IntPtr.Zero)
                     return true;
                 
                 return false;
@@ -52,7 +51,7 @@ namespace RACSControllersSDK
                 // finally.
                 returnLibrary = rud.rud3LibVer(version, version.MaxCapacity);
 
-                if (returnLibrary != 0)
+                if (returnLibrary != rud.RUD3_OK)
                     return string.Empty;
 
                 return version.ToString();
@@ -86,15 +85,15 @@ namespace RACSControllersSDK
             {
                 returnLibrary = rud.rud3GetDeviceCount(ref deviceCount, deviceTypeId);
 
-                if (returnLibrary == 0)
+                if (returnLibrary == rud.RUD3_OK)
                 {
                     for (uint i = 0; i < deviceCount; i++)
                     {
                         returnLibrary = rud.rud3GetSerialNumber(i, deviceTypeId, serialNumber);
-                        if (returnLibrary == 0)
+                        if (returnLibrary == rud.RUD3_OK)
                         {
                             returnLibrary = rud.rud3GetDescriptionBySerialNumber(serialNumber, description);
-                            if (returnLibrary == 0)
+                            if (returnLibrary == rud.RUD3_OK)
                             {
                                 returnLibrary = rud.rud3GetPort(serialNumber, port);
                             }
@@ -102,7 +101,7 @@ namespace RACSControllersSDK
 
                         // A device is added only if all three lookups return 0. A device that
                         // fails is skipped, and the loop goes on.
-                        if (returnLibrary == 0)
+                        if (returnLibrary == rud.RUD3_OK)
                         {
                             string[] matrix = new[] { serialNumber.ToString(), description.ToString(), port.ToString() };
                             deviceList.Add(matrix);
@@ -131,7 +130,7 @@ namespace RACSControllersSDK
                 // The library fills the shared handle through the ref argument.
                 returnLibrary = rud.rud3Open(ref Handle, sercom);
 
-                if (returnLibrary == 0)
+                if (returnLibrary == rud.RUD3_OK)
                     Connect = true;
                 else
                     Connect = false;
@@ -155,7 +154,7 @@ namespace RACSControllersSDK
 
                 // Handle and flag are cleared only when close reports success. On a failed close
                 // the previous state stays as it was.
-                if (returnLibrary == 0)
+                if (returnLibrary == rud.RUD3_OK)
                 {
                     Connect = false;
                     Handle = IntPtr.Zero;
@@ -181,7 +180,7 @@ namespace RACSControllersSDK
             {
                 // Reads at most 64 characters and waits up to readTimeOut.
                 returnLibrary = rud.rud3Read(ref Handle, data, 64, out _outBuffer, readTimeOut);
-                if (returnLibrary == 0)
+                if (returnLibrary == rud.RUD3_OK)
                 {
                     // The buffer is cut to the count the library reports, so a reported 12 leaves
                     // 12 characters.
@@ -208,7 +207,7 @@ namespace RACSControllersSDK
                 uint charactersWritten;
                 // The length passed is the string's character count.
                 returnLibrary = rud.rud3Write(ref Handle, data, (uint)data.Length, out charactersWritten, writeTimeOut);
-                if (returnLibrary == 0)
+                if (returnLibrary == rud.RUD3_OK)
                     writeStatus = true;
                 else
                     writeStatus = false;
@@ -231,37 +230,37 @@ namespace RACSControllersSDK
         {
             switch (returnLibrary)
             {
-                case 1:
+                case rud.RUD3_ERROR:
                     MessageBox.Show("Dratara RUD library - error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 2:
+                case rud.RUD3_DEVICE_NOT_FOUND:
                     MessageBox.Show("Dratara RUD library  - devices not found", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 4:
+                case rud.RUD3_DEVICE_CANNOT_OPEN:
                     MessageBox.Show("Dratara RUD library - cannot open communication channel", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 5:
+                case rud.RUD3_INVALID_BUFFER_SIZE:
                     MessageBox.Show("Dratara RUD library - invalid buffer size", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 6:
+                case rud.RUD3_EPSO_ERROR:
                     MessageBox.Show("Dratara RUD library - epso error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 7:
+                case rud.RUD3_USB_HID_ERROR:
                     MessageBox.Show("Dratara RUD library - usb hid error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 8:
+                case rud.RUD3_TIMEOUT:
                     MessageBox.Show("Dratara RUD library - timeout", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 9:
+                case rud.RUD3_CARD_NOT_FOUND:
                     MessageBox.Show("Dratara RUD library - new card not found", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 10:
+                case rud.RUD3_DEVICE_CANNOT_CLOSE:
                     MessageBox.Show("Dratara RUD library - cannot close communication channel", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 11:
+                case rud.RUD3_WRITE_ERROR:
                     MessageBox.Show("Dratara RUD library - write error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case 12:
+                case rud.RUD3_READ_ERROR:
                     MessageBox.Show("Dratara RUD library - read error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 default:

@@ -47,13 +47,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
           if (roundedTime < beginTime)
           {
             RoundedBeginningItem.IsRounded = true;
-            RoundedBeginningItem.RoundType = (int)TaAttendanceRoundingType.taBeginRounding;
+            RoundedBeginningItem.RoundType = TaAttendanceRoundingType.taBeginRounding;
             RoundedBeginningItem.Flags = 32768;
           }
           else
           {
             RoundedBeginningItem.IsRounded = true;
-            RoundedBeginningItem.RoundType = (int)TaAttendanceRoundingType.taEndRounding;
+            RoundedBeginningItem.RoundType = TaAttendanceRoundingType.taEndRounding;
             RoundedBeginningItem.Flags = 32768;
           }
 
@@ -64,13 +64,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
           if (roundedTime < beginTime)
           {
             roundedItem.IsRounded = true;
-            roundedItem.RoundType = (int)TaAttendanceRoundingType.taBeginRounding;
+            roundedItem.RoundType = TaAttendanceRoundingType.taBeginRounding;
             roundedItem.Flags = 32768;
           }
           else
           {
             roundedItem.IsRounded = true;
-            roundedItem.RoundType = (int)TaAttendanceRoundingType.taEndRounding;
+            roundedItem.RoundType = TaAttendanceRoundingType.taEndRounding;
             roundedItem.Flags = 32768;
           }
           roundedItem.Flags = 32768;

@@ -20,8 +20,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
         /// </summary>
         public bool HasFloatOvertimesOptionOn()
         {
-            // Only calculation type 1 turns this option on. Any other value counts as off.
-            return TaWorkDay.WorkDayDef.OvertimeCalcType == 1;
+            // Only the OnlyLate calculation type turns this option on. Any other value counts as off.
+            return TaWorkDay.WorkDayDef.OvertimeCalcType == TaOvertimeCalcType.OnlyLate;
         }
         /// <summary>
         /// Verifica redondeo de entradas

@@ -27,7 +27,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBegin
 		public DateTime DayDefBegin()
 		{
             // Any() is required because Min on an empty sequence throws.
-            if (WorkDayDefinition.WorkDayDef.OvertimeCalcType == 0 && WorkDayDefinition.WorkDayDef.Overtimes.Any())
+            if (WorkDayDefinition.WorkDayDef.OvertimeCalcType == TaOvertimeCalcType.Fixed && WorkDayDefinition.WorkDayDef.Overtimes.Any())
             {
                 var minTime = WorkDayDefinition.WorkDayDef.Overtimes.Min(p => p.BeginInterval);
                 if (minTime < WorkDayDefinition.StartDateTime)
