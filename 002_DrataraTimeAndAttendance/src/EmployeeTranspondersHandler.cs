@@ -120,7 +120,7 @@ namespace Dratara.TimeAndAttendance
 
                 }
             }
-            catch (Exception ex) { string s = ex.Message; throw; }
+            catch { throw; }
 
         }
 

@@ -169,9 +169,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines
                 InsertToAndFromAreaMissingEntriesAndExits();
 
             }
-            catch(Exception e)
+            catch
             {
-                string msg = e.Message;
                 throw;
             }
         }
