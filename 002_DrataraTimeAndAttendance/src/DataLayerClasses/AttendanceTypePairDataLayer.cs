@@ -71,11 +71,10 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 		} //end getalltaattendancetypespairs
 
 
-	    private OleDbTransaction _pairsTransaction;
-
 	    public bool UpdateAttendanceTypePairList(List<TaAttendanceTypesPair> list)
 		{
 
+			OleDbTransaction transaction = null;
 			try
 			{
 		
@@ -83,16 +82,16 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 
 				DalcExtensions.TryOpenConnection(this);
 
-				_pairsTransaction = DbCon.BeginTransaction();
+				transaction = DbCon.BeginTransaction();
 
-				DeleteAllAttendanceTypesPairs();
+				DeleteAllAttendanceTypesPairs(transaction);
 
 				string sqlcmd = "INSERT INTO AttendanceTypesPairs(BeginAttTypeId, EndAttTypeId) VALUES (?, ?)";
 
 				using (OleDbCommand cmd = new OleDbCommand(sqlcmd))
 				{
 					cmd.Connection = DbCon;
-					cmd.Transaction = _pairsTransaction;
+					cmd.Transaction = transaction;
 
 					DalcExtensions.TryOpenConnection(this);
 
@@ -114,31 +113,30 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 					}
 				}
 
-				_pairsTransaction.Commit();
+				transaction.Commit();
 
 				return true;
 			}
 			catch
 			{
-				if (_pairsTransaction != null)
+				if (transaction != null)
 				{
-					try { _pairsTransaction.Rollback(); }
+					try { transaction.Rollback(); }
 					catch { }
 				}
 				return false;
 			}
 			finally
 			{
-				if (_pairsTransaction != null)
-					_pairsTransaction.Dispose();
-				_pairsTransaction = null;
+				if (transaction != null)
+					transaction.Dispose();
 			}
 
 		} //update
 
 
 
-		private void DeleteAllAttendanceTypesPairs()
+		private void DeleteAllAttendanceTypesPairs(OleDbTransaction transaction)
 		{
 
 			string QRY = "DELETE FROM AttendanceTypesPairs";
@@ -146,7 +144,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
 			using (OleDbCommand cmd = new OleDbCommand(QRY))
 			{
 				cmd.Connection = DbCon;
-				cmd.Transaction = _pairsTransaction;
+				cmd.Transaction = transaction;
 
 				DalcExtensions.TryOpenConnection(this);
 
