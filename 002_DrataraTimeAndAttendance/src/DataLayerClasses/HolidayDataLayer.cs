@@ -46,10 +46,11 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                 {
                     while (rdr != null && rdr.Read())
                     {
+                        int month = Convert.ToInt32(rdr["calmonth"]), day = Convert.ToInt32(rdr["calday"]);
                         // A day that does not exist in the calendar's year, such as 29 February, is skipped.
-                        if (Convert.ToInt32(rdr["calday"]) > DateTime.DaysInMonth(calyear, Convert.ToInt32(rdr["calmonth"])))
+                        if (day > DateTime.DaysInMonth(calyear, month))
                             continue;
-                        var date = new DateTime(calyear, Convert.ToInt32(rdr["calmonth"]), Convert.ToInt32(rdr["calday"]));
+                        var date = new DateTime(calyear, month, day);
                         if (date >= fromDate.Date && date <= toDate.Date)
                             list.Add(new TaHoliday { HolidayDate = date, HolidayName = rdr["holname"].ToString() });
                     }
