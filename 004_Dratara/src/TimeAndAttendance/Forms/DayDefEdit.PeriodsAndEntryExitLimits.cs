@@ -100,9 +100,7 @@ namespace Dratara.TimeAndAttendance.Forms
                         // The overlap check against fixed breaks runs only while Type 1 rows exist
                         // and only in the mode selected by radioButtonStrip1. It uses the cell 0
                         // and cell 1 values, parsed from their string form.
-                        if (CheckIfOvertimeExistForThisDay(_dayDefinitionID) &&
-                            rowFromOtherGrid.Cells[0].Value != null && rowFromOtherGrid.Cells[0].Value != DBNull.Value &&
-                            rowFromOtherGrid.Cells[1].Value != null && rowFromOtherGrid.Cells[1].Value != DBNull.Value)
+                        if (CheckIfOvertimeExistForThisDay(_dayDefinitionID) && HasBeginAndEnd(rowFromOtherGrid))
 
                         {
                             DateTime beginpper = DateTime.Parse(rowFromOtherGrid.Cells[0].Value.ToString());

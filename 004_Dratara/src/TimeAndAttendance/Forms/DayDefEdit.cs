@@ -851,8 +851,7 @@ namespace Dratara.TimeAndAttendance.Forms
                     }
                 }
 
-                if (dgr.Cells[0].Value != System.DBNull.Value && dgr.Cells[1].Value != System.DBNull.Value
-                    && CheckIfOvertimeExistForThisDay(_dayDefinitionID))
+                if (HasBeginAndEnd(dgr) && CheckIfOvertimeExistForThisDay(_dayDefinitionID))
                 {
                     DateTime st = DateTime.Parse(dgr.Cells[0].Value.ToString());
                     DateTime endint = DateTime.Parse(dgr.Cells[1].Value.ToString());
@@ -876,12 +875,19 @@ namespace Dratara.TimeAndAttendance.Forms
             }
         }
 
+        /// <summary>True when the row's begin and end cells (0 and 1) both hold a value.</summary>
+        private static bool HasBeginAndEnd(DataGridViewRow row)
+        {
+            return row.Cells[0].Value != null && row.Cells[0].Value != System.DBNull.Value &&
+                   row.Cells[1].Value != null && row.Cells[1].Value != System.DBNull.Value;
+        }
+
         private bool ExistFixedOvertime(DateTime st, DateTime endint)
         {
             DataGridView dg = this.dataGridView2;
             foreach (DataGridViewRow dgr in dg.Rows)
             {
-                if (dgr.Cells[0].Value == System.DBNull.Value || dgr.Cells[1].Value == System.DBNull.Value)
+                if (!HasBeginAndEnd(dgr))
                     continue;
                 DateTime stDG = DateTime.Parse(dgr.Cells[0].Value.ToString());
                 DateTime endintDG = DateTime.Parse(dgr.Cells[1].Value.ToString());
@@ -915,7 +921,7 @@ namespace Dratara.TimeAndAttendance.Forms
             DataGridView dg = this.dataGridView1;
             foreach (DataGridViewRow dgr in dg.Rows)
             {
-                if (dgr.Cells[0].Value == System.DBNull.Value || dgr.Cells[1].Value == System.DBNull.Value)
+                if (!HasBeginAndEnd(dgr))
                     continue;
                 DateTime stDG = DateTime.Parse(dgr.Cells[0].Value.ToString());
                 DateTime endintDG = DateTime.Parse(dgr.Cells[1].Value.ToString());
