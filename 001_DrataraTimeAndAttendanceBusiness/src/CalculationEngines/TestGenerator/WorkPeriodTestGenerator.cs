@@ -25,6 +25,15 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
             set; 
         }
 
+        /// <summary>
+        /// The short date as part of a generated name: the culture's separators '-', '/' and '.',
+        /// and spaces, become underscores, so "05/03/14" gives "05_03_14".
+        /// </summary>
+        private static string DateForName(DateTime date)
+        {
+            return date.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_');
+        }
+
         private string filename;
         public string Filename
         {
@@ -53,7 +62,7 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 string className = string.Format("{0}{1}_AcceptanceTest{2}{3}", 
                                             WorkPeriod.Employee.FirstName.Replace(' ', '_'),
                                             WorkPeriod.Employee.LastName.Replace(' ', '_').Replace('-', '_'),
-                                            date.ToShortDateString().Replace('-','_').Replace('/','_').Replace('.','_').Replace(' ', '_'),
+                                            DateForName(date),
                                             date.ToShortTimeString().Replace(':', '_').Replace(' ', '_').Replace('.', '_'));
 
                 // The generated SetupTest reads the _employee, _fromDateTime, _toDateTime and list
@@ -284,8 +293,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 // replaced by underscores. Each name then ends with a distinct suffix, so the
                 // methods in one class do not clash.
                 result = result + methodname + string.Format("{0}_{1}IsWorkTimeOK()",
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) + 
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) + 
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine + 
                                                     "    SetupTest();" + Environment.NewLine +
@@ -298,8 +307,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//CZAS PRACY - ŁĄCZNY" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsTotalTimeOK()", result, "[Test]" + Environment.NewLine, 
                           methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -312,8 +321,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//TYP OBECNOŚCI \"PRACA\"" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsWorkTimeAttendanceOK()", result, "[Test]" + Environment.NewLine,
                           methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -326,8 +335,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 result = string.Format("{0}{1}", result, "//GODZINY NOCNE" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsNightTimeOK()",
                           result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -340,8 +349,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
 
                 result = string.Format("{0}{1}", result, "//NADGODZINY" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsOvertimeOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -359,8 +368,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                                                                        Environment.NewLine;
                     result = string.Format("{0}{1}{2}{3}_{4}IsOvertimeN{5}OK()", 
                               result, "[Test]" + Environment.NewLine, methodname, 
-                              WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                              WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'), i) +
+                              DateForName(WorkPeriod.FromDateTime),
+                              DateForName(WorkPeriod.ToDateTime), i) +
                                                         Environment.NewLine + "{" + Environment.NewLine +
                                                         "    SetupEmployee();" + Environment.NewLine +
                                                         "    SetupTest();" + Environment.NewLine +
@@ -373,8 +382,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //Pracy w niedziele lub święta
                 result = string.Format("{0}{1}", result, "//NIEDZIELE I ŚWIĘTA" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsSunAndholidayOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -386,8 +395,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //spóźnienia
                 result = string.Format("{0}{1}", result, "//SPÓŹNIENIA" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsDelaysOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
@@ -400,8 +409,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.TestGenerat
                 //wyjścia wcześniejsze
                 result = string.Format("{0}{1}", result, "//WYJŚCIA WCZEŚNIEJSZE" + Environment.NewLine);
                 result = string.Format("{0}{1}{2}{3}_{4}IsEarlierExitsOK()", result, "[Test]" + Environment.NewLine, methodname,
-                          WorkPeriod.FromDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_'),
-                          WorkPeriod.ToDateTime.ToShortDateString().Replace('-', '_').Replace('/', '_').Replace('.', '_').Replace(' ', '_')) +
+                          DateForName(WorkPeriod.FromDateTime),
+                          DateForName(WorkPeriod.ToDateTime)) +
                                                     Environment.NewLine + "{" + Environment.NewLine +
                                                     "    SetupEmployee();" + Environment.NewLine +
                                                     "    SetupTest();" + Environment.NewLine +
