@@ -140,11 +140,9 @@ namespace Dratara.TimeAndAttendance
             {
                 if (_attendances[i].isExit )
                 {
-                    idx = i;
-                    // idx is written before this check, so when the method returns MinValue the
-                    // caller's idx may still hold the last rejected candidate.
-                    if (ThereIsNoEntryAfter(idx))
+                    if (ThereIsNoEntryAfter(i))
                     {
+                        idx = i;
                         return _attendances[i].InDate;
                     }
                 }
@@ -416,9 +414,9 @@ namespace Dratara.TimeAndAttendance
             {
                 if (_attendances[i].isExit &&  _attendances[i].isReal)
                 {
-                    idx = i;
-                    if (ThereIsNoEntryAfter(idx))
+                    if (ThereIsNoEntryAfter(i))
                     {
+                        idx = i;
                         return _attendances[i].InDate;
                     }
                 }
