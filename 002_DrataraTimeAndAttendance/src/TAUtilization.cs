@@ -167,12 +167,11 @@ namespace Dratara.TimeAndAttendance
         }
 
         /// <summary>
-        /// The scan starts at idx itself, so an event flagged as both enter and exit never counts
-        /// as having no entry after it.
+        /// The scan starts after idx, so the event at idx does not count against itself.
         /// </summary>
         private bool ThereIsNoEntryAfter(int idx)
         {
-            for (int i = idx; i < _attendances.Count; i++)
+            for (int i = idx + 1; i < _attendances.Count; i++)
             {
                 if (_attendances[i].isEnter)
                 {
