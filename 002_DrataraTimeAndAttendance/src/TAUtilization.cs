@@ -263,17 +263,17 @@ namespace Dratara.TimeAndAttendance
                         }
                         else
                         {
-                            // This moves the night start back one day and writes it into
-                            // DayDefinition, so later iterations and later calls see the shifted
-                            // begin. t1 is written back unchanged.
-                            t2 = t2.AddDays(-1);
+                            // This moves the night start back one day for this stay only. t2 and
+                            // t1 are written back unchanged, so DayDefinition, later iterations
+                            // and later calls keep the day's own night.
+                            var t0 = t2.AddDays(-1);
                             this.NightHourBegin = t2;
                             this.NightHourEnd = t1;
 
                             // For a stay starting inside one night window and ending inside
                             // another, this adds the time from the shifted start to OutDate and
                             // the time from t1 to InDate.
-                            this._attendances[i].NightTime = this._attendances[i].OutDate - t2
+                            this._attendances[i].NightTime = this._attendances[i].OutDate - t0
                                 + (_attendances[i].InDate - t1);
                         }
 
@@ -290,8 +290,8 @@ namespace Dratara.TimeAndAttendance
                 }
                 else if (IsWithinNightTime(this._attendances[i].OutDate, this.NightHourBegin, this.NightHourEnd))
                 {
-                    // The stay began before the night and ended inside it. This uses t2, which an
-                    // earlier iteration may already have moved back a day.
+                    // The stay began before the night and ended inside it. This uses t2, the
+                    // day's own night start.
                     this._attendances[i].NightTime = this._attendances[i].OutDate - t2;
                 }
                 else
