@@ -301,8 +301,11 @@ namespace Dratara.TimeAndAttendance.DataSets
                 {
                     try
                     {
-                        // The earliest event time is used here as stored, without being moved onto
-                        // the begin date.
+                        // Only the time of day from EarliestEventStillInDef is kept. It is moved
+                        // onto the begin date, and the definition then begins one minute earlier.
+                        _minDateTimeStillInDef = new DateTime(_beginDayDefinitionDateTime.Year, _beginDayDefinitionDateTime.Month,
+                                                              _beginDayDefinitionDateTime.Day, _minDateTimeStillInDef.Value.TimeOfDay.Hours,
+                                                              _minDateTimeStillInDef.Value.TimeOfDay.Minutes, _minDateTimeStillInDef.Value.TimeOfDay.Seconds);
                         _beginDayDefinitionDateTime = _minDateTimeStillInDef.Value.AddMinutes(-1);
                     }
                     catch
