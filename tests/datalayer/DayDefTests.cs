@@ -42,6 +42,17 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void LastEntryIsFoundWhenTheDayHasNoExitAfterIt()
+        {
+            // In at 08:00, out at 12:00, in again at 13:00 and no exit yet.
+            var day = Events(8, 12, 13);
+            int idx = -1;
+            Assert.AreEqual(Day.AddHours(13), day.GetLastEntryDate(ref idx));
+            Assert.AreEqual(2, idx);
+            Assert.AreEqual(2, day.GetLastRealEvent());
+        }
+
+        [Test]
         public void DayWithoutItsLastExitHasNoNightTime()
         {
             // A day shift: in at 08:00, out at 12:00, in again at 13:00 and no exit yet.
