@@ -61,5 +61,15 @@ namespace Dratara.Tests.DataLayer
             day.UpdateNightTimes();
             Assert.AreEqual(TimeSpan.Zero, day.GetNightTime());
         }
+
+        [Test]
+        public void NightStayLeavesTheNightOfTheDayDefinitionWhereItWas()
+        {
+            // In at 22:00, out at 02:00 the next day.
+            var day = Events(22, 26);
+            day.UpdateDateOuts();
+            day.UpdateNightTimes();
+            Assert.AreEqual(Day.AddHours(22), day.DayDefinition.BeginNightDateTime);
+        }
     }
 }
