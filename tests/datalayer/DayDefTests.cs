@@ -71,5 +71,14 @@ namespace Dratara.Tests.DataLayer
             day.UpdateNightTimes();
             Assert.AreEqual(Day.AddHours(22), day.DayDefinition.BeginNightDateTime);
         }
+
+        [Test]
+        public void ShiftedDayBeginsAtItsEarliestEventTimeOnItsOwnDate()
+        {
+            var row = Row(CalcAttendancesDataSet.DayDefWorkingTimeTypes.SHIFTED);
+            row.EarliestEventStillInDef = Time(5);
+            var def = new DayDef(Day.Year, Day.Month, Day.Day, row);
+            Assert.AreEqual(Day.AddHours(5).AddMinutes(-1), def.BeginDayDefinitionDateTime);
+        }
     }
 }
