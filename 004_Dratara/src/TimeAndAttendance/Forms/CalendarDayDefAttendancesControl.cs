@@ -624,8 +624,9 @@ namespace Dratara.TimeAndAttendance.Forms {
                         var corr = employeeDayDef.FirstOrDefault(ec => ec.WorkDayDate == refDate);
                         // DateItemData is a struct copied out of the Tag, so the stored correction
                         // hours change only this local copy and not the item on the calendar. A
-                        // stored correction still takes precedence over hours set in the dialog.
-                        if (corr != null) {
+                        // stored correction fills in only an item without hours of its own (one
+                        // loaded from the data file); hours set in the dialog are kept.
+                        if (corr != null && did.DefinitionStartsFrom == DateTime.MinValue) {
                             did.DefinitionStartsFrom = corr.DayDefBegin;
                             did.DefinitionLastsTo = corr.DayDefEnd;
                         }
