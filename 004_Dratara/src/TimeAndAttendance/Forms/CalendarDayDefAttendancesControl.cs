@@ -596,7 +596,7 @@ namespace Dratara.TimeAndAttendance.Forms {
             // A separate data layer is created here instead of _emplCorrectionDL, so this lookup
             // works even if the DBCon setter was never used.
             EmployeeCalendarDaysDataLayer emplCorrectionDL = new EmployeeCalendarDaysDataLayer() { DbCon = _dbcon };
-            int year = DateTime.Now.Year;
+            int year = _year;
 
             var employeeDayDef = emplCorrectionDL.GetEmployeeCorrections(_calendarID, _employeeID, ref year);
 
@@ -617,8 +617,8 @@ namespace Dratara.TimeAndAttendance.Forms {
                         newRow.DayDefinitionID = did.itemID;
                         newRow.DayType = (int)did.itemType;
                         // The reference date uses whatever year GetEmployeeCorrections leaves in
-                        // the ref variable, which starts as the current clock year, not _year. A
-                        // saved correction is matched only when its WorkDayDate equals this date
+                        // the ref variable, which starts as the shown year _year. A saved
+                        // correction is matched only when its WorkDayDate equals this date
                         // exactly, time of day included.
                         DateTime refDate = new DateTime(year, newRow.Month, newRow.Day);
                         var corr = employeeDayDef.FirstOrDefault(ec => ec.WorkDayDate == refDate);
