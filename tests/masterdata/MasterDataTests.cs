@@ -163,6 +163,37 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT NumDays FROM EmployeeHolidays WHERE EmployeeID = 1 AND AttendanceTypeID = 12 AND [Year] = " + day.Year), Is.EqualTo(26));
         }
 
+        /// <summary>
+        /// Jan, on a calendar of the leap year 2024, given the working day (P8, ID 1) on the day in
+        /// his calendar's dialog, the hours dialog answered by hours, and the calendar saved as
+        /// the host's OK saves it (called here, as an error there opens a message box).
+        /// </summary>
+        void CorrectJansDay(DateTime day, Action<Form> hours)
+        {
+            Execute("INSERT INTO EmployeeGroups (EmployeeGroupID, Name) VALUES (1, 'Office')");
+            Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, 2024, 'Plan')");
+            Execute("INSERT INTO Employees (EmployeeID, EmployeeTAID, LastName, FirstName, CalendarID, EmployeeGroupID) VALUES (1, '1001', 'Kowal', 'Jan', 1, 1)");
+            Dialog(Open("ViewEmloyees", "Employees"), 8, f =>
+            {
+                var calendar = MainFormJobs.MainFormTests.Controls(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                calendar.CalendarControl.YearCalendar[day.Month - 1].SelectDate(day);
+                var defs = (BindingSource)Field(calendar, "dayDefsBindingSource");
+                defs.Position = defs.Find("DayDefinitionID", 1);
+                new Dialogs().Then("DialogHostForm", hours).Run(() => ((ToolStripButton)Field(calendar, "toolStripButton2")).PerformClick());
+                calendar.UpdateDatabase();
+                Click(f, "button2");
+            });
+        }
+
+        /// <summary>Jan's day with a stored correction (08:00-16:00) keeps the end, 18:00, set in its dialog.</summary>
+        [Test]
+        public void EmployeeCalendarDayKeepsTheHoursSetInItsDialog()
+        {
+            Execute("INSERT INTO EmployeeCalendarDays (EmployeeID, CalendarID, [Month], [Day], DayDefinitionID, DayDefinitionBeginHour, DayDefinitionEndHour) VALUES (1, 1, 3, 4, 1, #2024-03-04 08:00#, #2024-03-04 16:00#)");
+            CorrectJansDay(new DateTime(2024, 3, 4), a => { ((DateTimePicker)a.Controls.Find("toDateTimePicker", true).Single()).Value = new DateTime(2024, 3, 4, 18, 0, 0); Click(a, "button1"); });
+            Assert.That(Scalar("SELECT DayDefinitionEndHour FROM EmployeeCalendarDays WHERE EmployeeID = 1 AND [Month] = 3 AND [Day] = 4"), Is.EqualTo(new DateTime(2024, 3, 4, 18, 0, 0)));
+        }
+
         [Test]
         public void VacationLeaveTypesAreChosenAndStored()
         {
