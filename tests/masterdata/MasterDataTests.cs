@@ -194,6 +194,14 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT DayDefinitionEndHour FROM EmployeeCalendarDays WHERE EmployeeID = 1 AND [Month] = 3 AND [Day] = 4"), Is.EqualTo(new DateTime(2024, 3, 4, 18, 0, 0)));
         }
 
+        /// <summary>Jan's 29 February 2024, his first day of his own, is saved in any year of the clock.</summary>
+        [Test]
+        public void EmployeeCalendarDayOn29FebruaryIsSaved()
+        {
+            CorrectJansDay(new DateTime(2024, 2, 29), a => Click(a, "button1"));
+            Assert.That(Scalar("SELECT COUNT(*) FROM EmployeeCalendarDays WHERE EmployeeID = 1 AND [Month] = 2 AND [Day] = 29"), Is.EqualTo(1));
+        }
+
         [Test]
         public void VacationLeaveTypesAreChosenAndStored()
         {
