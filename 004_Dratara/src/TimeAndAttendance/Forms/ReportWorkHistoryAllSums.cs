@@ -135,8 +135,8 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void ReportProgressHandler(int current, int count, string newStatusText, bool addToListBox, ref bool breakImporting)
         {
-            MainForm.StatusProgressBar.Value = current;
             MainForm.StatusProgressBar.Maximum = count;
+            MainForm.StatusProgressBar.Value = current;
             // The bar shows only while count is above 0.
             MainForm.StatusProgressBar.Visible = (count > 0);
 
