@@ -204,10 +204,9 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void ReportProgressHandler(Int32 current, Int32 count, String newStatusText, Boolean addToListBox, ref Boolean breakImporting)
         {
-            // Value is set before Maximum, so a current above the old maximum can throw.
             // breakImporting is never set here, so filling is never stopped from this handler.
-            MainForm.StatusProgressBar.Value = current;
             MainForm.StatusProgressBar.Maximum = count;
+            MainForm.StatusProgressBar.Value = current;
             // A count of zero hides the bar.
             MainForm.StatusProgressBar.Visible = (count > 0);
             if (newStatusText != null)
