@@ -206,10 +206,8 @@ namespace Dratara.TimeAndAttendance.Forms
         }
         private void ReportProgressHandler(int current, int count, string newStatusText, bool addToListBox, ref bool breakImporting) 
         {  
-            // Value is set before Maximum, so a current above the old Maximum can make the
-            // progress bar throw.
-            MainForm.StatusProgressBar.Value = current;
             MainForm.StatusProgressBar.Maximum = count;
+            MainForm.StatusProgressBar.Value = current;
             MainForm.StatusProgressBar.Visible = (count > 0);
 
             if (newStatusText != null)
