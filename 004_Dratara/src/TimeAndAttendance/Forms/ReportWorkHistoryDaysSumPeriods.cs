@@ -137,8 +137,8 @@ namespace Dratara.TimeAndAttendance.Forms
 
         private void ReportProgressHandler(int current, int count, string newStatusText, bool addToListBox, ref bool breakImporting)
         {
-            MainForm.StatusProgressBar.Value = current;
             MainForm.StatusProgressBar.Maximum = count;
+            MainForm.StatusProgressBar.Value = current;
             // The bar is hidden when count is 0 or less.
             MainForm.StatusProgressBar.Visible = (count > 0);
 
