@@ -129,7 +129,7 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
                     {
                         MessageBox.Show(Misc.m777);
                         MainForm.EnableTimers();
-                        MainForm.SetWaitCursor(false);
+                        MainForm.SetWaitCursorThreadSafe(false);
                         return;
                     }
 
@@ -156,10 +156,10 @@ namespace Dratara.TimeAndAttendance.CommunicationChannelsHandling
 
                                 if (_wf.DialogResult == DialogResult.OK)
                                 {
-                                    MainForm.StatusLabel.Text = "Gotowe";
+                                    MainForm.StatusLabel.Owner.Invoke((Action)(() => { MainForm.StatusLabel.Text = "Gotowe"; }));
                                 }
                             }
-                            MainForm.SetWaitCursor(false);
+                            MainForm.SetWaitCursorThreadSafe(false);
                         }
                     }
 
