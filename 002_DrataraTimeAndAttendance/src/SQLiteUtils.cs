@@ -47,9 +47,10 @@ namespace Dratara.TimeAndAttendance
         }
 
         /// <summary>
-        /// Returns true as soon as any Allow rule is found, including inherited ones. The rights
-        /// and the identity of the rule are not examined. Any failure reading the ACL yields false,
-        /// except on a platform without ACLs, where the read-only attribute is asked.
+        /// Returns true when an Allow rule of the current user or one of its groups, explicit or
+        /// inherited, grants WriteData and no Deny rule of theirs takes it away. Any failure reading
+        /// the ACL yields false, except on a platform without ACLs, where the read-only attribute
+        /// is asked.
         /// </summary>
         public static bool IsFolderWritable(string afolder)
         {
@@ -58,14 +59,18 @@ namespace Dratara.TimeAndAttendance
 
             try
             {
-                System.Security.AccessControl.AuthorizationRuleCollection Rules = System.IO.Directory.GetAccessControl(FolderPath).GetAccessRules(true, true, System.Type.GetType("System.Security.Principal.NTAccount"));
+                System.Security.AccessControl.AuthorizationRuleCollection Rules = System.IO.Directory.GetAccessControl(FolderPath).GetAccessRules(true, true, typeof(System.Security.Principal.SecurityIdentifier));
+                System.Security.Principal.WindowsIdentity User = System.Security.Principal.WindowsIdentity.GetCurrent();
 
                 foreach (System.Security.AccessControl.FileSystemAccessRule Rule in Rules)
                 {
-                    if (Rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow)
+                    if ((Rule.IdentityReference.Equals(User.User) || User.Groups.Contains(Rule.IdentityReference))
+                        && (Rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.WriteData) == System.Security.AccessControl.FileSystemRights.WriteData)
                     {
-                        CanWrite = true;
-                        break;
+                        // A Deny rule wins over any Allow rule.
+                        CanWrite = Rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow;
+                        if (!CanWrite)
+                            break;
                     }
                 }
             }

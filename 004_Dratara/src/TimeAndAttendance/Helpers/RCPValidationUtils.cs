@@ -5,8 +5,9 @@ namespace Dratara.TimeAndAttendance.Helpers
     public static class RCPValidationUtils
     {
         /// <summary>
-        /// True when any Allow rule on the folder grants WriteData. Any other exception, such as a
-        /// missing folder or an unreadable ACL, gives false.
+        /// True when an Allow rule of the current user or one of its groups grants WriteData and no
+        /// Deny rule of theirs takes it away. Any other exception, such as a missing folder or an
+        /// unreadable ACL, gives false.
         /// </summary>
         public static bool IsFolderWritable(string afolder)
         {
@@ -15,18 +16,21 @@ namespace Dratara.TimeAndAttendance.Helpers
             bool isWriteAccess = false;
             try
             {
-                // Reads both explicit and inherited rules, as NTAccount identities.
+                // Reads both explicit and inherited rules, as SIDs, to match them with the user's.
                 System.Security.AccessControl.AuthorizationRuleCollection collection
                     = System.IO.Directory.GetAccessControl(folder)
-                                    .GetAccessRules(true, true, typeof(System.Security.Principal.NTAccount));
+                                    .GetAccessRules(true, true, typeof(System.Security.Principal.SecurityIdentifier));
+                System.Security.Principal.WindowsIdentity user = System.Security.Principal.WindowsIdentity.GetCurrent();
 
                 foreach (System.Security.AccessControl.FileSystemAccessRule rule in collection)
                 {
-                    if (rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow
+                    if ((rule.IdentityReference.Equals(user.User) || user.Groups.Contains(rule.IdentityReference))
                         && (rule.FileSystemRights & System.Security.AccessControl.FileSystemRights.WriteData) == System.Security.AccessControl.FileSystemRights.WriteData)
                     {
-                        isWriteAccess = true;
-                        break;
+                        // A Deny rule wins over any Allow rule.
+                        isWriteAccess = rule.AccessControlType == System.Security.AccessControl.AccessControlType.Allow;
+                        if (!isWriteAccess)
+                            break;
                     }
                 }
             }
