@@ -234,6 +234,18 @@ namespace Dratara.Tests.Reports
             Assert.That(employees, Is.EquivalentTo(new[] { "1001", "1002", "1003" }));
         }
 
+        [Test]
+        public void WorkHistoryReportsProgressAboveTheBarsFormerMaximumIsShown()
+        {
+            // The days report's progress callback: employee 150 of 200, the status bar at its
+            // maximum of 100.
+            Type days = App.GetType("Dratara.TimeAndAttendance.Forms.ReportWorkHistoryDays", true);
+            using (var report = (Control)Activator.CreateInstance(days))
+                days.GetMethod("ReportProgressHandler", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, new object[] { 150, 200, null, false, false });
+            var bar = (ToolStripProgressBar)MainFormType.GetProperty("StatusProgressBar").GetValue(null);
+            Assert.AreEqual(new[] { 150, 200 }, new[] { bar.Value, bar.Maximum });
+        }
+
         /// <summary>
         /// The wizard as MainForm opens it: the reports chosen, November within the file's events
         /// (the period the wizard allows), the test's folder, all groups (in one report, or one
