@@ -272,6 +272,26 @@ namespace Dratara.Tests.Comm
         }
 
         [Test]
+        public void DownloadOnAnotherThreadLeavesTheWindowsCursorToItsOwnThread()
+        {
+            // The thread-safe download with no readers, from a thread of its own.
+            var changedOn = new System.Collections.Generic.List<Thread>();
+            ((Form)Main).CursorChanged += delegate { changedOn.Add(Thread.CurrentThread); };
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try { Dratara.TimeAndAttendance.CommunicationChannelsHandling.CommunicationOperations.DownloadEventsFromAllCommunicationChannelsThreadSafe(true); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            Run(() => { thread.Start(); PumpUntil(() => !thread.IsAlive); }, f => f.BeginInvoke((Action)(() => f.DialogResult = DialogResult.OK)));
+
+            Assert.IsNull(error, error == null ? null : error.ToString());
+            Assert.That(changedOn, Is.Not.Empty.And.All.EqualTo(Thread.CurrentThread));
+            Assert.AreEqual(Cursors.Default, ((Form)Main).Cursor);
+        }
+
+        [Test]
         public void ConfigurationGoesToTheReadersAndASavedCardByQuickUpdate()
         {
             Control points = ControlPointsWithTheTerminalFound();
