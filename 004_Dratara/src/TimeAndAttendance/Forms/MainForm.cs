@@ -687,9 +687,9 @@ namespace Dratara.TimeAndAttendance.Forms
             if (_args != null && _args.Length > 0)
             {
                 string openedFileName = string.Empty;
-                for (int counter = 0; counter < _args.Length - 1; counter++)
+                for (int counter = 0; counter < _args.Length; counter++)
                 {
-                    if (_args[counter] != "/STARTER" || _args[counter] == "/LIC_DEBUG" || _args[counter] == "/RACS_DEBUG")
+                    if (_args[counter] != "/STARTER" && _args[counter] != "/LIC_DEBUG" && _args[counter] != "/RACS_DEBUG")
                     {
                         openedFileName = _args[counter];
                         if (openedFileName == "/")
