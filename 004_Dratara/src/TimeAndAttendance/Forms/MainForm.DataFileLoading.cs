@@ -477,7 +477,7 @@ namespace Dratara.TimeAndAttendance.Forms
 				try
 				{
 					// Schema upgrade and admin-privilege update both run against the possibly
-					// converted file; any failure here returns without setting appVersion.
+					// converted file; any failure here goes to the caller without setting appVersion.
 					TryInitiateDataLayer(conStr);
 					_dbq.MakeCompliantWithNewestDBVersion();
 					_dbq.RefreshDataLayer();
@@ -493,7 +493,7 @@ namespace Dratara.TimeAndAttendance.Forms
 						conn.Close();
 						conn.Dispose();
 					}
-					return;
+					throw;
 				}
 				finally
 				{
