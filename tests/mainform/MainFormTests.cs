@@ -146,6 +146,20 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         [Test]
+        public void ADataFileGivenAsTheOnlyArgumentOpensAtTheStart()
+        {
+            string file = NewDataFile("argument.rt2");
+            _main.Close();
+            _main.Dispose();
+
+            _main = (Form)Activator.CreateInstance(MainFormType, new object[] { new[] { file } });
+            new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", "ADMIN"); Text(f, "passwordTextBox", ""); Click(f, "button1"); })
+                .Run(() => { _main.Show(); Application.DoEvents(); });
+
+            Assert.That(Static("DataFileName"), Is.EqualTo(file));
+        }
+
+        [Test]
         public void OptionsKeepTheFoldersInTheDataFileAndTheMailServerInTheSettings()
         {
             NewDataFile("options.rt2");
