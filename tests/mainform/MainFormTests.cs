@@ -160,6 +160,20 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         [Test]
+        public void FileWhoseUpgradeFailsDoesNotOpen()
+        {
+            NewDataFile("noupgrade.rt2");
+            Query("DROP TABLE EmployeeGroups");
+            Invoke(_main, "FileClose", _main, EventArgs.Empty);
+
+            var recent = (ToolStripMenuItem)Field("toolStripMenuItem_1");
+            new Dialogs().Then("MessageBoxForm", f => Click(f, Controls(f).OfType<Button>().Single()))
+                .Run(() => Invoke(_main, "toolStripMenuItem_1_Click", recent, EventArgs.Empty));
+
+            Assert.That(Static("DataFileName"), Is.Empty);
+        }
+
+        [Test]
         public void OptionsKeepTheFoldersInTheDataFileAndTheMailServerInTheSettings()
         {
             NewDataFile("options.rt2");
