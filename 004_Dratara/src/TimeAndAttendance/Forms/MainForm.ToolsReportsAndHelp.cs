@@ -106,8 +106,10 @@ namespace Dratara.TimeAndAttendance.Forms
                 AccessDatabaseTools.CompactAccessDB(Connection.GetConnectionString(DataFileName, DatabasePassword), DataFileName, this.FileEncrypted, DatabasePassword);
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
             finally
             {
