@@ -174,6 +174,20 @@ namespace Dratara.Tests.MainFormJobs
         }
 
         [Test]
+        public void ACompactionThatFailsIsNotReportedAsDone()
+        {
+            NewDataFile("compact.rt2");
+            Invoke(_main, "toolStripMenuItem21_Click", _main, EventArgs.Empty);
+
+            string caption = null;
+            new Dialogs().Then("MessageBoxForm", f => f.DialogResult = DialogResult.OK)
+                .Then("MessageBoxForm", f => { caption = f.Text; f.DialogResult = DialogResult.OK; })
+                .Run(() => Invoke(_main, "compactToolStripMenuItem_Click", _main, EventArgs.Empty));
+
+            Assert.That(caption, Is.Not.EqualTo("m113"), "mono has no Jet engine to compact with");
+        }
+
+        [Test]
         public void OptionsKeepTheFoldersInTheDataFileAndTheMailServerInTheSettings()
         {
             NewDataFile("options.rt2");
