@@ -173,6 +173,7 @@ namespace RACSControllersSDK
             finally
             {
                 ftdi.ResetDevice();
+                ftdi.Close();
             }
 
         }
