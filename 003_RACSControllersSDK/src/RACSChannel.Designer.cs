@@ -378,7 +378,7 @@ namespace RACSControllersSDK
                         {
                             mystatus = ftdi.OpenByIndex(i);
 
-                            if (mystatus == FTDI.FT_STATUS.FT_DEVICE_NOT_OPENED)
+                            if (mystatus == FTDI.FT_STATUS.FT_DEVICE_NOT_OPENED && !_rud2ChipIDError)
                             {
                                 _rud2ChipIDError = true;
                                 return SerialPortNames();
