@@ -193,9 +193,8 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBegin
                 TaEvent evt = EventAnalyzer.FindPreviousExitEvent(ProbableEvents[i]);
 
                 // The && binds tighter than ||, so a null exit keeps the loop going regardless of
-                // i; the i < 0 check below is what stops it once the list runs out. The first
-                // non-null exit found inside the loop is returned at once, without the 21-hour
-                // test.
+                // i; the i < 0 check below is what stops it once the list runs out. Otherwise it
+                // steps back until an exit lies no more than 21 hours after the stored begin.
                 while (evt == null || evt.EventDate - DayDefinitionBegin > new TimeSpan(21, 0, 0) && i > 0)
                 {
                     i--;
@@ -204,8 +203,6 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.CalculationEngines.DayDefBegin
                     else
                     {
                         evt = EventAnalyzer.FindPreviousExitEvent(ProbableEvents[i]);
-                        if (evt != null)
-                            return evt;
                     }
                 }
                 if (evt != null)
