@@ -49,6 +49,30 @@ namespace Dratara.Tests.CalculationEngine
         }
 
         [Test]
+        public void ShiftedDaysLastExitIsTheLastWithin21HoursOfItsBegin()
+        {
+            // Stored begin 05:00; the exits at 03:00 and 04:00 the next day lie 22 and 23 hours after it.
+            var exit = Event(2, Day.AddHours(14), "WY");
+            var day = new TaWorkDay
+            {
+                StartDateTime = Day,
+                WorkDayDef = new TaCalendarWorkDayDef
+                {
+                    WorkingTimeType = TaWorkingTimeType.Shifted, DayDefBegin = Day.AddHours(5),
+                    WorkHoursNorm = new TimeSpan(8, 0, 0), Shifts = new List<TaAttendanceInterval>()
+                }
+            };
+            var calculator = new DayDefBeginEndCalculator
+            {
+                WorkDayDefinition = day,
+                ProbableEvents = new List<TaEvent> { Event(1, Day.AddHours(6), "WE"), exit, Event(3, Day.AddHours(27), "WY"), Event(4, Day.AddHours(28), "WY") }
+            };
+            calculator.CalculatorSetup();
+
+            Assert.AreSame(exit, calculator.PreviousExitBeforeLastEvent);
+        }
+
+        [Test]
         public void FixedOvertimeIsFoundForThePeriodEndingAtTheEndOfWork()
         {
             var overtime = new TaAttendanceInterval { BeginInterval = Day.AddHours(15), EndInterval = Day.AddHours(17) };
