@@ -46,6 +46,10 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
         /// </summary>
         public string PredefinedCode { get; set; }
         /// <summary>
+        /// The attendance type is predefined and cannot be deleted
+        /// </summary>
+        public bool Predefined { get; set; }
+        /// <summary>
         /// The period must be counted as working time
         /// </summary>
         public bool ToWorkTime { get; set; }

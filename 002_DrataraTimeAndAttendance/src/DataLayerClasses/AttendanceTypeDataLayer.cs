@@ -306,9 +306,7 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                     cmd.Parameters.Add("@HOLID", OleDbType.Boolean).Value = tatype.Holiday;
                     cmd.Parameters.Add("@PERIOD_TYPE", OleDbType.Integer).Value = tatype.PeriodType == TaAttendancePeriodType.AllDay ? (Int32)1 : 0;
                     cmd.Parameters.Add("@BEGEVTID", OleDbType.Integer);
-                    // Overwrites Predefined with false on every update, including rows that were
-                    // predefined.
-                    cmd.Parameters.Add("@PREDEF", OleDbType.Boolean).Value = false;
+                    cmd.Parameters.Add("@PREDEF", OleDbType.Boolean).Value = tatype.Predefined;
                     cmd.Parameters.Add("@PREDEF_CODE", OleDbType.Char).Value = tatype.PredefinedCode;
                     cmd.Parameters.Add("@TO_LEAVE_ALLOWANCE", OleDbType.Boolean).Value = tatype.ToLeaveAllowance;
                     // Added last because it fills the WHERE placeholder, which comes after all the

@@ -150,7 +150,8 @@ namespace Dratara.TimeAndAttendance.Forms
                     Holiday = row.IsHolidayNull() ? false : row.Holiday,
                     PeriodType = row.PeriodType == 1 ? Bus.TaAttendancePeriodType.AllDay : Bus.TaAttendancePeriodType.Interval,
                     BeginEventId = row.BeginEventTypeID,
-					PredefinedCode = row.IsPredefinedCodeNull() ? string.Empty : row.PredefinedCode
+					PredefinedCode = row.IsPredefinedCodeNull() ? string.Empty : row.PredefinedCode,
+					Predefined = !row.IsPredefinedNull() && row.Predefined
                 };
 
                 if (_addingNew)
