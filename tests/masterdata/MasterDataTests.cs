@@ -317,6 +317,16 @@ namespace Dratara.Tests.MasterData
             Delete(doc, "Name", "Course");
         }
 
+        /// <summary>The predefined type WS (business exit), its name edited, stays predefined.</summary>
+        [Test]
+        public void PredefinedAttendanceTypeEditedStaysPredefined()
+        {
+            Control doc = Open("ToolsDefAbsenceTypes", "AttendanceTypes");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM AttendanceTypes WHERE Code = 'WS'"));
+            Dialog(doc, 1, f => { Text(f, "name_TextBox", "Business exit"); Click(f, "button1"); });
+            Assert.That(Scalar("SELECT COUNT(*) FROM AttendanceTypes WHERE Code = 'WS' AND Name = 'Business exit' AND Predefined = True"), Is.EqualTo(1));
+        }
+
         /// <summary>
         /// Two pairs of four entry/exit types: the second dialog lists only the two types the first
         /// pair, stored, leaves, and both pairs are stored.
