@@ -926,9 +926,9 @@ namespace Dratara.TimeAndAttendance.Forms
                 DateTime stDG = DateTime.Parse(dgr.Cells[0].Value.ToString());
                 DateTime endintDG = DateTime.Parse(dgr.Cells[1].Value.ToString());
 
-                // Breaks that start no later than st and end no later than endint are passed over
-                // without a collision. For 08:00–16:00, a break of 07:00–09:00 is one of these.
-                if (stDG.TimeOfDay <= st.TimeOfDay && endintDG.TimeOfDay <= endint.TimeOfDay)
+                // Breaks that start and end no later than st are passed over without a collision,
+                // as with 07:00–08:00 against 08:00–16:00.
+                if (stDG.TimeOfDay <= st.TimeOfDay && endintDG.TimeOfDay <= st.TimeOfDay)
                     continue;
                 // A break starting at or after the end of the checked interval at most touches it,
                 // as with 16:00–16:30 against 08:00–16:00.
