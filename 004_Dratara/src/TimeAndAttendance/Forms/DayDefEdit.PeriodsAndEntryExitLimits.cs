@@ -120,17 +120,16 @@ namespace Dratara.TimeAndAttendance.Forms
                         }
                     }
                 }
-
-                // This check sits inside the row loop, so the first row with an error switches the
-                // tab and cancels. Later rows are still checked and marked. Cancelling keeps focus
-                // in the grid until the errors are gone.
-                if (bShowError)
-                {
-                    tabControl1.SelectedIndex = 3;
-                    e.Cancel = true;
-                }
             }
 
+            // Checked once all rows are marked, as switching the tab rebinds the grid's rows,
+            // which ends a loop over them. Cancelling keeps focus in the grid until the errors
+            // are gone.
+            if (bShowError)
+            {
+                tabControl1.SelectedIndex = 3;
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
