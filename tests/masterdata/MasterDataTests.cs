@@ -303,6 +303,30 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT COUNT(*) FROM DayDefinitionPeriods WHERE BeginPeriod IS NULL"), Is.EqualTo(0));
         }
 
+        /// <summary>
+        /// P8 with an overtime (N1, 16:00-18:00) whose begin is cleared: OK is refused and the
+        /// overtimes' tab (tabPage2) is shown.
+        /// </summary>
+        [Test, Timeout(60000)]
+        public void DayDefinitionWithAnOvertimeWithoutItsBeginIsRefused()
+        {
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES ("
+                + Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'") + ", 1, "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+
+            string shown = null;
+            Dialog(doc, 1, f =>
+            {
+                ((DataGridView)f.Controls.Find("dataGridView2", true).Single()).Rows[0].Cells[0].Value = DBNull.Value;
+                Click(f, "button1");
+                shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
+                Click(f, "button2");
+            });
+            Assert.That(shown, Is.EqualTo("tabPage2"));
+        }
+
         [Test]
         public void AttendanceTypeIsAddedEditedAndDeleted()
         {
