@@ -327,6 +327,38 @@ namespace Dratara.Tests.MasterData
             Assert.That(shown, Is.EqualTo("tabPage2"));
         }
 
+        /// <summary>
+        /// P8 with a break (PR, 15:30-16:30) reaching into its overtime (N1, 16:00-18:00): the
+        /// overtimes' check reports the collision (m951) and shows their tab. The check is raised
+        /// on its own, after the dialog's step, as mono's ValidateChildren stops at the breaks'
+        /// check, which refuses the same collision first.
+        /// </summary>
+        [Test, Timeout(60000)]
+        public void DayDefinitionWithABreakReachingIntoItsOvertimeIsReported()
+        {
+            object day = Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'");
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 0, "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'PR'") + ", #1899-12-30 15:30#, #1899-12-30 16:30#, False)");
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 1, "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+
+            string shown = null, message = null;
+            new Dialogs()
+                .Then("DialogHostForm", f => f.BeginInvoke((Action)delegate
+                {
+                    typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(f.Controls.Find("dataGridView2", true).Single(), new object[] { new System.ComponentModel.CancelEventArgs() });
+                    shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
+                    Click(f, "button2");
+                }))
+                .Then("MessageBoxForm", f => { message = (string)Field(f, "msgbox_text"); f.DialogResult = DialogResult.OK; })
+                .Run(() => Tools(doc).Items[1].PerformClick());
+            Assert.That(message, Is.EqualTo(Misc("m951")));
+            Assert.That(shown, Is.EqualTo("tabPage2"));
+        }
+
         [Test]
         public void AttendanceTypeIsAddedEditedAndDeleted()
         {
