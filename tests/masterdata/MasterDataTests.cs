@@ -270,8 +270,7 @@ namespace Dratara.Tests.MasterData
         [Test]
         public void DayDefinitionEditedKeepsItsDayOffsets()
         {
-            Control doc = Open("ToolsDefDayTypes", "DayDefs");
-            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            Control doc = OpenP8();
             Dialog(doc, 1, f => { Text(f, "name_TextBox", "Day 8-16"); Click(f, "button1"); });
             Assert.That(Scalar("SELECT EndUnlimitedDayOffset & ' ' & BeginUnlimitedDayOffset FROM DayDefinitions WHERE Code = 'P8'"), Is.EqualTo("0 0"));
         }
@@ -283,23 +282,11 @@ namespace Dratara.Tests.MasterData
         [Test, Timeout(60000)]
         public void DayDefinitionWithABreakWithoutItsBeginIsRefused()
         {
-            object day = Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'");
-            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 0, "
-                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'PR'") + ", #1899-12-30 12:00#, #1899-12-30 12:30#, False)");
-            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 1, "
-                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
-            Control doc = Open("ToolsDefDayTypes", "DayDefs");
-            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            AddP8Period(0, "PR", "12:00", "12:30");
+            AddP8Period(1, "N1", "16:00", "18:00");
+            Control doc = OpenP8();
 
-            string shown = null;
-            Dialog(doc, 1, f =>
-            {
-                ((DataGridView)f.Controls.Find("dataGridView1", true).Single()).Rows[0].Cells[0].Value = DBNull.Value;
-                Click(f, "button1");
-                shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
-                Click(f, "button2");
-            });
-            Assert.That(shown, Is.EqualTo("tabPage4"));
+            Assert.That(TabShownWhenOkWithoutFirstBegin(doc, "dataGridView1"), Is.EqualTo("tabPage4"));
             Assert.That(Scalar("SELECT COUNT(*) FROM DayDefinitionPeriods WHERE BeginPeriod IS NULL"), Is.EqualTo(0));
         }
 
@@ -310,21 +297,10 @@ namespace Dratara.Tests.MasterData
         [Test, Timeout(60000)]
         public void DayDefinitionWithAnOvertimeWithoutItsBeginIsRefused()
         {
-            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES ("
-                + Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'") + ", 1, "
-                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
-            Control doc = Open("ToolsDefDayTypes", "DayDefs");
-            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            AddP8Period(1, "N1", "16:00", "18:00");
+            Control doc = OpenP8();
 
-            string shown = null;
-            Dialog(doc, 1, f =>
-            {
-                ((DataGridView)f.Controls.Find("dataGridView2", true).Single()).Rows[0].Cells[0].Value = DBNull.Value;
-                Click(f, "button1");
-                shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
-                Click(f, "button2");
-            });
-            Assert.That(shown, Is.EqualTo("tabPage2"));
+            Assert.That(TabShownWhenOkWithoutFirstBegin(doc, "dataGridView2"), Is.EqualTo("tabPage2"));
         }
 
         /// <summary>
@@ -336,13 +312,9 @@ namespace Dratara.Tests.MasterData
         [Test, Timeout(60000)]
         public void DayDefinitionWithABreakReachingIntoItsOvertimeIsReported()
         {
-            object day = Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'");
-            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 0, "
-                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'PR'") + ", #1899-12-30 15:30#, #1899-12-30 16:30#, False)");
-            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES (" + day + ", 1, "
-                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = 'N1'") + ", #1899-12-30 16:00#, #1899-12-30 18:00#, False)");
-            Control doc = Open("ToolsDefDayTypes", "DayDefs");
-            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            AddP8Period(0, "PR", "15:30", "16:30");
+            AddP8Period(1, "N1", "16:00", "18:00");
+            Control doc = OpenP8();
 
             string shown = null, message = null;
             new Dialogs()
@@ -501,6 +473,39 @@ namespace Dratara.Tests.MasterData
             Invoke("FileClose", _main, EventArgs.Empty);
             new Dialogs().Then("OperatorLoginForm", f => { Text(f, "loginTextBox", login); Text(f, "passwordTextBox", ""); ((Button)f.Controls.Find("button1", true).Single()).PerformClick(); })
                 .Run(() => Invoke("toolStripMenuItem_1_Click", Field(_main, "toolStripMenuItem_1"), EventArgs.Empty));
+        }
+
+        /// <summary>Adds a period of the given type and attendance type to the day definition P8.</summary>
+        static void AddP8Period(int type, string attendanceCode, string begin, string end)
+        {
+            Execute("INSERT INTO DayDefinitionPeriods (DayDefinitionID, Type, AttendanceTypeID, BeginPeriod, EndPeriod, Trim) VALUES ("
+                + Scalar("SELECT DayDefinitionID FROM DayDefinitions WHERE Code = 'P8'") + ", " + type + ", "
+                + Scalar("SELECT AttendanceTypeID FROM AttendanceTypes WHERE Code = '" + attendanceCode + "'") + ", #1899-12-30 " + begin + "#, #1899-12-30 " + end + "#, False)");
+        }
+
+        /// <summary>The day definitions' list with P8 selected.</summary>
+        Control OpenP8()
+        {
+            Control doc = Open("ToolsDefDayTypes", "DayDefs");
+            Select(doc, "Name", (string)Scalar("SELECT Name FROM DayDefinitions WHERE Code = 'P8'"));
+            return doc;
+        }
+
+        /// <summary>
+        /// Edits the selected day definition, clears the begin of the grid's first row, presses OK
+        /// and then Cancel, and gives the tab shown after OK.
+        /// </summary>
+        static string TabShownWhenOkWithoutFirstBegin(Control doc, string grid)
+        {
+            string shown = null;
+            Dialog(doc, 1, f =>
+            {
+                ((DataGridView)f.Controls.Find(grid, true).Single()).Rows[0].Cells[0].Value = DBNull.Value;
+                Click(f, "button1");
+                shown = ((TabControl)f.Controls.Find("tabControl1", true).Single()).SelectedTab.Name;
+                Click(f, "button2");
+            });
+            return shown;
         }
 
         static ToolStrip Tools(Control doc)
