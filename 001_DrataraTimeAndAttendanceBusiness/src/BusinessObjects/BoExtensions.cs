@@ -41,14 +41,13 @@ namespace Dratara.TimeAndAttendance.BusinessLogic.BusinessObjects
                     listType.GetGenericTypeDefinition().Equals(typeof (IEnumerable<>)))
                     type = listType.GetGenericArguments()[0];
             // The type is matched by name only. TaEvent elements are matched by EventID instead of
-            // by equality, so two distinct objects with the same EventID count as one element. The
-            // casts require all three collections to be List<TaEvent>; any other collection type
-            // throws InvalidCastException.
+            // by equality, so two distinct objects with the same EventID count as one element. Any
+            // collection of TaEvent (list, array, set) is taken.
             if (type.Name == "TaEvent")
             {
-                var L1 = (List<TaEvent>)(object)l1;
-                var L2 = (List<TaEvent>)(object)l2;
-                var S = (List<TaEvent>)(object)sum;
+                var L1 = (IEnumerable<TaEvent>)(object)l1;
+                var L2 = (IEnumerable<TaEvent>)(object)l2;
+                var S = (IEnumerable<TaEvent>)(object)sum;
                 foreach (var element in L1)
                 {
                     if(S.FirstOrDefault(e => e.EventID == element.EventID) == null) return false;
