@@ -163,5 +163,13 @@ namespace Dratara.Tests.CalculationEngine
 
             Assert.AreSame(exit, analyzer.FindLastExitForAdate(Day));
         }
+
+        [Test]
+        public void AssignedAndNotAssignedEventArraysMakeUpTheReadings()
+        {
+            TaEvent entry = Event(1, Day.AddHours(8), "WE"), exit = Event(2, Day.AddHours(16), "WY"), lone = Event(3, Day.AddHours(20), "WE");
+
+            Assert.IsTrue(new[] { entry, exit }.HasComplementaryElements(new[] { lone }, new[] { entry, exit, lone }));
+        }
     }
 }
