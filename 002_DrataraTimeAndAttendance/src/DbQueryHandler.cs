@@ -349,6 +349,7 @@ namespace Dratara.TimeAndAttendance
               // Only this lookup attaches the configuration record. The other controller readers
               // return controllers without it.
               ctr = new RACSControllersSDK.RACSController(sh_descr, ctrtype, addr, ipaddr, ipport);
+              ctr.IsActive = isact;
               RACSControllersSDK.RacsConfigRecord rec = GetConfigRecordForControlPointId(ctrlId);
               ctr.Configuration = rec;
              
@@ -417,8 +418,8 @@ namespace Dratara.TimeAndAttendance
                         ctrtype = (RACSControllersSDK.RACSControllerType)2;
 
                     ctr=new RACSControllersSDK.RACSController(sh_descr,ctrtype,addr,ipaddr,ipport);
-                    // Unlike the other readers, this one sets IsActive and the two custom
-                    // comments. Null comments become empty strings.
+                    // Unlike the other readers, this one sets the two custom comments. Null
+                    // comments become empty strings.
                     ctr.IsActive = isact;
                     // AddControllerToBD takes the TAID from the controller found here.
                     ctr.TAID = taid;
@@ -676,6 +677,7 @@ namespace Dratara.TimeAndAttendance
                         ctrtype = (RACSControllersSDK.RACSControllerType)2;
 
                     ctr = new RACSControllersSDK.RACSController(sh_descr, ctrtype, addr, ipaddr, ipport);
+                    ctr.IsActive = isact;
                     // The TAID is set here because RepairCommChannelControlPointsIntegrity splits
                     // it. A null TAID becomes an empty string, which fails to parse as a channel
                     // id there.
