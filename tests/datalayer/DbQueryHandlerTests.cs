@@ -82,6 +82,21 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void ControllersAreReadBackActiveOrInactiveAsStored()
+        {
+            var gate = new RACSController("Gate", RACSControllerType.RTAT, 12, "127.0.0.1", 4002) { Subsystem = 3 };
+            _dbq.AddControllerToBD(ref gate, false);
+            Execute("INSERT INTO ControlPoints(ControlPointTAID, Address, Name, IsActive, ATTypeID) VALUES ('3/13/1', 13, 'Door', False, 1)");
+            int door = Execute("SELECT MAX(ControlPointID) FROM ControlPoints");
+
+            Assert.IsTrue(_dbq.GetRacsControllerById(gate.ControlPointId).IsActive);
+            Assert.IsFalse(_dbq.GetRacsControllerById(door).IsActive);
+            var active = _dbq.GetControlPointsFromDB().ToDictionary(c => c.TAID, c => c.IsActive);
+            Assert.IsTrue(active["3/12/1"]);
+            Assert.IsFalse(active["3/13/1"]);
+        }
+
+        [Test]
         public void ControlPointWithoutTaidDoesNotStopTheRefresh()
         {
             Execute("INSERT INTO ControlPoints(ControlPointTAID, Address, Name, IsActive, ATTypeID) VALUES ('3/12/0', 12, 'Gate', True, 1)");
