@@ -2139,9 +2139,9 @@ namespace Dratara.TimeAndAttendance
     public List<RACSControllersSDK.RACSController> GetListControllersForChannel(int commchanId)
     {
          List<RACSControllersSDK.RACSController> clst=new List<RACSControllersSDK.RACSController>();
-        // The TAID match is a text prefix on the channel id followed by any characters. The value
-        // is formatted into the SQL rather than passed as a parameter.
-        string wildcard = string.Format("'{0}%'", commchanId);
+        // The TAID match is a text prefix on the channel id and its slash ("3/12/1" is channel 3's,
+        // "30/12/1" is not). The value is formatted into the SQL rather than passed as a parameter.
+        string wildcard = string.Format("'{0}/%'", commchanId);
         string cmdstring = string.Format("SELECT Address, Name, IPAddress, IPPort, ATTypeID, IsActive  FROM ControlPoints WHERE ControlPointTAID LIKE {0}",wildcard);
          
         using (OleDbCommand cmd = new OleDbCommand(cmdstring))
