@@ -97,6 +97,17 @@ namespace Dratara.Tests.DataLayer
         }
 
         [Test]
+        public void ChannelListsOnlyItsOwnControllers()
+        {
+            var gate = new RACSController("Gate", RACSControllerType.RTAT, 12, "127.0.0.1", 4002) { Subsystem = 1 };
+            _dbq.AddControllerToBD(ref gate, false);
+            var door = new RACSController("Door", RACSControllerType.RTAT, 13, "127.0.0.1", 4003) { Subsystem = 10 };
+            _dbq.AddControllerToBD(ref door, false);
+
+            Assert.AreEqual(12, _dbq.GetListControllersForChannel(1).Single().Address);
+        }
+
+        [Test]
         public void ControlPointWithoutTaidDoesNotStopTheRefresh()
         {
             Execute("INSERT INTO ControlPoints(ControlPointTAID, Address, Name, IsActive, ATTypeID) VALUES ('3/12/0', 12, 'Gate', True, 1)");
