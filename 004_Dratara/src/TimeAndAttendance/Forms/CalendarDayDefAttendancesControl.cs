@@ -152,8 +152,7 @@ namespace Dratara.TimeAndAttendance.Forms {
                 expr = nav.Compile(xpath);
 
                 XPathNodeIterator iterator = nav.Select(expr);
-                // Select is called without MoveNext, so Current is the context node and Value is
-                // its whole text content.
+                iterator.MoveNext();
                 string name = iterator.Current.Value;
 
                 if (name.StartsWith("$R:"))
