@@ -1,6 +1,7 @@
 extern alias dratara;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -250,6 +251,39 @@ namespace Dratara.Tests.MasterData
             Assert.That(Scalar("SELECT COUNT(*) FROM CalendarDays WHERE DayDefinitionID = 2"), Is.EqualTo(weekends));
 
             Delete(doc, "Name", "Plan");
+        }
+
+        /// <summary>
+        /// A holiday file of its own (Test, New Year's Day held as text) in the Holidays folder
+        /// beside the program: the calendar's days dialog lists it by its name.
+        /// </summary>
+        [Test]
+        public void CalendarDaysDialogListsAHolidayFileByItsName()
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Holidays");
+            bool made = !Directory.Exists(folder);
+            string file = Path.Combine(folder, "Test.xml");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "<holidays><name>Test</name><const><holiday month=\"1\" day=\"1\" name=\"New Year\">New Year</holiday></const></holidays>");
+            try
+            {
+                Execute("INSERT INTO Calendars (CalendarID, [Year], Name) VALUES (1, " + DateTime.Today.Year + ", 'Plan')");
+                List<string> names = null;
+                Dialog(Open("ViewCalendars", "Calendars"), 1, f =>
+                {
+                    var days = MainFormJobs.MainFormTests.Controls(f).OfType<dratara::Dratara.TimeAndAttendance.Forms.CalendarDayDefAttendancesControl>().Single();
+                    names = ((ToolStripDropDownButton)Field(days, "toolStripButton9")).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+                    Click(f, "button2");
+                });
+                Assert.That(names, Contains.Item("Test"));
+            }
+            finally
+            {
+                if (made)
+                    Directory.Delete(folder, true);
+                else
+                    File.Delete(file);
+            }
         }
 
         [Test]
