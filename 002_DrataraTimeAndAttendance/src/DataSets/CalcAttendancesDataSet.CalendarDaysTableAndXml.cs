@@ -310,11 +310,13 @@ namespace Dratara.TimeAndAttendance.DataSets {
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception)
             {
+                throw;
             }
             if (!firstTime)
                 writer.WriteEndElement();
