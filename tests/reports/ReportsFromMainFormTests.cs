@@ -218,6 +218,37 @@ namespace Dratara.Tests.Reports
         }
 
         [Test]
+        public void WizardsPlatnikWorkCardIsListedAsWrittenOnlyWithTheDaysAfterALeaveOnANightShift()
+        {
+            // Anna Nowak (2) on leave from the 17th to the 20th, the 19th a 22:00-06:00 night shift of hers.
+            using (var con = Open())
+                foreach (string sql in new[] {
+                    "INSERT INTO DayDefinitions (DayDefinitionID, Name, Code, Color, DayType, WorkingTimeType, OvertimeCalcType, BeginWorkTime, EndWorkTime) " +
+                        "VALUES (4, 'Noc', 'N8', 50, 0, 0, 0, #1899-12-30 22:00#, #1899-12-30 06:00#)",
+                    "INSERT INTO EmployeeCalendarDays (EmployeeID, CalendarID, [Month], [Day], DayDefinitionId) VALUES (2, 1, 11, 19, 4)" }
+                    .Concat(new[] { 17, 18, 19 }.Select(d => "INSERT INTO EmployeeAbsences (EmployeeID, AttendanceTypeID, AbsenceDate, [Year]) VALUES (2, 12, #2026-11-" + d + "#, 2026)")))
+                    using (var cmd = con.CreateCommand())
+                    {
+                        cmd.CommandText = sql;
+                        cmd.ExecuteNonQuery();
+                    }
+            Form wizard = null;
+            RunWizard(f =>
+            {
+                wizard = f;
+                Find<RadioButton>(f, "radioButtonR2platnik").Checked = true;
+                Click(f, "buttonNext");
+                Find<CheckedListBox>(f, "checkedListBox3").SetItemChecked(0, true);
+            }, out _, out _);
+
+            // The card is listed as written (m286) when it holds Anna's days after her leave and
+            // Piotr Wiśniewski's (1003), who follows her; otherwise the error is listed (m283).
+            var card = Directory.GetFiles(_dir).Where(f => !f.EndsWith(".rt2") && !f.EndsWith(".xml")).SelectMany(File.ReadAllLines).ToList();
+            bool whole = card.Any(l => l.StartsWith("1002;Nowak;Anna;23-11-2026;")) && card.Any(l => l.StartsWith("1003;Wiśniewski;Piotr;"));
+            Assert.That(Find<ListBox>(wizard, "listBox1").Items.Cast<object>().Select(i => i.ToString().Trim()), Has.Some.StartsWith(whole ? "m286" : "m283"));
+        }
+
+        [Test]
         public void WizardsReportsPerEmployeeAreAFileForEachEmployee()
         {
             RunWizard(f =>
