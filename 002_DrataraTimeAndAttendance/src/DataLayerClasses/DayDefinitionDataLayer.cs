@@ -104,6 +104,8 @@ namespace Dratara.TimeAndAttendance.DataLayerClasses
                             def.WorkHoursNorm = norm.TimeOfDay;
                         else if (def.StartWork != DateTime.MinValue && def.EndWork != DateTime.MinValue)
                             def.WorkHoursNorm = def.EndWork.TimeOfDay - def.StartWork.TimeOfDay;
+                        if (def.WorkHoursNorm < TimeSpan.Zero) // a night shift, 22:00-06:00, ends the next day
+                            def.WorkHoursNorm += TimeSpan.FromDays(1);
                     }
                 }
             }
