@@ -218,7 +218,7 @@ namespace Dratara.Tests.Reports
         }
 
         [Test]
-        public void WizardsPlatnikWorkCardIsListedAsWrittenOnlyWithTheDaysAfterALeaveOnANightShift()
+        public void WizardsPlatnikWorkCardOfALeaveOnANightShiftHoldsTheDaysAfterIt()
         {
             // Anna Nowak (2) on leave from the 17th to the 20th, the 19th a 22:00-06:00 night shift of hers.
             using (var con = Open())
@@ -241,11 +241,11 @@ namespace Dratara.Tests.Reports
                 Find<CheckedListBox>(f, "checkedListBox3").SetItemChecked(0, true);
             }, out _, out _);
 
-            // The card is listed as written (m286) when it holds Anna's days after her leave and
-            // Piotr Wiśniewski's (1003), who follows her; otherwise the error is listed (m283).
+            // The card is written (m286) with Anna's days after her leave and Piotr Wiśniewski's (1003), who follows her.
             var card = Directory.GetFiles(_dir).Where(f => !f.EndsWith(".rt2") && !f.EndsWith(".xml")).SelectMany(File.ReadAllLines).ToList();
-            bool whole = card.Any(l => l.StartsWith("1002;Nowak;Anna;23-11-2026;")) && card.Any(l => l.StartsWith("1003;Wiśniewski;Piotr;"));
-            Assert.That(Find<ListBox>(wizard, "listBox1").Items.Cast<object>().Select(i => i.ToString().Trim()), Has.Some.StartsWith(whole ? "m286" : "m283"));
+            Assert.That(card, Has.Some.StartsWith("1002;Nowak;Anna;23-11-2026;"));
+            Assert.That(card, Has.Some.StartsWith("1003;Wiśniewski;Piotr;"));
+            Assert.That(Find<ListBox>(wizard, "listBox1").Items.Cast<object>().Select(i => i.ToString().Trim()), Has.Some.StartsWith("m286"));
         }
 
         [Test]
